@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Reflection;
+
+namespace Alvimex.Devices
+{
+    static class EnumHelper
+    {
+        ///获取 一个枚举的 int值 与对应的枚举描述 转成的 词典
+
+        public static Dictionary<TEnum, string> GetValueDescriptionPairs<TEnum>() where TEnum : Enum
+        {
+            var res = new Dictionary<TEnum, string>();
+            Array values = Enum.GetValues(typeof(TEnum));
+            foreach (object key in values)
+            {
+                // Members without a Description are left out. Members sharing one value resolve to
+                // the same name, so that value appears once.
+                DescriptionAttribute attr = typeof(TEnum).GetField(key.ToString()).GetCustomAttribute<DescriptionAttribute>();
+                if (attr != null)
+                {
+                    res[(TEnum)key] = attr.Description;
+                }
+            }
+            return res;
+        }
+    }
+}

@@ -1,0 +1,4 @@
+interface IProcessable
+{
+    void Process();
+}

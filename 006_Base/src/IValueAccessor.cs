@@ -1,0 +1,8 @@
+interface IValueAccessor
+{
+    bool MoveNext();
+
+    object GetCurrent();
+
+    void Reset();
+}
