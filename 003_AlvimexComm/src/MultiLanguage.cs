@@ -128,9 +128,8 @@ namespace Alvimex.Comm
         public string TransWithPrefix(string prefix, string key, string defVal = "")
         {
             string value = key;
-            // Applies defVal only when it is blank; a non-blank defVal is never returned, and an
-            // unmatched key falls back to the key.
-            if (string.IsNullOrWhiteSpace(defVal))
+            // A non-blank defVal is returned when the key has no translation.
+            if (!string.IsNullOrWhiteSpace(defVal))
             {
                 value = defVal;
             }
@@ -178,7 +177,7 @@ namespace Alvimex.Comm
                 // only while the singleton is the only instance.
                 ctl.BeginSetText(Instance.DicLang[ctlType]);
             }
-            List<Control> subs = ctl.SubControls(); //所有子控件
+            var subs = ctl.SubControls(); //所有子控件
             foreach (var sub in subs)
             {
                 if (sub is ToolStrip)

@@ -136,7 +136,7 @@ namespace Alvimex.Comm
                     var methodArr = del.GetInvocationList();
                     foreach (var method in methodArr)
                     {
-                        evtInfo.RemoveEventHandler(obj, del);
+                        evtInfo.RemoveEventHandler(obj, method);
                     }
                 }
             }

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
-namespace Alvimex.Base
+namespace Alvimex.Comm
 {
     /// <summary>
     /// Wraps the Win32 private-profile calls against one INI path that is fixed at construction.
@@ -10,9 +10,9 @@ namespace Alvimex.Base
     public class IniFile
     {
         [DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        private static extern int WritePrivateProfileString(string section, string key, string val, string filePath);
         [DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
-        private static extern long GetPrivateProfileString(string section, string key, string def, byte[] retVal, int size, string filePath);
+        private static extern uint GetPrivateProfileString(string section, string key, string def, byte[] retVal, int size, string filePath);
         public IniFile(string path)
         {
             // Resolved to a full path once, so later changes of working directory do not move the

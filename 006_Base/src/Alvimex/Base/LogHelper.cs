@@ -3,7 +3,7 @@ using System;
 using System.IO;
 using System.Text;
 
-namespace Alvimex.Base
+namespace Alvimex.Comm
 {
     public static class LogHelper
     {
@@ -73,8 +73,14 @@ namespace Alvimex.Base
             }
         }
 
+        /// <summary>
+        /// Debug entries are written only while this is on (the SaveDebugLog option).
+        /// </summary>
+        public static bool SaveDebugLog { get; set; }
+
         public static void Debug(string message, params object[] parameters)
         {
+            if (!SaveDebugLog) return;
             NLog.LogManager.GetLogger("KdLog").Debug(message, parameters);
         }
         public static void Info(string message, params object[] parameters)

@@ -1,0 +1,77 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using Alvimex.Comm;
+using Xunit;
+
+namespace Alvimex.Tests.Libraries
+{
+    public class CommTests
+    {
+        private static string TempFile(string ext) => Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ext);
+
+        [Fact]
+        public void IniFileWritesAndReadsBackValuesSectionsAndKeys()
+        {
+            var ini = new IniFile(TempFile(".ini"));
+            Assert.True(ini.Write("Db", "Server", "127.0.0.1"));
+            Assert.True(ini.Write("Db", "Port", 3306));
+            Assert.True(ini.Write("App", "Title", "门岗"));
+
+            Assert.Equal("127.0.0.1", ini.Read("Db", "Server", ""));
+            Assert.Equal(3306, ini.Read("Db", "port", 0));
+            Assert.Equal("门岗", ini.Read("App", "Title", ""));
+            Assert.Equal("none", ini.Read("App", "Missing", "none"));
+            Assert.Equal(new[] { "Db", "App" }, ini.GetSections());
+            Assert.Equal(new[] { "Server", "Port" }, ini.GetKeys("Db"));
+
+            ini.Write("Db", "Server", null);
+            Assert.Equal(new[] { "Port" }, ini.GetKeys("Db"));
+        }
+
+        [Fact]
+        public void IniFileGrowsItsBufferForLongValues()
+        {
+            var ini = new IniFile(TempFile(".ini"));
+            var text = new string('x', 3000);
+            ini.Write("S", "K", text);
+            Assert.Equal(text, ini.Read("S", "K", ""));
+        }
+
+        [Fact]
+        public void KdImageKeepsThePictureThroughAKdFile()
+        {
+            byte[] png;
+            using (var bmp = new Bitmap(3, 2))
+            using (var ms = new MemoryStream())
+            {
+                bmp.SetPixel(1, 1, Color.Red);
+                bmp.Save(ms, ImageFormat.Png);
+                png = ms.ToArray();
+            }
+            var kd = TempFile(".kd");
+            KDImage.EncodeFromBytes(png, kd);
+
+            Assert.NotEqual(png, File.ReadAllBytes(kd));
+            Assert.Equal(png, KDImage.DecodeToBytes(kd));
+            using (var image = (Bitmap)KDImage.DecodeToImage(kd))
+            {
+                Assert.Equal(new Size(3, 2), image.Size);
+                Assert.Equal(Color.Red.ToArgb(), image.GetPixel(1, 1).ToArgb());
+            }
+            File.Delete(kd);
+        }
+
+        [Fact]
+        public void MultiLanguageTranslatesWithPrefixAndFallsBackToTheDefault()
+        {
+            var lang = MultiLanguage.Instance;
+
+            lang.UpdateCustLang("TestForm_BtnOk", "确定");
+            Assert.Equal("确定", lang.TransWithPrefix("TestForm", "BtnOk"));
+            Assert.Equal("默认", lang.TransWithPrefix("TestForm", "NoSuchKey", "默认"));
+            Assert.Equal("NoSuchKey", lang.TransWithPrefix("TestForm", "NoSuchKey"));
+        }
+    }
+}
