@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace Alvimex.Devices
 {
-    static class EnumHelper
+    public static class EnumHelper
     {
         ///获取 一个枚举的 int值 与对应的枚举描述 转成的 词典
 
@@ -24,6 +24,15 @@ namespace Alvimex.Devices
                 }
             }
             return res;
+        }
+
+        /// <summary>
+        /// The member's Description, or its name where it has none.
+        /// </summary>
+        public static string GetDescription<TEnum>(this TEnum value) where TEnum : Enum
+        {
+            var field = typeof(TEnum).GetField(value.ToString());
+            return field?.GetCustomAttribute<DescriptionAttribute>()?.Description ?? value.ToString();
         }
     }
 }
