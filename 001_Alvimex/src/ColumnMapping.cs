@@ -209,3 +209,11 @@ public class ColumnMapping : IColumnDefinition
 		return column;
 	}
 }
+
+/// <summary>
+/// Columns to add to tables: TabName and Name each hold a comma-separated list.
+/// </summary>
+public class ColumnInfo2 : ColumnMapping
+{
+    public string TabName { get; set; }
+}

@@ -115,6 +115,14 @@ public static class ConversionExtensions
 		return null;
 	}
 
+	/// <summary>
+	/// Null or unparsable input gives defaultValue.
+	/// </summary>
+	public static System.DateTime ToDateTime2(this object value, System.DateTime defaultValue)
+	{
+		return value.ToNullableDateTime() ?? defaultValue;
+	}
+
 	public static bool ToBool(this object value)
 	{
 		if (value == null)

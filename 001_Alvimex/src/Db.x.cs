@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Linq.Expressions;
+using Alvimex.Db;
 
 /// <summary>
 /// A single accessor covers schema work, transactions and CRUD, and every signature is independent
@@ -51,8 +51,8 @@ public interface IDatabaseAccessor
     int ExecuteBySql(string sqlwhere, object entityOrAnonymousType);
     int ExecuteByTrans(String sqlwhere, object entityOrAnonymousType);
     bool Exists<T>(object primaryKey);
-    bool Exists<T>(string sql, object[] args);
-    T ExecuteScalar<T>(string sql, object[] args);
+    bool Exists<T>(string sql, params object[] args);
+    T ExecuteScalar<T>(string sql, params object[] args);
     T ExecuteScalar<T>(QueryBuilder2 sql);
     /// <summary>
     /// This overload and the list Delete take an alias name as well as the list.
@@ -66,7 +66,6 @@ public interface IDatabaseAccessor
     int Insert(string tableName, string primaryKeyName, object entity);
     int Insert(string tableName, string primaryKeyName, bool autoIncrement, object entity);
     int Insert(object entity);
-    int Update<T>(Expression<Func<T, bool>> expression);
     int Update<T>(string fixedSql, params object[] args) where T : class;
     int Update<T>(QueryBuilder2 fixedSql) where T : class;
     int Update(Dictionary<string, object> updateColumnValues, Dictionary<string, object> columnValues, string tableName, string primaryKeyName);
@@ -79,30 +78,29 @@ public interface IDatabaseAccessor
     int Update<T>(object poco, ICollection<string> columns = null) where T : class;
     int Update(object poco, object entity, ICollection<string> columns = null);
     int Update<T>(UpdateBuilder<T> updater) where T : class;
-    int Delete<T>(Expression<Func<T, bool>> expression);
     int Delete<T>(DeleteBuilder<T> deleter) where T : class;
     int Delete<T>(T entity) where T : class;
     int Delete<T>(List<T> list, string asName) where T : class;
     int Delete<T>(object primaryKey) where T : class;
-    int Delete<T>(string fixedSql, object[] args) where T : class;
+    int Delete<T>(string fixedSql, params object[] args) where T : class;
     int Delete<T>(QueryBuilder2 fixedSql) where T : class;
-    T FirstOrDefault<T>(string fixedSql, object[] args);
+    T FirstOrDefault<T>(string fixedSql, params object[] args);
     T FirstOrDefault<T>(QueryBuilder2 fixedSql);
     int DapperExecute(string sql, object parameter);
     TResult DapperExecuteScalar<TResult>(string sql, object parameter);
     T DapperQueryFirstOrDefault<T>(string sql, object parameter);
     IEnumerable<T> DapperQuery<T>(string sql, object parameter);
-    IList<T> GetList<T>(Expression<Func<T, bool>> expression);
-    IEnumerable<T> Query<T>(string fixedSql, object[] args);
+    IList<T> GetList<T>(QueryBuilder<T> queryExp) where T : class;
+    IEnumerable<T> Query<T>(string fixedSql, params object[] args);
     IEnumerable<T> Query<T>(QueryBuilder2 fixedSql);
-    List<T> Fetch<T>(string fixedSql, object[] args);
+    List<T> Fetch<T>(string fixedSql, params object[] args);
     List<T> Fetch<T>(QueryBuilder2 fixedSql);
     /// <summary>
     /// Page and pageSize are long, and T needs a parameterless constructor so that rows can be
     /// materialised.
     /// </summary>
     PagedResult<T> Page<T>(long page, long pageSize, QueryBuilder2 fixedSql) where T : new();
-    PagedResult<T> Page<T>(long page, long pageSize, string fixedSql, object[] args) where T : new();
+    PagedResult<T> Page<T>(long page, long pageSize, string fixedSql, params object[] args) where T : new();
     DataTable GetDataTable(QueryBuilder2 fixedSql);
-    DataTable GetDataTable(string fixedSql, object[] args);
+    DataTable GetDataTable(string fixedSql, params object[] args);
 }

@@ -34,9 +34,12 @@ public interface ISqlBuilder
     string BuildJoinSql(string tableName, string whereText);
     string BuildDeleteSql(string tableName);
     string BuildInsertSql(string tableName);
-    string BuildCountSql(string tableName);
+    string BuildCheckSql(string tableName);
     string BuildExistsSql(string tableName);
     string BuildQuoteName(string name);
+    string QuoteIdentifier(string name);
+    System.Data.Common.DbProviderFactory GetProviderFactory();
+    string DbVersion { get; set; }
     /// <summary>
     /// Converts a bare name into the engine's parameter syntax for use in generated SQL.
     /// </summary>
@@ -50,7 +53,7 @@ public interface ISqlBuilder
     /// </summary>
     string BuildIndexSql(string tableName);
     string BuildAddColumnSql(string tableName, IColumnDefinition column);
-    string BuildCountWhereSql(string tableName, string whereText);
+    string BuildDropColumnSql(string tableName, string columnName);
     string BuildAlterColumnSql(string tableName, ColumnMapping change);
     string BuildExistsWhereSql(string tableName, string whereText);
 }

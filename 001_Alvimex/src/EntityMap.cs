@@ -9,20 +9,16 @@ using System.Linq;
 /// </summary>
 public sealed class EntityMap
 {
-    private TableMetadata _table;
-    private Dictionary<string, ColumnMapping> _columns;
-    private string[] _columnNames;
-
     public EntityMap()
     {
     }
 
     public EntityMap(Type type)
     {
-        this.SetTable(TableMetadata.FromType(type));
+        this.Table = TableMetadata.FromType(type);
         // Names are matched ignoring case, so two properties whose names differ only by case make
         // Add throw.
-        this.SetColumns(new Dictionary<string, ColumnMapping>(StringComparer.OrdinalIgnoreCase));
+        this.Columns = new Dictionary<string, ColumnMapping>(StringComparer.OrdinalIgnoreCase);
 
         {
             ColumnMapping dbc;
@@ -37,11 +33,11 @@ public sealed class EntityMap
                 column.Name = dbc.Name;
                 column.ResultColumn = dbc.ResultColumn;
                 column.ForceToUtc = dbc.ForceToUtc;
-                this.Columns().Add(column.Name, column);
+                this.Columns.Add(column.Name, column);
             }
         }
-        // Computed once here; entries added to Columns() later do not appear in this array.
-        this.SetColumnNames(Columns().Where(w => w.Value.ResultColumn == false).Select(s => s.Value.Name).ToArray());
+        // Computed once here; entries added to Columns later do not appear in this array.
+        this.ColumnNames = Columns.Where(w => w.Value.ResultColumn == false).Select(s => s.Value.Name).ToArray();
     }
 
     /// <summary>
@@ -49,42 +45,18 @@ public sealed class EntityMap
     /// </summary>
     static TypeCache<Type, EntityMap> cache = new TypeCache<Type, EntityMap>();
 
-    public TableMetadata Table()
-    {
-        return _table;
-    }
+    public TableMetadata Table { get; private set; }
 
-    private void SetTable(TableMetadata value)
-    {
-        _table = value;
-    }
+    public Dictionary<string, ColumnMapping> Columns { get; private set; }
 
-    public Dictionary<string, ColumnMapping> Columns()
-    {
-        return _columns;
-    }
-
-    private void SetColumns(Dictionary<string, ColumnMapping> value)
-    {
-        _columns = value;
-    }
-
-    public string[] ColumnNames()
-    {
-        return _columnNames;
-    }
-
-    private void SetColumnNames(string[] value)
-    {
-        _columnNames = value;
-    }
+    public string[] ColumnNames { get; private set; }
 
     /// <summary>
     /// Columns that can be written: result columns and the primary key are left out.
     /// </summary>
     public string[] GetWritableNames()
     {
-        string[] columns = Columns().Where(FixedColumnsFunc).Select(s => s.Value.Name).ToArray();
+        string[] columns = Columns.Where(FixedColumnsFunc).Select(s => s.Value.Name).ToArray();
         return columns;
     }
 
@@ -107,19 +79,19 @@ public sealed class EntityMap
         if (type == typeof(ExpandoObject))
         {
             map = new EntityMap();
-            map.SetTable(new TableMetadata());
-            map.SetColumns(new Dictionary<string, ColumnMapping>(StringComparer.OrdinalIgnoreCase));
+            map.Table = new TableMetadata();
+            map.Columns = new Dictionary<string, ColumnMapping>(StringComparer.OrdinalIgnoreCase);
             // The named key goes in first and becomes the primary key.
-            map.Columns().Add(name, new ColumnMapping { Name = name });
+            map.Columns.Add(name, new ColumnMapping { Name = name });
 
-            map.Table().SetPrimaryKeyName(name);
-            map.Table().SetCompositeKey(true);
+            map.Table.SetPrimaryKeyName(name);
+            map.Table.SetCompositeKey(true);
             foreach (var prop in (entity as IDictionary<string, object>).Keys)
             {
                 // This check is case-sensitive while the dictionary is not, so a key differing
                 // from name only by case throws on Add.
                 if (prop != name)
-                    map.Columns().Add(prop, new ColumnMapping { Name = prop });
+                    map.Columns.Add(prop, new ColumnMapping { Name = prop });
             }
         }
         else
@@ -130,6 +102,6 @@ public sealed class EntityMap
 
     bool FixedColumnsFunc(KeyValuePair<string, ColumnMapping> kv)
     {
-        return (kv.Value.ResultColumn == false && kv.Value.Name != Table().PrimaryKeyName());
+        return (kv.Value.ResultColumn == false && kv.Value.Name != Table.PkName);
     }
 }

@@ -1,19 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-
-/// <summary>
-/// 表示数据库类型
-/// </summary>
-public enum DatabaseType
-{
-    /// <summary>
-    /// Members take values 0, 1 and 2 in declaration order. If these are stored as integers,
-    /// reordering or inserting members changes the meaning of saved values.
-    /// </summary>
-    SQLite,
-    SQLServer,
-    MySQL
-}
+using System.ComponentModel;
 
 /// <summary>
 /// 预置条件枚举
@@ -114,6 +101,21 @@ public enum FilterLogic
 {
     And,
     Or,
+}
+
+/// <summary>
+/// 条件运算符; the Description is the SQL operator written for it.
+/// </summary>
+[JsonConverter(typeof(StringEnumConverter))]
+public enum FilterOperator
+{
+    [Description("=")] Equal,
+    [Description("<>")] NotEqual,
+    [Description("LIKE")] Contains,
+    [Description("NOT LIKE")] NotContains,
+    [Description("BETWEEN")] Between,
+    [Description("IN")] In,
+    [Description("NOT IN")] NotIn,
 }
 
 /// <summary>

@@ -217,4 +217,13 @@ public static class OptionExtensions
             var props = guardBase?.GetType().GetProperties().Where(p => p.IsDefined(attr, true));
             return props;
         }
+
+        /// <summary>
+        /// The member a lambda such as x =&gt; x.Port names.
+        /// </summary>
+        private static string GetMemberName(this System.Linq.Expressions.LambdaExpression expression)
+        {
+            var body = expression.Body is System.Linq.Expressions.UnaryExpression u ? u.Operand : expression.Body;
+            return (body as System.Linq.Expressions.MemberExpression)?.Member.Name;
+        }
 }

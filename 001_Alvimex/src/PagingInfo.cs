@@ -43,7 +43,7 @@ public sealed class PagingInfo
 
     /// <summary>
     /// Returns 0 unless the total is positive; otherwise it rounds up the total divided by
-    /// GetPageIndex, so 25 and 10 give 3.
+    /// GetPageSize, so 25 and 10 give 3.
     /// </summary>
     public int GetPageCount()
     {
@@ -51,7 +51,7 @@ public sealed class PagingInfo
         int result;
         if (hasRecords)
         {
-            result = ((this.GetTotalRecords() % this.GetPageIndex() == 0) ? (this.GetTotalRecords() / this.GetPageIndex()) : (this.GetTotalRecords() / this.GetPageIndex() + 1));
+            result = ((this.GetTotalRecords() % this.GetPageSize() == 0) ? (this.GetTotalRecords() / this.GetPageSize()) : (this.GetTotalRecords() / this.GetPageSize() + 1));
         }
         else
         {

@@ -16,8 +16,7 @@ public interface IQueryBuilder<T0>
     QueryBuilder<T0> From(string table);
     QueryBuilder<T0> Top(int count);
     QueryBuilder<T0> Where(Expression<Func<T0, bool>> expression);
-    int Count();
-    bool Exists();
+    QueryBuilder<T0> Count();
     QueryBuilder<T0> OrderBy<TProperty>(Expression<Func<T0, TProperty>> expression);
     QueryBuilder<T0> OrderByDescing<TProperty>(Expression<Func<T0, TProperty>> expression);
     /// <summary>

@@ -124,7 +124,7 @@ public sealed class QueryBuilder2 {
 		return this;
 	}
 
-	public QueryBuilder2 Append(string text, object[] args) {
+	public QueryBuilder2 Append(string text, params object[] args) {
 		QueryBuilder2 result = this.Append(new QueryBuilder2(text, args));
 		return result;
 	}

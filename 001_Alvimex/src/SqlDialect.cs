@@ -88,7 +88,7 @@ public sealed class SqlDialect : SqlDialect2
         return sql;
     }
 
-    public override string __n92d5fffe4546602fed54efed(string tableName)
+    public override string BuildCheckSql(string tableName)
     {
         string sql = IntegrityChecker.auu(1244178956) + tableName + IntegrityChecker.auu(1244147436);
         return sql;

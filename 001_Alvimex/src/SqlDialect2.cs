@@ -17,10 +17,10 @@ public abstract class SqlDialect2 : ISqlBuilder
         this.providerFactoryName = value;
     }
 
-    public string GetProviderFactory()
-    {
-        return this.providerFactoryName;
-    }
+    public abstract DbProviderFactory GetProviderFactory();
+
+    public string DbVersion { get; set; }
+
     public virtual object BuildValueSql(object value)
     {
         bool flag = value is bool;
@@ -127,7 +127,7 @@ public abstract class SqlDialect2 : ISqlBuilder
     {
         return string.Empty;
     }
-    public virtual string BuildUpdateWhereSql(string tableName, string where)
+    public virtual string BuildDropColumnSql(string tableName, string where)
     {
         return string.Empty;
     }
@@ -146,7 +146,7 @@ public abstract class SqlDialect2 : ISqlBuilder
     }
     public abstract string BuildSelectSql(string tableName);
     public abstract string BuildDeleteSql(string tableName);
-    public abstract string BuildUpdateSql(string tableName);
+    public abstract string BuildCheckSql(string tableName);
     public abstract string BuildExistsSql(string tableName);
     public abstract string BuildParameterName(string name);
     public abstract string BuildDeleteWhereSql(string tableName, string where);

@@ -206,7 +206,7 @@ public sealed class SqlDialectImpl : SqlDialect2
         return "/*sql-48*/" + tableName + "/*sql-49*/" + colName + "/*sql-50*/";
     }
 
-    public override string BuildCheckSql(string tableName, string colName)
+    public override string BuildDropColumnSql(string tableName, string colName)
     {
         var sql = new StringBuilder();
         sql.AppendLine("/*sql-51*/" + tableName + "/*sql-14*/" + colName + "/*sql-45*/" + tableName + "/*sql-52*/" + colName);

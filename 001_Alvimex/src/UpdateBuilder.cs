@@ -31,7 +31,7 @@ public sealed class UpdateBuilder<T> : SqlBuilder<T>, IUpdateFactory<T>
     {
         this.Init();
         System.Linq.Expressions.MemberInitExpression memberInitExpression = (System.Linq.Expressions.MemberInitExpression)expression.Body;
-        this.__ne7a3d7101886fe8d9344799b(memberInitExpression);
+        this.VisitMemberInit(memberInitExpression);
         this.Arguments = this._args.ToArray();
         this.SqlSet = this._parts.Count > 0 ? this._parts.Pop() : null;
     }

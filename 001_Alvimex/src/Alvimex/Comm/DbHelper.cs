@@ -40,6 +40,22 @@ namespace Alvimex.Comm
     public class NotMapAttribute : Attribute
     {
     }
+
+    /// <summary>
+    /// Names the soft-delete column of an entity.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public class AliasAttribute : Attribute
+    {
+        private readonly string aliasName;
+
+        public AliasAttribute(string aliasName)
+        {
+            this.aliasName = aliasName;
+        }
+
+        public string GetAliasName() => aliasName;
+    }
 }
 
 namespace Alvimex.Db
@@ -62,5 +78,20 @@ namespace Alvimex.Db
         public string Name { get; set; }
 
         public bool ForceToUtc { get; set; }
+    }
+
+    /// <summary>
+    /// A column filled by queries only (a result column): never inserted or updated.
+    /// </summary>
+    public class ColumnNameAttribute : ColumnAttribute
+    {
+    }
+
+    public static class RuleFile
+    {
+        /// <summary>
+        /// Extension of the local database files in the Database folder.
+        /// </summary>
+        public const string Db_File_Ext = ".db";
     }
 }

@@ -68,7 +68,7 @@ namespace Alvimex.Db {
         /// <summary>
         /// 当前服务的实体对应的POCO 数据库映射
         /// </summary>
-        private EntityMap Poco => EntityMap.GetPoco(typeof(T));
+        private EntityMap Poco => EntityMap.GetForType(typeof(T));
 
         /// <summary>
         /// 创建IDbConnection
@@ -85,7 +85,7 @@ namespace Alvimex.Db {
             get {
                 // The name comes from the entity mapping, so the value assigned through the setter
                 // is stored but never read back.
-                var tableName = Poco.TableInfo.TableName;
+                var tableName = Poco.Table.TableName;
                 return tableName;
             }
             set { _tableName = value; }
@@ -116,7 +116,7 @@ namespace Alvimex.Db {
             get {
                 // Taken from the entity mapping; assigning this property does not change the key
                 // used in queries.
-                var primaryKey = Poco.TableInfo.PrimaryKey;
+                var primaryKey = Poco.Table.PkName;
                 return primaryKey;
             }
             set { _pkName = value; }
@@ -612,7 +612,7 @@ namespace Alvimex.Db {
             var pagination = queryExp.GetPage();
             // The total number of rows is written back into the builder's pagination object, so
             // the caller reads the count from queryExp after this call.
-            var retList = dapperContext.Page<object>(pagination.GetPageSize(), pagination.GetPageIndex(), sql);
+            var retList = dapperContext.Page<object>(pagination.GetPageIndex(), pagination.GetPageSize(), sql);
             pagination.SetTotalRecords(retList.TotalItems.ToInt32());
             var lst = retList.Items;
             return lst;
@@ -665,7 +665,7 @@ namespace Alvimex.Db {
 
         protected QueryBuilder2 SearchSql(ICollection<string> fields, List<FilterRule> where, List<SortSpec> order = null) {
             var poco = dapperContext.GetPoco(typeof(T));
-            var tableName = sqlAdapter.BuildAliasSql(poco.TableInfo.TableName, dbSet.DbTableSuffix);
+            var tableName = sqlAdapter.BuildAliasSql(poco.Table.TableName, dbSet.DbTableSuffix);
 
             string selectName = "*";
             // fields

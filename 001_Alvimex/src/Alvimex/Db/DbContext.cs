@@ -442,7 +442,7 @@ namespace Alvimex.Db
                     // This is the same relative path that ExistDatabase and DeleteDatabase use,
                     // and the three must stay in step.
                     string fullName = @"Database/" + dbName + RuleFile.Db_File_Ext;
-                    if (!File.Exists(fullName))
+                    if (File.Exists(fullName))
                     {
                         throw new Exception("创建数据库已经存在");
                     }
@@ -526,7 +526,7 @@ namespace Alvimex.Db
         /// <returns>表是否存在</returns>
         public bool ExistTable(string tableName)
         {
-            var sql = _sqlAdapter.TableExists(tableName);
+            var sql = _sqlAdapter.BuildCheckSql(tableName);
             // An error inside ExecuteScalar gives 0 here, which reads the same as an absent table.
             int count = ExecuteScalar<int>(sql);
             return count > 0;
@@ -727,7 +727,7 @@ namespace Alvimex.Db
                                 string columnName = two.Replace("\r", string.Empty).Trim();
                                 try
                                 {
-                                    sql = _sqlAdapter.TableExists(tableName);
+                                    sql = _sqlAdapter.BuildCheckSql(tableName);
                                     count = conn.ExecuteScalar<int>(sql);
                                     if (count > 0)
                                     {
@@ -817,7 +817,7 @@ namespace Alvimex.Db
                     var result = AlterColumnBySqlite(tableName, new ColumnMapping { Name = columnName, Description = columnName }, true);
                     return result;
                 }
-                string sql = _sqlAdapter.DropColumnSql(tableName, columnName);
+                string sql = _sqlAdapter.BuildDropColumnSql(tableName, columnName);
                 return ExecuteSql(sql);
             }
             catch (Exception ex)
@@ -1046,7 +1046,7 @@ namespace Alvimex.Db
 
             // Nonzero means found. An error inside ExecuteScalar returns 0 and so reads as not
             // found.
-            return ExecuteScalar<int>(string.Format(_sqlAdapter.BuildTruncateSql(), _sqlAdapter.BuildAliasSql(poco.Table.TableName, _dbset.DbName), sql), args) != 0;
+            return ExecuteScalar<int>(string.Format(_sqlAdapter.BuildTruncateSql(), _sqlAdapter.BuildAliasSql(poco.Table.TableName, _dbset.DbTableSuffix), sql), args) != 0;
         }
 
         /// <summary>
@@ -1275,7 +1275,7 @@ namespace Alvimex.Db
             // The key follows the dictionary's enumeration order, so the same columns added in
             // another order make a separate cache entry.
             var sql_key = $"InsertDict_{string.Join(",", dict.Keys)}_{tableName}_{pkName}";
-            var sql = _cache.Get(sql_key, () => {
+            var sql = _cache.GetOrAdd(sql_key, () => {
                 // On a cache miss with autoIncrement, pkName is removed from the caller's own
                 // dictionary. The parameter loop below then leaves it out as well.
                 if (autoIncrement)
@@ -1283,7 +1283,7 @@ namespace Alvimex.Db
                     dict.Remove(pkName);
                 }
                 var prefix = _sqlAdapter.BuildSchemaQuery();
-                tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbName);
+                tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                 var columns = string.Join(",", dict.Select(p => _sqlAdapter.QuoteIdentifier(p.Key)));
                 // Placeholders are the dialect prefix plus the key, matching the names given to
                 // the parameters below. With a prefix of @, keys Name and Age give "(Name,Age)
@@ -1468,9 +1468,9 @@ namespace Alvimex.Db
             // The key is the table, then the SET keys, then the WHERE keys, each in enumeration
             // order.
             var sql_key = $"UpdateDict_{tableName}_{string.Join(",", fields.Keys)}_{string.Join(",", wheres.Keys)}";
-            var sql = _cache.Get(sql_key, () => {
+            var sql = _cache.GetOrAdd(sql_key, () => {
                 var userPlaceHolder = _sqlAdapter.BuildSchemaQuery();
-                tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbName);
+                tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                 var sets = string.Join(",", fields.Select(p => _sqlAdapter.QuoteIdentifier(p.Key) + "=" + userPlaceHolder + p.Key));
                 var where = string.Join(" AND ", wheres.Select(p => _sqlAdapter.QuoteIdentifier(p.Key) + "=" + userPlaceHolder + p.Key));
                 return $"UPDATE {tableName} SET {sets} WHERE {where}";
@@ -2076,11 +2076,11 @@ namespace Alvimex.Db
 
             // The key uses the unaliased table name; the alias is applied inside the builder.
             var cache_key = $"InsertSql_{type.FullName}_{tableName}";
-            var sql = _cache.Get(
+            var sql = _cache.GetOrAdd(
                 cache_key, () =>
                 {
                     var prefix = _sqlAdapter.BuildSchemaQuery();
-                    tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbName);
+                    tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                     // The key column is left out only when the table is auto-increment; otherwise
                     // every mapped column is inserted. For columns Id and Name with auto-increment
                     // and prefix @, this gives "(Name) VALUES (@Name)".
@@ -2104,11 +2104,11 @@ namespace Alvimex.Db
             var type = poco.GetType();
             var pd = EntityMap.FromObject(poco, pkName);
             var cache_key = $"InsertSql_{type.FullName}_{tableName}_{pkName}";
-            var sql = _cache.Get(
+            var sql = _cache.GetOrAdd(
                 cache_key, () =>
                 {
                     var prefix = _sqlAdapter.BuildSchemaQuery();
-                    tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbName);
+                    tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                     var properties = pd.Columns.Values.ToArray();
                     var fields = properties.Where(p => pd.Table.AutoIncrement && p.Name != pd.Table.PkName || !pd.Table.AutoIncrement).ToList();
                     var names = string.Join(",", fields.Select(p => _sqlAdapter.QuoteIdentifier(p.Name)));
@@ -2134,7 +2134,7 @@ namespace Alvimex.Db
             {
                 tableName = pd.Table.TableName;
             }
-            tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbName);
+            tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
 
             if (string.IsNullOrEmpty(pkName))
             {
@@ -2146,7 +2146,7 @@ namespace Alvimex.Db
             var fs = columns?.Count > 0 ? string.Join(",", columns) : "*";
             var cache_key = $"UpdateSql_{tableName}_{pkName}_{fs}";
             var allColumns = pd.Columns.Values.ToArray();
-            var sets = _cache.Get(cache_key, () =>
+            var sets = _cache.GetOrAdd(cache_key, () =>
             {
                 List<ColumnMapping> fields;
                 if (columns?.Count > 0)
@@ -2190,10 +2190,10 @@ namespace Alvimex.Db
             // The key uses the unaliased table name and the condition columns in their given
             // order.
             var cache_key = $"DeleteSql_{tableName}_{fs}";
-            var DicDeleteSql = _cache.Get(cache_key, () =>
+            var DicDeleteSql = _cache.GetOrAdd(cache_key, () =>
             {
                 var uprefix = _sqlAdapter.BuildSchemaQuery();
-                tableName = _sqlAdapter.BuildAliasSql(ti.TableName, _dbset.DbName);
+                tableName = _sqlAdapter.BuildAliasSql(ti.TableName, _dbset.DbTableSuffix);
                 var where = _sqlAdapter.QuoteIdentifier(ti.PkName) + "=" + uprefix + ti.PkName;
 
                 if (columns?.Count > 0)
@@ -2225,10 +2225,10 @@ namespace Alvimex.Db
             if (ConversionExtensions.IsBlank(tableName))
                 tableName = ti.TableName;
             var cache_key = $"DeleteSql_{type.FullName}_{tableName}";
-            var DicDeleteSql = _cache.Get(cache_key, () =>
+            var DicDeleteSql = _cache.GetOrAdd(cache_key, () =>
             {
                 var uprefix = _sqlAdapter.BuildSchemaQuery();
-                tableName = this._sqlAdapter.BuildAliasSql(tableName, _dbset.DbName);
+                tableName = this._sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                 var pkName = pd.Table.PkName;
                 return $"DELETE FROM {tableName} WHERE {pkName}={uprefix}{pkName}";
             });
@@ -2247,10 +2247,10 @@ namespace Alvimex.Db
             var tableName = pd.Table.TableName;
             var properties = pd.Columns.Values.ToArray();
             var cache_key = $"SelectSql_{type.FullName}_{tableName}";
-            var ret = _cache.Get(
+            var ret = _cache.GetOrAdd(
                 cache_key, () =>
                 {
-                    tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbName);
+                    tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                     var names = string.Join(",", properties.Select(p => _sqlAdapter.QuoteIdentifier(p.Name)));
                     return $"SELECT {names} FROM {tableName}";
                 });
@@ -2276,7 +2276,7 @@ namespace Alvimex.Db
             {
                 var pd = GetPoco(GetEnumerableElementType(typeof(T), out _));
 
-                var tableName = _sqlAdapter.BuildAliasSql(pd.Table.TableName, _dbset.DbName);
+                var tableName = _sqlAdapter.BuildAliasSql(pd.Table.TableName, _dbset.DbTableSuffix);
                 var cols = pd.Columns.Count != 0 ? string.Join(",", pd.ColumnNames.Select(p => $"{tableName}.{_sqlAdapter.QuoteIdentifier(p)}").ToArray()) : "*";
                 if (!QueryBuilder2.KeywordPattern.IsMatch(sql))
                     sql = string.Format("SELECT {0} FROM {1} {2}", cols, tableName, sql);

@@ -52,6 +52,14 @@ namespace Alvimex.Db
             return this;
         }
         /// <summary>
+        /// 查询条件
+        /// </summary>
+        public QueryBuilder<T> Where(Expression<Func<T, bool>> expression)
+        {
+            WhereExpression = expression;
+            return this;
+        }
+        /// <summary>
         /// 升序排序(根据指定字段排序)
         /// </summary>
         /// <typeparam name="TProperty"></typeparam>
@@ -127,8 +135,8 @@ namespace Alvimex.Db
         /// <param name="pageSize">每页显示数量</param>
         public QueryBuilder<T> Page(int pageIndex, int pageSize)
         {
-            pagination.SetPageSize(pageIndex);
-            pagination.SetPageIndex(pageSize);
+            pagination.SetPageIndex(pageIndex);
+            pagination.SetPageSize(pageSize);
             return this;
         }
         /// <summary>
@@ -187,7 +195,7 @@ namespace Alvimex.Db
                 if (selector == null)
                 {
                     //默认全部字段
-                    var propertyArray = poco.Columns().Values.ToArray();
+                    var propertyArray = poco.Columns.Values.ToArray();
                     fieldStr = string.Join(",", propertyArray.Select(p => _sqlAdapter.BuildValueSql(p.Name)));
                 }
                 else
@@ -220,7 +228,7 @@ namespace Alvimex.Db
             OrderByBuilder(OrderExpression);
             
             // SqlWhere and SqlOrderBy may be null; string concatenation treats them as empty.
-            var sql = "SELECT " + SqlSelect + " FROM " + TableOrView + " " + SqlWhere + " " + SqlOrderBy;
+            var sql = "SELECT " + SqlSelect + " FROM " + TableOrView + (ConversionExtensions.IsBlank(SqlWhere) ? " " : " WHERE " + SqlWhere) + " " + SqlOrderBy;
 
             if (pagination.GetPageIndex() == 0 && TopNum > 0)
             {

@@ -43,7 +43,7 @@ namespace Alvimex.Db
             // taken here.
             if (ConversionExtensions.IsBlank(TableOrView))
             {
-                TableOrView = poco.Table().GetTableName();
+                TableOrView = poco.Table.TableName;
             }
 
             TableOrView = _sqlAdapter.BuildAliasSql(TableOrView, string.Empty);

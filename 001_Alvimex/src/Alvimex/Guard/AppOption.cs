@@ -434,5 +434,15 @@ namespace Alvimex.Guard
         [OptionAttribute("DonotUpdateLoading")]
         public bool DonotUpdateLoading{ get; set; } =false;
         #endregion
+
+        /// <summary>
+        /// 图片查看的提示文字 (fixed texts, not stored as options)
+        /// </summary>
+        public string DefaultCarPhotoTitle => " 车辆照片";
+        public string DefaultEmptyShow => " 没有找到图片";
+        public string DefaultReadErrorMessage => "读取图片失败：";
+        public string DefaultCarPicSearchFormat => "*.jpg";
+        public string DefaultGetHistoricalPicErroMessage => "获取历史图片失败：";
+
     }
 }
