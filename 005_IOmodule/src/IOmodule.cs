@@ -150,9 +150,10 @@ namespace IOmodule
             switch (Model)
             {
                 case "ModbusRTU":
-                    // Replies shorter than 7 bytes are reported as Error without a CRC check.
-                    if (redata.Length < 7)
-                        //返回字节小于7 代表无值返回出错
+                    // Replies shorter than 6 bytes (the shortest read reply) are reported as Error
+                    // without a CRC check.
+                    if (redata.Length < 6)
+                        //返回字节小于6 代表无值返回出错
                     {
 
                         recive[0] = "Error";
@@ -176,9 +177,9 @@ namespace IOmodule
                             case 0x02:
                                 recive[1] = "in";
                                 recive[2] = "0";
-                                // Reads the value as bytes 3 and 4 of the reply; the start point
-                                // is reported as 0 because a read reply does not echo it.
-                                recive[3] = (redata[3] * 256 + redata[4]).ToString();
+                                // Reads the value from the data bytes (byte 2 counts them); the
+                                // start point is reported as 0 because a read reply does not echo it.
+                                recive[3] = (redata[2] == 1 ? redata[3] : redata[3] * 256 + redata[4]).ToString();
 
                                 break;
 
@@ -194,16 +195,8 @@ namespace IOmodule
                             case 0x0F:
                                 recive[1] = "allout";
                                 recive[2] = (redata[2] * 256 + redata[3]).ToString();
-                                // One data byte is returned alone; otherwise only the first two
-                                // data bytes are combined, high byte first.
-                                if (redata[6] == 1)
-                                {
-                                    recive[3] = redata[7].ToString();
-                                }
-                                else
-                                {
-                                    recive[3] = (redata[7] * 256 + redata[8]).ToString();
-                                }
+                                // The reply echoes the start and the number of coils written.
+                                recive[3] = (redata[4] * 256 + redata[5]).ToString();
                                 break;
                             default:
                                 break;

@@ -22,9 +22,19 @@ namespace Alvimex.Tests.Libraries
             Assert.Equal(_module.Crc16Bit(frame.Take(9).ToArray()), (uint)(frame[9] + frame[10] * 256));
         }
 
-        [Fact]
-        public void EquipmentStatusReadsAWriteEchoAndRejectsABadCrc()
+        private byte[] WithCrc(params byte[] body)
         {
+            var crc = _module.Crc16Bit(body);
+            return body.Concat(new[] { (byte)(crc & 0xFF), (byte)(crc >> 8) }).ToArray();
+        }
+
+        [Fact]
+        public void EquipmentStatusParsesReadWriteAndMultiWriteRepliesAndRejectsABadCrc()
+        {
+            Assert.Equal(new[] { "1", "in", "0", "5" }, _module.EquipmentStatus(WithCrc(1, 0x02, 1, 0x05), "ModbusRTU"));
+            Assert.Equal(new[] { "1", "in", "0", "261" }, _module.EquipmentStatus(WithCrc(1, 0x02, 2, 0x01, 0x05), "ModbusRTU"));
+            Assert.Equal(new[] { "1", "allout", "0", "10" }, _module.EquipmentStatus(WithCrc(1, 0x0F, 0, 0, 0, 10), "ModbusRTU"));
+
             var echo = _module.WriteCoil(3, 2, 0xFF00, "ModbusRTU");
             Assert.Equal(new[] { "3", "out", "2", "65280" }, _module.EquipmentStatus(echo, "ModbusRTU"));
 
