@@ -33,4 +33,8 @@ public sealed class MessageEventArgs : System.EventArgs
             this.payload = value;
         }
     }
+
+    public string GetTopic() => Name;
+
+    public byte[] GetPayload() => Payload;
 }
