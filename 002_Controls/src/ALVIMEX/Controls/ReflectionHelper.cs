@@ -143,7 +143,7 @@ internal static class ReflectionHelper
                 var @delegate = eventValue as Delegate;
                 foreach (var d in @delegate!.GetInvocationList())
                 {
-                    eventInfo.RemoveEventHandler(obj, @delegate);
+                    eventInfo.RemoveEventHandler(obj, d);
                 }
             }
         }

@@ -46,7 +46,7 @@ namespace Alvimex.Controls
             /// <summary>
             /// 文本
             /// </summary>
-            Text,
+            AnyText,
 
             /// <summary>
             /// 组合框
@@ -56,7 +56,12 @@ namespace Alvimex.Controls
             /// <summary>
             /// 日期
             /// </summary>
-            DateTime
+            DateTimeValue,
+
+            /// <summary>
+            /// 时长(文本)
+            /// </summary>
+            TimeSpanValue
         }
 
         /// <summary>
@@ -281,7 +286,7 @@ namespace Alvimex.Controls
         /// 条件字符串
         /// </summary>
         [Browsable(true)]
-        public string Condition
+        public string SqlEx
         {
             get
             {
@@ -484,7 +489,8 @@ namespace Alvimex.Controls
 
                 switch (type)
                 {
-                    case ValueControlType.Text:
+                    case ValueControlType.AnyText:
+                    case ValueControlType.TimeSpanValue:
                         _value1Control = new TextBox();
                         _value2Control = new TextBox();
                         break;
@@ -494,7 +500,7 @@ namespace Alvimex.Controls
                         _value2Control = new ComboBox();
                         break;
 
-                    case ValueControlType.DateTime:
+                    case ValueControlType.DateTimeValue:
                         _value1Control = new DateTimePicker
                         {
                             Format = DateTimePickerFormat.Custom,
@@ -588,7 +594,7 @@ namespace Alvimex.Controls
                     break;
 
                 case SqlOperators.LargeThan:
-                    sql = fieldName + " >= '" + val1 + "'";
+                    sql = fieldName + " > '" + val1 + "'";
                     break;
 
                 case SqlOperators.LargeEqual:
@@ -596,7 +602,7 @@ namespace Alvimex.Controls
                     break;
 
                 case SqlOperators.SmallThan:
-                    sql = fieldName + " <= '" + val1 + "'";
+                    sql = fieldName + " < '" + val1 + "'";
                     break;
 
                 case SqlOperators.SmallEqual:

@@ -38,6 +38,11 @@ namespace Alvimex.Controls
             Parameters = param;
         }
 
+        /// <summary>
+        /// 空条件(无Sql语句)
+        /// </summary>
+        public static SqlCondition Empty => new SqlCondition(string.Empty);
+
         #endregion
 
         #region Property

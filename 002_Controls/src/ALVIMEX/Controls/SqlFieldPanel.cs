@@ -271,6 +271,16 @@ namespace Alvimex.Controls
         }
         #endregion
 
+        /// <summary>
+        /// 填充运算符列表(None除外),第二个值框只在区间时显示
+        /// </summary>
+        private void InitControls()
+        {
+            var texts = new[] { "等于", "包含", "不包含", "不等于", "大于", "小于", "区间", "大于等于", "小于等于" };
+            OperatorList = texts.Select((text, i) => new SqlOperatorItem((SqlFieldOperator)(i + 1), text)).ToList();
+            cboValue2.Visible = false;
+        }
+
         #region 事件处理
         private void 加载(object sender, EventArgs e)
         {

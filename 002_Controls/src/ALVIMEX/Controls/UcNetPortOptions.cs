@@ -18,7 +18,7 @@ namespace ALVIMEX.Controls
         /// <summary>
         /// 多语言工具类实例
         /// </summary>
-        readonly Weighing.MultiLanguage Lang = Weighing.MultiLanguage.Instance;
+        readonly Alvimex.Comm.MultiLanguage Lang = Alvimex.Comm.MultiLanguage.Instance;
 
 
         private bool _showLocalIP = true;
