@@ -1,4 +1,4 @@
-using NetSDKCS;
+using Sdk.Dahua;
 
 namespace Alvimex.Devices
 {

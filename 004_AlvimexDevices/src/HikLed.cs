@@ -36,8 +36,6 @@ namespace Alvimex.Devices
             ActionResult result = new ActionResult("发送LED节目失败");
             try
             {
-                UdpTransceiver udp = new UdpTransceiver();
-
                 LedProgram program = new LedProgram();
                 ProgramBlock block = new ProgramBlock { ProgramId = 1 };
                 program.ProgramBlocks.Add(block);

@@ -153,7 +153,7 @@ namespace Alvimex.Devices
                     break;
             }
 
-            if (transArgs.TransceiverType != TransceiverType.Null)
+            if (transArgs.TransceiverType != TransceiverType.Unknown)
             {
                 this.Transceiver = Transceiver.GetTransceiver(transArgs);
             }

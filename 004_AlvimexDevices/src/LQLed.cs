@@ -137,10 +137,10 @@ namespace Alvimex.Devices
                 // whole-screen send.
                 var colorSet = GetEscapeColor(text);
                 byte code = 0;
-                if(colorSet.color != null)
+                if(colorSet.escapeColor != null)
                 {
-                    text = colorSet.text;
-                    code = ColorNameToCode(colorSet.color.Value);
+                    text = colorSet.remainText;
+                    code = ColorNameToCode(colorSet.escapeColor.Value);
                 }
                 float contentLength = 1.6f;
                 List<byte> listData = new List<byte>();

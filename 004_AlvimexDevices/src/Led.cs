@@ -20,7 +20,7 @@ namespace Alvimex.Devices
 
         public abstract ActionResult DisplayLines(IEnumerable<string> lines);
 
-        protected (LEDColor? Color,string NewText) GetEscapeColor(string text)
+        protected (LEDColor? escapeColor, string remainText) GetEscapeColor(string text)
         {
             Dictionary<string, LEDColor> colorDict = new Dictionary<string, LEDColor>()
             {

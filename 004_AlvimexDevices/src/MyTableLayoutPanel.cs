@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace Alvimex.Devices
+namespace Alvimex.Controls
 {
     /// <summary>
     /// Adds no members; the options grid is created as this type.

@@ -54,7 +54,7 @@ namespace Alvimex.Devices
         public string DeviceModel
         {
             get { return CmbModel.Text; }
-            // ModelList's setter clears the items and the selection, so set ModelList before this
+            // SetModelList clears the items and the selection, so call it before setting this
             // property.
             set { CmbModel.Text = value; }
         }
@@ -99,18 +99,14 @@ namespace Alvimex.Devices
             set { TxtPassword.Text = value; }
         }
 
-        public IEnumerable<KeyValuePair<string, string>> PassageList
+        public void SetPassageList(IEnumerable<KeyValuePair<string, string>> list)
         {
-            get => CmbPassage.DataSource as IEnumerable<KeyValuePair<string, string>>;
-            set
+            // Clearing first drops the old selection. A null or empty list leaves the combo
+            // unbound, so PassageId then returns null. Call this before setting PassageId.
+            CmbPassage.DataSource = null;
+            if (list != null && list.Count() > 0)
             {
-                // Clearing first drops the old selection. A null or empty list leaves the combo
-                // unbound, so the getter then returns null. Set this before PassageId.
-                CmbPassage.DataSource = null;
-                if (value != null && value.Count() > 0)
-                {
-                    this.CmbPassage.SetDataSource(value, true);
-                }
+                this.CmbPassage.SetDataSource(list, true);
             }
         }
         /// <summary>
@@ -133,16 +129,12 @@ namespace Alvimex.Devices
 
         }
 
-        public IEnumerable<string> ModelList
+        public void SetModelList(params string[] list)
         {
-            get => this.CmbModel.Items.Cast<string>();
-            set
+            this.CmbModel.Items.Clear();
+            if (list != null && list.Count() > 0)
             {
-                this.CmbModel.Items.Clear();
-                if (value != null && value.Count() > 0)
-                {
-                    this.CmbModel.Items.AddRange(value.ToArray());
-                }
+                this.CmbModel.Items.AddRange(list.ToArray());
             }
         }
 
@@ -165,7 +157,7 @@ namespace Alvimex.Devices
                 TlpOptions.BringToFront();
             }
         }
-        public event EventHandler ButtonSaveClick;
+        public event EventHandler SaveClick;
         public event EventHandler ButtonPreviewClick;
         public event EventHandler ButtonStopClick;
         public Action StopPreview;
@@ -177,7 +169,7 @@ namespace Alvimex.Devices
 
         private void BtnSave_Click(object sender, EventArgs e)
         {
-            ButtonSaveClick?.Invoke(this, e);
+            SaveClick?.Invoke(this, e);
         }
 
         private void BtnStopPreview_Click(object sender, EventArgs e)

@@ -19,7 +19,7 @@ namespace Alvimex.Devices
         /// </summary>
         public Action StopPreview;//停止预览委托
 
-        public event EventHandler ButtonSaveClick;
+        public event EventHandler SaveClick;
         public event EventHandler ButtonPreviewClick;
         public event EventHandler ButtonStopClick;
 
@@ -119,22 +119,14 @@ namespace Alvimex.Devices
         /// <summary>
         /// 设置车道列表
         /// </summary>
-        public IEnumerable<KeyValuePair<string, string>> PassageList
+        public void SetPassageList(IEnumerable<KeyValuePair<string, string>> list)
         {
-            get
-            {
-                // Returns null when no list has been bound.
-                return this.CmbPassage.DataSource as IEnumerable<KeyValuePair<string, string>>;
-            }
-            set
-            {
-                // Unbinds first, so a null or empty list leaves the combo with no items.
-                this.CmbPassage.DataSource = null;
+            // Unbinds first, so a null or empty list leaves the combo with no items.
+            this.CmbPassage.DataSource = null;
 
-                if (null != value && value.Count() > 0)
-                {
-                    this.CmbPassage.SetDataSource(value, true);
-                }
+            if (null != list && list.Count() > 0)
+            {
+                this.CmbPassage.SetDataSource(list, true);
             }
         }
 
@@ -214,23 +206,15 @@ namespace Alvimex.Devices
         /// <summary>
         /// 型号列表
         /// </summary>
-        public IEnumerable<string> ModelList
+        public void SetModelList(params string[] list)
         {
-            get
-            {
-                return this.CmbModel.Items.Cast<string>();
-            }
+            // Clears the old models first, so a null or empty list leaves the combo with no
+            // items.
+            this.CmbModel.Items.Clear();
 
-            set
+            if (null != list && list.Count() > 0)
             {
-                // Clears the old models first, so a null or empty list leaves the combo with no
-                // items.
-                this.CmbModel.Items.Clear();
-
-                if (null != value && value.Count() > 0)
-                {
-                    this.CmbModel.Items.AddRange(value.ToArray());
-                }
+                this.CmbModel.Items.AddRange(list.ToArray());
             }
         }
 
@@ -309,7 +293,7 @@ namespace Alvimex.Devices
         /// <param name="e"></param>
         private void BtnSave_Click(object sender, EventArgs e)
         {
-            this.ButtonSaveClick?.Invoke(this, e);
+            this.SaveClick?.Invoke(this, e);
         }
 
         /// <summary>

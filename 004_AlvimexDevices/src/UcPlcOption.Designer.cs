@@ -1,3 +1,4 @@
+using Alvimex.Controls;
 namespace Alvimex.Devices
 {
     partial class UcPlcOption

@@ -21,31 +21,23 @@ namespace Alvimex.Devices
 
         public object Entity { get; set; }
 
-        public IEnumerable<string> ModelList
+        public void SetModelList(params string[] list)
         {
-            get => CmbModel.Items.Cast<string>();
-            set
-            {
-                // Clearing also drops the entry set in the designer. A null or empty value leaves
-                // the list empty.
-                CmbModel.Items.Clear();
-                if (value != null && value.Count() > 0)
-                    CmbModel.Items.AddRange(value.ToArray());
-            }
+            // Clearing also drops the entry set in the designer. A null or empty list leaves
+            // the list empty.
+            CmbModel.Items.Clear();
+            if (list != null && list.Count() > 0)
+                CmbModel.Items.AddRange(list.ToArray());
         }
 
-        public IEnumerable<KeyValuePair<string, string>> PassageList
+        public void SetPassageList(IEnumerable<KeyValuePair<string, string>> list)
         {
-            get => CmbPassage.DataSource as IEnumerable<KeyValuePair<string, string>>;
-            set
+            // Unbinds first so a null or empty list leaves no stale channels; PassageId then returns
+            // null.
+            CmbPassage.DataSource = null;
+            if (list != null && list.Count() > 0)
             {
-                // Unbinds first so a null or empty list leaves no stale channels. The getter then
-                // returns null, as does PassageId.
-                CmbPassage.DataSource = null;
-                if (value != null && value.Count() > 0)
-                {
-                    CmbPassage.SetDataSource(value, true);
-                }
+                CmbPassage.SetDataSource(list, true);
             }
         }
 
@@ -164,12 +156,12 @@ namespace Alvimex.Devices
 
         }
 
-        public event EventHandler ButtonSaveClick;
+        public event EventHandler SaveClick;
         public event EventHandler ButtonConnectClick;
         private void BtnSave_Click(object sender, EventArgs e)
         {
             // Sends this control as the sender so the host can read the field values from it.
-            ButtonSaveClick?.Invoke(this, e);
+            SaveClick?.Invoke(this, e);
         }
 
         private void BtnConnect_Click(object sender, EventArgs e)

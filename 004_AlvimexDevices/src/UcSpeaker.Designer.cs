@@ -1,3 +1,4 @@
+using Alvimex.Controls;
 using Alvimex.Comm;
 
 namespace Alvimex.Devices

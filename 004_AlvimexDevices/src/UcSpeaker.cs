@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Alvimex.Comm;
-using Alvimex.Comm.Message;
 
 namespace Alvimex.Devices
 {
@@ -26,24 +25,21 @@ namespace Alvimex.Devices
         /// <summary>
         /// 设备型号列表
         /// </summary>
-        public IEnumerable<string> ModelList { get; set; }
+        public void SetModelList(params string[] list)
+        {
+        }
 
         /// <summary>
         /// 通道列表
         /// </summary>
-        public IEnumerable<KeyValuePair<string, string>> PassageList
+        public void SetPassageList(IEnumerable<KeyValuePair<string, string>> list)
         {
-            // Returns null after the list was cleared, not an empty sequence.
-            get => CmbPassage.DataSource as IEnumerable<KeyValuePair<string, string>>;
-            set
+            // Clear first so a null or empty list leaves the combo empty instead of keeping
+            // the previous channels.
+            CmbPassage.DataSource = null;
+            if (list != null && list.Count() > 0)
             {
-                // Clear first so a null or empty list leaves the combo empty instead of keeping
-                // the previous channels.
-                CmbPassage.DataSource = null;
-                if (value != null && value.Count() > 0)
-                {
-                    CmbPassage.SetDataSource(value, true);
-                }
+                CmbPassage.SetDataSource(list, true);
             }
         }
 
@@ -199,7 +195,7 @@ namespace Alvimex.Devices
 
         }
 
-        public event EventHandler ButtonSaveClick;
+        public event EventHandler SaveClick;
         public event EventHandler ButtonTestClick;
 
 
@@ -212,7 +208,7 @@ namespace Alvimex.Devices
 
         private void BtnSave_Click(object sender, EventArgs e)
         {
-            ButtonSaveClick?.Invoke(this, EventArgs.Empty);
+            SaveClick?.Invoke(this, EventArgs.Empty);
         }
         /// <summary>
         /// Fills the type and direction lists once, so DeviceType and Direction can be set by enum

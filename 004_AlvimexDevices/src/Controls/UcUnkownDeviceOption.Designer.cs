@@ -1,3 +1,4 @@
+using Alvimex.Controls;
 using System;
 
 namespace Alvimex.Devices.Controls
