@@ -70,26 +70,27 @@ public sealed class DayLogStore : DataDB<DayLogEntity>
                 _wArr.Add("WHERE");
                 // "1=1" lets every later condition start with AND, whether or not it is present.
                 _wArr.Add("1=1");
+                _wArr.Add("AND editdate >= @StartTime AND editdate <= @EndTime");
                 if (!String.IsNullOrWhiteSpace(p.App))
                 {
-                    // This overwrites the caller's model with the value wrapped in double quotes.
-                    // It adds no % wildcards, so LIKE matches only the quoted text itself.
-                    p.App = "\"" + p.App + "\"";
+                    // This overwrites the caller's model with the value wrapped in % wildcards, so
+                    // LIKE matches any text that contains it.
+                    p.App = "%" + p.App + "%";
                     _wArr.Add("AND app like @App");
                 }
                 if (!String.IsNullOrWhiteSpace(p.Station))
                 {
-                    p.Station = "\"" + p.Station + "\"";
+                    p.Station = "%" + p.Station + "%";
                     _wArr.Add("AND stationid like @Station");
                 }
                 if (!String.IsNullOrWhiteSpace(p.Editor))
                 {
-                    p.Editor = "\"" + p.Editor + "\"";
+                    p.Editor = "%" + p.Editor + "%";
                     _wArr.Add("AND editor like @Editor");
                 }
                 if (!String.IsNullOrWhiteSpace(p.Keyword))
                 {
-                    p.Keyword = "\"" + p.Keyword + "\"";
+                    p.Keyword = "%" + p.Keyword + "%";
                     _wArr.Add("AND logtext like @Keyword");
                 }
 

@@ -6,6 +6,11 @@ public sealed class DeleteBuilder<T> : SqlBuilder<T>, IQueryFactory<T>
     {
 
     }
+    public DeleteBuilder<T> CreateEntityQuery(System.Linq.Expressions.Expression<System.Func<T, bool>> predicate)
+    {
+        this.DeleteExpression = predicate;
+        return this;
+    }
     public DeleteBuilder<T> CreateEntityQueryFromSql(string tableName)
     {
         this.TableOrView = tableName;

@@ -59,19 +59,19 @@ public sealed class DeviceDB : BaseDB<DeviceEntity>
         return result;
     }
     /// <summary>
-    /// True when another device already uses this number; an empty table also returns true, and so
-    /// does a failed query, since the result starts true.
+    /// True when another device already uses this number; an empty table or a failed query
+    /// returns false.
     /// </summary>
     public bool HasMatch(string deviceId, string deviceNumber)
     {
-        bool result = true;
+        bool result = false;
         var list = this.GetList();
         bool rowExists = list != null && list.Count() > 0;
         if (rowExists)
         {
             try
             {
-                result = list.Any(x => x.DeviceId != deviceId && x.DeviceNumber == deviceNumber);
+                result = list.Any(x => x.DeviceId != deviceId && x.DeviceId == deviceNumber);
             }
             catch (Exception ex)
             {

@@ -203,7 +203,7 @@ public sealed class EntranceGuardInfoRepository : DataDB<EntranceGuardInfoEntity
 
         // The time is formatted with the current culture and embedded as text rather than passed
         // as a parameter.
-        string sql = string.Format("select serial_number from {0} where created_time like '{1}%' order by id desc limit {2},1", this.TableName, DateTime.Now, Functions.Left("created_time", 5));
+        string sql = string.Format("select serial_number from {0} where created_time like '{1}%' order by id desc limit {2},1", this.TableName, DateTime.Now, Functions.FormatIntValue("created_time", 5));
         string serialNumber_RecordSystemForNumberOld = dapperContext.ExecuteScalar<string>(sql);
 
         // With no earlier serial, the counter starts at 00001.
@@ -331,7 +331,7 @@ public sealed class EntranceGuardInfoRepository : DataDB<EntranceGuardInfoEntity
 
             switch (direction)
             {
-                case InOutDirection.Enter:
+                case InOutDirection.Entry:
                     list.Add("in_out_type = 0"); // 只取 入 的记录
                     break;
 
@@ -352,10 +352,10 @@ public sealed class EntranceGuardInfoRepository : DataDB<EntranceGuardInfoEntity
             string condition = string.Join(" and ", list);
             // Each column is the whole-number difference between @dt and created_time, measured in
             // days, hours and minutes.
-            string sql = "select " + Functions.Top(1) + "date_format(timestampdiff(second,@dt,created_time)/60/60/24,'%d')day," +
+            string sql = "select " + Functions.FormatIdentity(1) + "date_format(timestampdiff(second,@dt,created_time)/60/60/24,'%d')day," +
                              "date_format(timestampdiff(second,@dt,created_time)/60/60,'%H')hours," +
                              "date_format(timestampdiff(second,@dt,created_time)/60,'%i')minute " +
-                             "from " + TableName + " where " + condition + " and created_time <= @dt order by created_time desc" + Functions.Limit(1);
+                             "from " + TableName + " where " + condition + " and created_time <= @dt order by created_time desc" + Functions.FormatLocalIdentity(1);
             // Millisecond text keeps the comparison with created_time exact to the millisecond.
             string dt_str = dt.ToString("yyyy-MM-dd HH:mm:ss.fff");
 

@@ -91,6 +91,11 @@ public enum PresetType
     PresetInfo19,
 
     PresetInfo20,
+
+    /// <summary>
+    /// 现金客户
+    /// </summary>
+    现金客户,
 }
 
 /// <summary>

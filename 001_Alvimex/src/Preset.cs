@@ -84,6 +84,13 @@ public sealed class NamePair
     public static NamePair Empty() { return empty; }
 }
 
+/// <summary>
+/// Access mode named by ItemSettings.ModeName; no mode is named yet, so Mode() gives the default value.
+/// </summary>
+public enum AccessMode
+{
+}
+
 public sealed class ItemSettings
 {
     private string _modeName;

@@ -1,4 +1,12 @@
 /// <summary>
+/// Kind flags of a query option; no kind is named yet, so only the default value is used.
+/// </summary>
+[System.Flags]
+public enum QueryOptionKind
+{
+}
+
+/// <summary>
 /// 查询选项
 /// </summary>
 public sealed class QueryOptions

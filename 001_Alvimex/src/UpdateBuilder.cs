@@ -23,6 +23,12 @@ public sealed class UpdateBuilder<T> : SqlBuilder<T>, IUpdateFactory<T>
         return this;
     }
 
+    public UpdateBuilder<T> CreateUpdateWhere(System.Linq.Expressions.Expression<Func<T, bool>> predicate)
+    {
+        this.WhereExpression = predicate;
+        return this;
+    }
+
     /// <summary>
     /// The expression body must be a MemberInitExpression such as x =&gt; new T { A = 1 }; any
     /// other shape fails the cast. SqlSet is taken from the top of the part stack.

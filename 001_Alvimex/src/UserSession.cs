@@ -37,7 +37,7 @@ public sealed class UserSession
         try
         {
             //用户列表
-            names = new UserRepository().GetList().Select(x => x.UserCode).ToList();
+            names = new UserRepository().GetList().Select(x => x.UserName).ToList();
             names.Sort();
         }
         catch (Exception ex)

@@ -182,17 +182,17 @@ public sealed class WeightInformationDb : DataDB<weight_informationEntity>
         if (dbSet.DbType == DatabaseType.Local)
         {
             tb = dapperContext.GetDataTable(@"SELECT * FROM weight_information where upload_time is null or upload_time < '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + @"' order by serial_number desc,up_load_flag=@1 desc, time desc LIMIT @0",
-                up_load_flag, daynums);
+                daynums, up_load_flag);
         }
         else if (dbSet.DbType == DatabaseType.MySql)
         {
             tb = dapperContext.GetDataTable(@"SELECT * FROM weight_information where upload_time is null or upload_time < '" + DateTime.Now.ToString("yyyy - MM - dd HH:mm:ss") + @"' order by serial_number desc,up_load_flag=@1 desc, time desc LIMIT @0",
-                up_load_flag, daynums);
+                daynums, up_load_flag);
         }
         else if (dbSet.DbType == DatabaseType.SQLServer)
         {
             tb = dapperContext.GetDataTable(@"select top (@0) * from weight_information where upload_time is null or upload_time < '" + DateTime.Now.ToString("yyyy - MM - dd HH:mm:ss") + @"' order by serial_number desc,up_load_flag=@1 desc, time desc  ",
-                up_load_flag, daynums);
+                daynums, up_load_flag);
         }
 
         return tb;

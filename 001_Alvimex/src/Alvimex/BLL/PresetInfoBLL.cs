@@ -44,13 +44,13 @@ namespace Alvimex.BLL
         {
             // Returns 0 when the table is empty, because the scalar null maps to the int default.
             // The id is converted to int so "10" sorts above "9".
-            int result = db.ExecuteScalar<int>("select max(convert(int,id)) from " + tableName);
+            int result = dapperContext.ExecuteScalar<int>("select max(convert(int,id)) from " + tableName);
             return result;
         }
 
         public List<PresetInfoEntity> GetList()
         {
-            List<PresetInfoEntity> result = db.Fetch<PresetInfoEntity>("select * from " + tableName);
+            List<PresetInfoEntity> result = dapperContext.Fetch<PresetInfoEntity>("select * from " + tableName);
             return result;
         }
 
@@ -79,15 +79,15 @@ namespace Alvimex.BLL
             var flag = GetModel(keyName, keyValue);
             if (flag != null)
             {
-                List<string> cols = db.GetColumns(poco);
+                List<string> cols = dapperContext.GetColumns(poco);
 
                 // Only the columns read from the object are written, so properties without a
                 // column are left untouched.
-                ret = db.Update(tableName, keyName, poco, keyValue, cols);
+                ret = dapperContext.Update(tableName, keyName, poco, keyValue, cols);
             }
             else
             {
-                ret = db.Insert(tableName, keyName, autoIncrement, poco);
+                ret = dapperContext.Insert(tableName, keyName, autoIncrement, poco);
             }
 
             return ret;
@@ -95,7 +95,7 @@ namespace Alvimex.BLL
 
         public object Insert(PresetInfoEntity model, bool autoIncrement = false)
         {
-            object ret = db.Insert(tableName, "id", autoIncrement, model);
+            object ret = dapperContext.Insert(tableName, "id", autoIncrement, model);
             return ret;
         }
 
@@ -108,7 +108,7 @@ namespace Alvimex.BLL
             {
                 sql += string.Format(" where ID={0}", keyValue);
             }
-            int ret = db.Execute(sql);
+            int ret = dapperContext.Execute(sql);
             return ret;
         }
 
@@ -118,13 +118,13 @@ namespace Alvimex.BLL
             string sql = "select count(1) from tb_presetinfo"
                 + " where field2 = @0 and presetkind = " +
                 (int)PresetType.现金客户;
-            bool ret = db.ExecuteScalar<int>(sql, custName) > 0;
+            bool ret = dapperContext.ExecuteScalar<int>(sql, custName) > 0;
             return ret;
         }
 
         public CustInfoEntity GetCustInfoByName(string custName)
         {
-            CustInfoEntity model = db.FirstOrDefault<CustInfoEntity>("select * from tb_custinfo where custname = @0", custName);
+            CustInfoEntity model = dapperContext.FirstOrDefault<CustInfoEntity>("select * from tb_custinfo where custname = @0", custName);
             return model;
         }
 
@@ -144,8 +144,8 @@ namespace Alvimex.BLL
         {
             try
             {
-                db.Execute("delete from tb_custinfo where id=@0", custId);
-                db.Execute("delete from tb_contract where custid=@0", custId);
+                dapperContext.Execute("delete from tb_custinfo where id=@0", custId);
+                dapperContext.Execute("delete from tb_contract where custid=@0", custId);
             }
             catch (Exception ex)
             {
@@ -158,7 +158,7 @@ namespace Alvimex.BLL
             // field12 = '1' marks a locked record, and the card id is matched against vehicleId1.
             string sql = "select count(1) from tb_presetcar"
                 + " where vehicleId1 = @0 and field12 = '1'";
-            bool ret = db.ExecuteScalar<int>(sql, cardId) > 0;
+            bool ret = dapperContext.ExecuteScalar<int>(sql, cardId) > 0;
             return ret;
         }
         //sql使用参数化查询
@@ -169,7 +169,7 @@ namespace Alvimex.BLL
             // "yyyy-MM-dd HH:mm:ss" text, so the comparison depends on how the column stores
             // dates.
             var sql = "SELECT TOP 1 * FROM tb_presetcar WHERE vehicleid1=@0 and reservetime<=@1 ORDER BY reservetime DESC";
-            PresetInfoEntity ret = db.FirstOrDefault<PresetInfoEntity>(sql,
+            PresetInfoEntity ret = dapperContext.FirstOrDefault<PresetInfoEntity>(sql,
                 gateId, weightTime.ToString("yyyy-MM-dd HH:mm:ss"));
             return ret;
         }
@@ -177,7 +177,7 @@ namespace Alvimex.BLL
         public string GetCode(string name, string spec)
         {
             string ret = string.Empty;
-            var model = db.FirstOrDefault<PresetInfoEntity>("select * from " + tableName + 
+            var model = dapperContext.FirstOrDefault<PresetInfoEntity>("select * from " + tableName + 
                 " where field2 = @0 and field9 = @1", name, spec);
             if (model != null)
             {
@@ -191,7 +191,7 @@ namespace Alvimex.BLL
         public int ResetTareWeight(string carNumber, decimal tareWeight)
         {
             string sql = "update tb_carbase set tareweight=@0 where carnumber=@1";
-            int ret = db.Execute(sql, tareWeight, carNumber);
+            int ret = dapperContext.Execute(sql, tareWeight, carNumber);
             return ret;
         }
 
@@ -200,14 +200,14 @@ namespace Alvimex.BLL
             int ret = 0;
             // This is a count-then-write upsert, so two callers racing on the same car number can
             // both insert.
-            var count = db.ExecuteScalar<int>(@"select count(*) from tb_carbase where carnumber=@0" , carNumber);
+            var count = dapperContext.ExecuteScalar<int>(@"select count(*) from tb_carbase where carnumber=@0" , carNumber);
             if (count > 0)
             {
-                ret = db.Execute(@"update tb_carbase set axle=@0 where carnumber=@1", axle, carNumber);
+                ret = dapperContext.Execute(@"update tb_carbase set axle=@0 where carnumber=@1", axle, carNumber);
             }
             else
             {
-                ret = db.Execute(@"insert into tb_carbase(CarNumber, Axle) values(@0, @1)", carNumber,axle);
+                ret = dapperContext.Execute(@"insert into tb_carbase(CarNumber, Axle) values(@0, @1)", carNumber,axle);
             }
           
             return ret;
@@ -218,16 +218,16 @@ namespace Alvimex.BLL
         {
             int ret = 0;
             string sql;
-            var count = db.ExecuteScalar<int>(@"select count(*) from tb_carbase where carnumber=@0", carNumber);
+            var count = dapperContext.ExecuteScalar<int>(@"select count(*) from tb_carbase where carnumber=@0", carNumber);
             if (count > 0)
             {
                 sql = "update tb_carbase set consigner = @0 , consignee = @1 , goodsname = @2 , spec = @3" +
                 ", tareweight = @4, axle = @5, acceptnum = @6 where carnumber = @6";
-                ret = db.Execute(sql, consigner, consignee, variety, specification, weight, axle, carNumber);
+                ret = dapperContext.Execute(sql, consigner, consignee, variety, specification, weight, axle, carNumber);
             }
             else
             {
-                ret = db.Execute(@"insert into tb_carbase(carnumber,acceptnum,consigner,consignee,goodsname, 
+                ret = dapperContext.Execute(@"insert into tb_carbase(carnumber,acceptnum,consigner,consignee,goodsname, 
 spec, tareweight, axle) values(@0,@1,@2,@3,@4,@5,@6,@7)",
                     carNumber, carNumber, consigner, consignee, variety, specification, weight, axle);
             }
@@ -239,10 +239,10 @@ spec, tareweight, axle) values(@0,@1,@2,@3,@4,@5,@6,@7)",
         {
             // At most one sendgoods row is created per car number. It returns 0 when one already
             // exists.
-            int ret = db.ExecuteScalar<int>(@"select count(*) from sendgoods where acceptnum=@0", carNumber);
+            int ret = dapperContext.ExecuteScalar<int>(@"select count(*) from sendgoods where acceptnum=@0", carNumber);
             if (ret == 0)
             {
-                int r = db.Execute(@"insert into sendgoods(carnumber, acceptnum, cartare) 
+                int r = dapperContext.Execute(@"insert into sendgoods(carnumber, acceptnum, cartare) 
 values(@0,@1,@2)", carNumber, carNumber, weight);
                 return r;
             }   
@@ -259,7 +259,7 @@ values(@0,@1,@2)", carNumber, carNumber, weight);
         {
             weight = 0f;
             string baseSql = "select top 1 acceptnum,carnumber,carsource,cartype,carson,goodsname,theweightofcars,trucktare,tareweight,driver,flag from tb_carbase where carnumber = @0";
-            DataTable dt = db.GetDataTable(baseSql, carNumber);
+            DataTable dt = dapperContext.GetDataTable(baseSql, carNumber);
             // Returns true whenever the car exists, even if trucktare is empty or cannot be
             // parsed. In that case weight stays 0.
             if (dt.Rows.Count > 0)
@@ -299,7 +299,7 @@ values(@0,@1,@2)", carNumber, carNumber, weight);
                     break;
                
             }
-            DataTable dt= db.GetDataTable(strSql, carNumber);
+            DataTable dt= dapperContext.GetDataTable(strSql, carNumber);
             if (dt.Rows.Count > 0)
             {
                 // The "acceptnum" key is filled from the id column, not from the acceptnum column.
@@ -322,7 +322,7 @@ values(@0,@1,@2)", carNumber, carNumber, weight);
             // tableName is put into the text directly and cannot be a parameter. Only status and
             // the car number are bound.
             var sql = $"update {tableName} set field13 = @0 where field1 = @1";
-            int ret = db.Execute(sql, status, carNumber);
+            int ret = dapperContext.Execute(sql, status, carNumber);
             bool flag = ret > 0;
             return flag;
         }
@@ -330,7 +330,7 @@ values(@0,@1,@2)", carNumber, carNumber, weight);
         public PresetInfo6Entity GetVehicleType(string vehicleType)
         {
             string sql = "select * from tb_vehicletype where id=@0";
-            PresetInfo6Entity model = db.FirstOrDefault<PresetInfo6Entity>(sql, vehicleType);
+            PresetInfo6Entity model = dapperContext.FirstOrDefault<PresetInfo6Entity>(sql, vehicleType);
             return model;
         }
 

@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading.Tasks;
 
 using Alvimex.Comm;
+using Alvimex.Devices;
 using Alvimex.Entity;
 
 namespace Alvimex.Db {

@@ -1417,7 +1417,7 @@ namespace Alvimex.Db
             }
             catch (Exception ex)
             {
-                LogHelper.Error("执行插入", sql, JsonExtensions.ToJson(parameters), ex);
+                LogHelper.Error("执行插入", sql, JsonExt.SerializeObject(parameters), ex);
             }
 
             return 0;

@@ -14,26 +14,26 @@ namespace Alvimex.Entity
 
         public int ID { get; set; }
 
-        public string CarIdText { get; set; }
+        public string Field1 { get; set; }
 
-        public string CarNumberText { get; set; }
+        public string Field2 { get; set; }
 
         /// <summary>
-        /// CarId and CarNumber are NotMap aliases; reads and writes go through the CarIdText and
-        /// CarNumberText properties.
+        /// CarId and CarNumber are NotMap aliases; reads and writes go through Field1 and Field2,
+        /// the stored columns of the preset table.
         /// </summary>
         [NotMap]
         public string CarId
         {
-            get { return CarIdText; }
-            set { CarIdText = value; }
+            get { return Field1; }
+            set { Field1 = value; }
         }
 
         [NotMap]
         public string CarNumber
         {
-            get { return CarNumberText; }
-            set { CarNumberText = value; }
+            get { return Field2; }
+            set { Field2 = value; }
         }
     }
 }

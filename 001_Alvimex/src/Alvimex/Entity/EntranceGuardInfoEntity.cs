@@ -24,6 +24,11 @@ namespace Alvimex.Entity
         [ColumnInfo(NotNull = true, Type =  ColumnType.Varchar)]
         public string serial_number { get; set; }
         /// <summary>
+        /// 通道号 of the record, read with the row; not written by inserts and updates.
+        /// </summary>
+        [NotMap]
+        public string passage_id { get; set; }
+        /// <summary>
         /// 进门车牌
         /// </summary>
         [ColumnInfo(Type =  ColumnType.Varchar)]

@@ -7,7 +7,7 @@ namespace Alvimex.Entity
     /// Keyed on the lowercase id column, which the database generates. tip_type and tip_name
     /// classify the message text. message and remarks are each declared with a length of 255.
     /// </summary>
-    [Table(" TipMessage")]
+    [Table("TipMessage")]
     [PrimaryKey("id", AutoIncrement = true)]
 
     public class TipMessageEntity : BaseEntity
