@@ -177,15 +177,10 @@ namespace Alvimex.Db
             }
             else
             {
-                string dbParam = _sqlAdapter.BuildSchemaQuery();
-                foreach (MemberAssignment o in m.Bindings)
-                {
-                    MemberAssignment assignment = o as MemberAssignment;
-                    string key = assignment.Member.Name;
-                    // Every binding uses the index of the last argument, e.g. with three
-                    // arguments, bindings A and B both end in 2.
-                    _parts.Push(String.Format("{0}{1}{2}", key, dbParam, (_args.Count - 1)));
-                }
+                // Each binding's value left one fragment, so they are popped in reverse and paired
+                // with their members into one SET list, e.g. "A = p0,B = p1".
+                string[] values = m.Bindings.Select(b => _parts.Pop()).Reverse().ToArray();
+                _parts.Push(string.Join(",", m.Bindings.Select((b, i) => b.Member.Name + " = " + values[i])));
                 return node;
             }
         }

@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Runtime.Serialization;
+using Alvimex.Db;
+using Alvimex.Entity;
+using Xunit;
+
+namespace Alvimex.Tests.Data
+{
+    public class DataLayerTests
+    {
+        // The shipped dialects read their quoting and parameter prefix from hidden strings, so the
+        // builders are driven through a dialect that quotes with [] and numbers parameters @n.
+        private sealed class BracketDialect : SqlDialect2
+        {
+            public override DbProviderFactory GetProviderFactory() => null;
+            public override string QuoteIdentifier(string name) => "[" + name + "]";
+            public override string BuildSchemaQuery() => "@";
+            public override string BuildSelectSql(string tableName) => null;
+            public override string BuildDeleteSql(string tableName) => null;
+            public override string BuildCheckSql(string tableName) => null;
+            public override string BuildExistsSql(string tableName) => null;
+            public override string BuildParameterName(string name) => null;
+            public override string BuildDeleteWhereSql(string tableName, string where) => null;
+            public override string BuildJoinSql(string tableName, string other) => null;
+        }
+
+        private sealed class ProbeQuery : QueryBuilder<DeviceEntity>
+        {
+            public ProbeQuery() : base(new BracketDialect()) { }
+            public string Sql => SQL;
+            public object[] Args => Arguments;
+        }
+
+        private sealed class ProbeService : DBService<DeviceEntity>
+        {
+            public string Where(List<FilterRule> rules, ref List<object> args)
+            {
+                sqlAdapter = new BracketDialect();
+                return WhereClause(rules, ref args);
+            }
+        }
+
+        [Fact]
+        public void QueryBuilderWritesWhereWithNumberedParametersFromLambda()
+        {
+            string name = "Gate 1";
+            var query = new ProbeQuery();
+            query.From("Device").Where(x => x.Port > 18 && x.DeviceName == name).Build();
+            Assert.Equal("SELECT * FROM Device WHERE (( Port  > @0) AND ( DeviceName  = @1)) ", query.Sql);
+            Assert.Equal(new object[] { 18, "Gate 1" }, query.Args);
+
+            query = new ProbeQuery();
+            query.From("Device").Where(x => x.DeviceName.StartsWith("G")).Build();
+            Assert.Equal("SELECT * FROM Device WHERE  instr( DeviceName ,@0) = 1 ", query.Sql);
+
+            query = new ProbeQuery();
+            query.From("Device").Build();
+            Assert.Equal("SELECT * FROM Device  ", query.Sql);
+        }
+
+        [Fact]
+        public void PageKeepsIndexAndSizeAndCountsPagesBySize()
+        {
+            var query = new ProbeQuery();
+            var page = query.Page(2, 10).GetPage();
+            Assert.Equal(2, page.GetPageIndex());
+            Assert.Equal(10, page.GetPageSize());
+            page.SetTotalRecords(25);
+            Assert.Equal(3, page.GetPageCount());
+            page.SetTotalRecords(20);
+            Assert.Equal(2, page.GetPageCount());
+        }
+
+        [Fact]
+        public void UpdateAndDeleteBuildersTurnLambdasIntoSetAndWhere()
+        {
+            var update = new UpdateBuilder<DeviceEntity>(new BracketDialect()).WithTable("Device")
+                .CreateUpdate(x => new DeviceEntity { Port = 80, DeviceName = "G'1" })
+                .CreateUpdateWhere(x => x.Id == 3);
+            string sql = update.ToSql();
+            Assert.Contains("Port = 80,DeviceName = 'G''1'", sql);
+            Assert.EndsWith("( Id  = 3)", sql);
+
+            var delete = new DeleteBuilder<DeviceEntity>(new BracketDialect()).CreateEntityQueryFromSql("Device")
+                .CreateEntityQuery(x => x.DeviceId == "a" || x.Enable == true);
+            Assert.EndsWith("(( DeviceId  = 'a') OR ( Enable  = True))", delete.ToSql());
+        }
+
+        [Fact]
+        public void TableMetadataComesFromTableAndPrimaryKeyAttributes()
+        {
+            var black = EntityMap.GetForType(typeof(BlackListEntity));
+            Assert.Equal("PresetInfo8", black.Table.TableName);
+            Assert.Equal("ID", black.Table.PkName);
+            Assert.True(black.Table.AutoIncrement);
+            Assert.Equal(new[] { "ID", "Field1", "Field2" }, black.ColumnNames);
+            Assert.Equal(new[] { "Field1", "Field2" }, black.GetWritableNames());
+
+            var user = EntityMap.GetForType(typeof(UserEntity2));
+            Assert.Equal("Users", user.Table.TableName);
+            Assert.Equal("UserId", user.Table.PkName);
+            Assert.False(user.Table.AutoIncrement);
+
+            Assert.Equal("TipMessage", EntityMap.GetForType(typeof(TipMessageEntity)).Table.TableName);
+            Assert.Equal("PresetInfoEntity", EntityMap.GetForType(typeof(PresetInfoEntity)).Table.TableName);
+        }
+
+        [Fact]
+        public void FilterRulesBecomeBracketedConditionsWithOperatorTextAndArguments()
+        {
+            var service = (ProbeService)FormatterServices.GetUninitializedObject(typeof(ProbeService));
+            var rules = new List<FilterRule>
+            {
+                new FilterRule { Field = "", Operator = FilterOperator.Equal, Value = 1 },
+                new FilterRule { Field = "DeviceName", Operator = FilterOperator.NotContains, Value = "gate", Logic = FilterLogic.And },
+                new FilterRule { Field = "Port", Operator = FilterOperator.Between, Value = "1,5", Logic = FilterLogic.Or },
+                new FilterRule { Field = "Id", Operator = FilterOperator.In, Value = new[] { 3, 4 }, Logic = FilterLogic.And },
+            };
+            var args = new List<object>();
+            string sql = service.Where(rules, ref args);
+            Assert.Equal(" And ([DeviceName] NOT LIKE @0 Or [Port] BETWEEN @1 AND @2 And [Id] IN (@3,@4))", sql);
+            Assert.Equal(new object[] { "%gate%", "1", "5", 3, 4 }, args);
+
+            rules = new List<FilterRule> { new FilterRule { Field = "Port", Operator = FilterOperator.Between, Value = "1" } };
+            Assert.ThrowsAny<System.Exception>(() => service.Where(rules, ref args));
+        }
+    }
+}
