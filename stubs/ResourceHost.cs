@@ -20,4 +20,6 @@ internal sealed class DispatchTableFactory
     public void Initialize(Stream stream, string key, object state) => throw new NotSupportedException("virtualised code is not available");
 
     public object Invoke(Stream stream, string key, object[] args) => throw new NotSupportedException("virtualised code is not available");
+
+    public object foy(Stream stream, string key, object[] args) => throw new NotSupportedException("virtualised code is not available");
 }

@@ -84,7 +84,7 @@ public sealed partial class DeviceEditForm : Form
             foreach (DataGridViewRow row in grv.Rows)
             {
                 var value = (row.DataBoundItem as PassageSession)?.Direction ?? 0;
-                row.Cells[dirColIndex].Value = InOutDirectionExt.ToText(value);
+                row.Cells[dirColIndex].Value = value.GetDescription();
             }
         }
         catch (Exception ex)
@@ -148,7 +148,7 @@ public sealed partial class DeviceEditForm : Form
     {
         try
         {
-            GridStyler.ApplyStyle(this.grvDevice);
+            GridStyler.ApplyDarkThemeFixedColumns(this.grvDevice);
             var dic = this.Manager.GetMonitors().ToKeyValuePairs(p => p.PassageId, p => p.PassageName);
             if (dic?.Count() > 0)
             {

@@ -1,5 +1,4 @@
 using Alvimex.Comm;
-using Alvimex.Controls;
 
 using System;
 using System.Drawing;
@@ -49,5 +48,36 @@ internal static class GridStyler
     {
         ApplyDarkTheme(view);
         view.AutoGenerateColumns = false;
+    }
+
+    /// <summary>
+    /// Paints each row's number (from 1) in its row header.
+    /// </summary>
+    public static void ShowRowNumber(this DataGridView view)
+    {
+        view.RowPostPaint += (sender, e) =>
+        {
+            var header = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, view.RowHeadersWidth, e.RowBounds.Height);
+            TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), view.RowHeadersDefaultCellStyle.Font ?? view.Font,
+                header, view.RowHeadersDefaultCellStyle.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Right);
+        };
+    }
+
+    /// <summary>
+    /// Double-buffers the grid and moves it by whole rows on the mouse wheel instead of leaving the
+    /// wheel to the scroll bar.
+    /// </summary>
+    public static void SetManualScrollMode(this DataGridView view)
+    {
+        view.SetDoubleBuffer();
+        view.MouseWheel += (sender, e) =>
+        {
+            if (view.RowCount > 0 && e is HandledMouseEventArgs handled)
+            {
+                var first = view.FirstDisplayedScrollingRowIndex - Math.Sign(e.Delta) * SystemInformation.MouseWheelScrollLines;
+                view.FirstDisplayedScrollingRowIndex = Math.Max(0, Math.Min(view.RowCount - 1, first));
+                handled.Handled = true;
+            }
+        };
     }
 }

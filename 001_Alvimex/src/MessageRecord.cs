@@ -17,7 +17,7 @@ public sealed class MessageRecord
 
     private InOutDirection _direction;
 
-    private mk _device;
+    private object _device;
 
     /// <summary>
     /// 记录时间
@@ -61,7 +61,7 @@ public sealed class MessageRecord
     /// <summary>
     /// 设备
     /// </summary>
-    public mk Device
+    public object Device
     {
         get
         {

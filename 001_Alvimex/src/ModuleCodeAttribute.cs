@@ -1,7 +1,7 @@
 using Rt = System.Reflection.Emit;
 
 [System.AttributeUsage(System.AttributeTargets.Module, AllowMultiple = false, Inherited = false)]
-[Marker]
+[MarkerAttribute2]
 internal sealed class ModuleCodeAttribute : System.Attribute
 {
     public readonly int Value;

@@ -10,7 +10,7 @@ public sealed class SessionState
 
     private string footer;
 
-    private ComponentHandle source;
+    private object source;
 
     private string caption;
 
@@ -46,7 +46,7 @@ public sealed class SessionState
         this.footer = value;
     }
 
-    public ComponentHandle GetSource()
+    public object GetSource()
     {
         return this.source;
     }
@@ -55,7 +55,7 @@ public sealed class SessionState
     /// Stores the handle reference as passed; callers that later change the handle see the change
     /// here too.
     /// </summary>
-    public void SetSource(ComponentHandle value)
+    public void SetSource(object value)
     {
         this.source = value;
     }

@@ -1,7 +1,7 @@
 using System;
 
 [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Method | AttributeTargets.Interface | AttributeTargets.Delegate, AllowMultiple = false, Inherited = false)]
-[Marker]
+[MarkerAttribute2]
 internal sealed class TagAttribute : Attribute
 {
     public readonly byte Value;

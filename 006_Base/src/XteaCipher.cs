@@ -16,8 +16,8 @@ static class XteaCipher
     }
     public static void Encode(byte[] data, int offset, int len, byte[] key)
     {
-        // Only an empty data array is skipped; a null one throws here.
-        if (data.Length == 0 || data.Length == 0)
+        // A null or empty data array is skipped.
+        if (data == null || data.Length == 0)
         {
             return;
         }
