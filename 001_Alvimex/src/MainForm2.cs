@@ -266,20 +266,29 @@ public sealed partial class MainForm2 : Form
 
     private void menuDataBrowser_Click(object sender, EventArgs e)
     {
-        if (!FormHelper.ActivateForm<DataBrowserForm>())
-        {
-            DataBrowserForm form = new DataBrowserForm(new string[] { "entrance_guard_info", "entrance_guard_pass" });
-            form.Show();
-        }
+        ShowDataBrowser("entrance_guard_info", "entrance_guard_pass");
     }
 
     private void menuDataBrowser2_Click(object sender, EventArgs e)
     {
-        if (!FormHelper.ActivateForm<DataBrowserForm>())
+        ShowDataBrowser("gates_log");
+    }
+
+    /// <summary>
+    /// Each data browser menu brings back the open browser of its own tables (kept in Tag), or
+    /// opens one, so 出入记录 and 开闸记录 never stand for each other.
+    /// </summary>
+    private static void ShowDataBrowser(params string[] tables)
+    {
+        string key = string.Join(",", tables);
+        DataBrowserForm form = Application.OpenForms.OfType<DataBrowserForm>().FirstOrDefault(f => key.Equals(f.Tag));
+        if (form != null)
         {
-            DataBrowserForm form = new DataBrowserForm(new string[] { "gates_log" });
-            form.Show();
+            form.Activate();
+            return;
         }
+        form = new DataBrowserForm(tables) { Tag = key };
+        form.Show();
     }
 
     private void menuReservedOne_Click(object sender, EventArgs e)
@@ -340,7 +349,7 @@ public sealed partial class MainForm2 : Form
             // A gate-log row is written first. Its serial number names the picture folder and is
             // the key the cloud reply is matched on, so an empty serial skips the capture and the
             // cloud request.
-            serialNo = GateLogService.byr.bys(gatesLog, appOption.InsertPassageIdIntoSerialNumber, UserSession.UserName);
+            serialNo = GateLogService.Instance.AddLog(gatesLog, appOption.InsertPassageIdIntoSerialNumber, UserSession.UserName());
             if (!string.IsNullOrWhiteSpace(serialNo))
             {
                 // The lane is the first monitor owning any device with this gate's passage id.
@@ -649,7 +658,7 @@ public sealed partial class MainForm2 : Form
                 passingPicture.SetLane(passage);
 
                 //判断是不是一进一出
-                var directionsCount = passage.GetDevices().Select(_ => _.Direction).Distinct().Where(_ => _ != InOutDirection.local).Count();
+                var directionsCount = passage.GetDevices().Select(_ => _.Direction).Distinct().Where(_ => _ != InOutDirection.None).Count();
                 var one_in_one_out = directionsCount > 1;
                 if (one_in_one_out)
                 {
@@ -754,7 +763,7 @@ public sealed partial class MainForm2 : Form
         {
             System.Data.DataTable dataTable;
 
-            string dataFolder = FieldRepository.DataFolderProvider.wv();
+            string dataFolder = FieldRepository.DataFolderProvider.GetWhereExt();
             var _table = EntranceInfoTable.Instance;
 
             // EntryExpireHours of 0 means records since midnight today. Any other value looks back
@@ -768,15 +777,15 @@ public sealed partial class MainForm2 : Form
             // Format argument 0 is not referenced. The table name, the start time and the ordering
             // expression fill slots 1 to 3, and the start time is inserted as text in the current
             // culture's format.
-            string _sql = string.Format("SELECT * from {1} where input_time>='{2}'  order by {3}", dataFolder, _table.TableName, recentHours, guardInfoRepository.Functions.bwg("input_time", "desc"));
+            string _sql = string.Format("SELECT * from {1} where input_time>='{2}'  order by {3}", dataFolder, _table.TableName, recentHours, guardInfoRepository.Functions.FormatValue("input_time", "desc"));
 
             dataTable = _table.QueryTable(_sql);
 
-            // id2 is added before the status check so the color handler can look for it on every
-            // load. It keeps the untranslated status because the next loop overwrites the status
-            // column with its translation.
+            // id2 is added to every loaded table, before the status check, so the color handler
+            // can look for it on every load. It keeps the untranslated status because the next
+            // loop overwrites the status column with its translation.
             string _colNameToAdd = "id2";
-            dataTable.Columns.Add(_colNameToAdd);
+            dataTable?.Columns.Add(_colNameToAdd);
 
             if (dataTable != null && dataTable.Rows?.Count > 0 && dataTable.Columns.Contains("status"))
             {
@@ -829,7 +838,7 @@ public sealed partial class MainForm2 : Form
         try
         {
             var _ = e.bev();
-            var printEntity = GateLogService.byr.bys(_);
+            var printEntity = GateLogService.Instance.GetModel(_);
             var dir = e.fhr() ? "成功" : "失败";
             OperationLogger.dyj("返单到" + _ + "," + dir, printEntity?.lane_name);
             if (printEntity == null)
@@ -880,6 +889,40 @@ public sealed partial class MainForm2 : Form
         }
     }
 
+    private void ApplyBannerMenuLabel(Label label)
+    {
+        label.Text = multiLanguage.Trans(label.Text, string.Empty);
+    }
+
+    /// <summary>
+    /// Saved pictures are named serial-direction-key.jpg; snapshots have keys starting with 抓拍.
+    /// </summary>
+    private static bool IsEntryPicture(string file)
+    {
+        return Path.GetFileName(file).Contains("-" + InOutDirection.Entry + "-");
+    }
+
+    private static bool IsEntrySnapshot(string file)
+    {
+        return Path.GetFileName(file).Contains("-" + InOutDirection.Entry + "-抓拍");
+    }
+
+    private static bool IsExitPicture(string file)
+    {
+        return Path.GetFileName(file).Contains("-" + InOutDirection.Exit + "-");
+    }
+
+    private static bool IsExitSnapshot(string file)
+    {
+        return Path.GetFileName(file).Contains("-" + InOutDirection.Exit + "-抓拍");
+    }
+
+    private void SummaryPeriodMenuItem_Click(object sender, EventArgs e)
+    {
+        appOption.SetOptionValue(o => o.ChartSummaryPeriod, (int)((ToolStripMenuItem)sender).Tag);
+        RefreshChart();
+    }
+
     /// <summary>
     /// 防治表格闪烁
     /// </summary>
@@ -912,6 +955,8 @@ public sealed partial class MainForm2 : Form
                 LogHelper.Error(mes);
 
                 //关闭程序
+                // The flag lets FormClosing close the program instead of hiding it to the tray.
+                AppRuntime.SetIsActive(true);
                 Application.Exit();
             }
         }
@@ -1410,6 +1455,7 @@ public sealed partial class MainForm2 : Form
         // 
         // etDogCheckingTimer
         // 
+        this.etDogCheckingTimer.Enabled = true;
         this.etDogCheckingTimer.Interval = 5000;
         this.etDogCheckingTimer.Tick += new System.EventHandler(this.onDogCheckingTimerTick);
         // 
