@@ -747,7 +747,7 @@ public sealed partial class MainForm2 : Form
 
                 // The dictionary keys become the X labels and the counts become the column
                 // heights, in insertion order.
-                series.Points.DataBind(summary, "Value", "Key", null);
+                series.Points.DataBind(summary, "Key", "Value", null);
             }
         }
         catch (Exception ex)

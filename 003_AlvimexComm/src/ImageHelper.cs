@@ -50,7 +50,14 @@ namespace Alvimex.Comm
                     {
                         using (var msIcon = new MemoryStream())
                         {
-                            image.Save(msImage, ImageFormat.Png);
+                            // Mono's Icon reads no PNG entries, so the entry is the bitmap's DIB (a BMP
+                            // less its 14-byte file header) at twice its height, then an empty AND mask.
+                            using (var bitmap = new Bitmap(image))
+                            {
+                                bitmap.Save(msImage, ImageFormat.Bmp);
+                            }
+                            byte[] dib = msImage.ToArray().Skip(14).Concat(new byte[image.Height * ((image.Width + 31) / 32 * 4)]).ToArray();
+                            BitConverter.GetBytes(image.Height * 2).CopyTo(dib, 8);
 
                             using (var bw = new System.IO.BinaryWriter(msIcon))  // 写入文件头
                             {
@@ -67,10 +74,10 @@ namespace Alvimex.Comm
                                 bw.Write((byte)0);      // 9保留
                                 bw.Write((short)0);      // 10-11调色板
                                 bw.Write((short)32);      // 12-13位元数
-                                bw.Write((int)msImage.Length);   // 14-17位图大小
+                                bw.Write(dib.Length);   // 14-17位图大小
                                 bw.Write((int)22);      // 18-21位图偏移
 
-                                bw.Write(msImage.ToArray()); // 写入图像流
+                                bw.Write(dib); // 写入图像流
                                 bw.Flush();
                                 // The stream must be rewound before the Icon constructor reads it.
                                 bw.Seek(0, SeekOrigin.Begin);
