@@ -7,13 +7,13 @@ public sealed class GuardTipMessages : TipsBase
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private string unknownVehicle = "未知车辆";
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private string whitelist = string.Format("不受月租卡管控的{0}", Alvimex.Guard.TipKeys.CarNumber);
+    private string whitelist = string.Format("白名单中的{0}", Alvimex.Guard.TipKeys.CarNumber);
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private string blacklist = string.Format("白名单中的{0}", Alvimex.Guard.TipKeys.CarNumber);
+    private string blacklist = string.Format("黑名单中的{0}", Alvimex.Guard.TipKeys.CarNumber);
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private string missingCarPlan = string.Format("黑名单中的{0}", Alvimex.Guard.TipKeys.CarNumber);
+    private string missingCarPlan = string.Format("有月租的非本车场{0}", Alvimex.Guard.TipKeys.CarNumber);
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private string disabledTime = string.Format("有月租的非本车场{0}", Alvimex.Guard.TipKeys.CarNumber);
+    private string disabledTime = string.Format("不受月租卡管控的{0}", Alvimex.Guard.TipKeys.CarNumber);
 
     private GuardTipMessages()
     {
@@ -59,7 +59,7 @@ public sealed class GuardTipMessages : TipsBase
     }
 
     /// <summary>
-    /// 不受月租卡管控的{0}
+    /// 白名单中的{0}
     /// 
     /// </summary>
     [Tip("Whitelist")]
@@ -76,7 +76,7 @@ public sealed class GuardTipMessages : TipsBase
     }
 
     /// <summary>
-    /// 白名单中的{0}
+    /// 黑名单中的{0}
     /// 
     /// </summary>
     [Tip("Blacklist")]
@@ -93,7 +93,7 @@ public sealed class GuardTipMessages : TipsBase
     }
 
     /// <summary>
-    /// 黑名单中的{0}
+    /// 有月租的非本车场{0}
     /// 
     /// </summary>
     [Tip("MissingCarPlan")]
@@ -110,7 +110,7 @@ public sealed class GuardTipMessages : TipsBase
     }
 
     /// <summary>
-    /// 有月租的非本车场{0}
+    /// 不受月租卡管控的{0}
     /// 
     /// </summary>
     [Tip("DisabledTime")]

@@ -36,6 +36,16 @@ public sealed partial class MainMenuForm : Form
         navBar.ShowMenus = true;
     }
 
+    private NavMenuNode RootNodeSelector(int i)
+    {
+        return new NavMenuNode { Text = "菜单" + i };
+    }
+
+    private NavMenuNode ChildNodeSelector(int i)
+    {
+        return new NavMenuNode { Text = "子菜单" + i };
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && components != null)

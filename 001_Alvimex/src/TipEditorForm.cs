@@ -163,12 +163,12 @@ public sealed partial class TipEditorForm : Form
             if (tabPage == tabPageTips)
             {
                 isShow = GuardTips.GetInstance().ApplyDefaultTips();
-                tipMessageType = TipMessageType.DIALOG_CFG_DEFAULT;
+                tipMessageType = TipMessageType.Led;
             }
             else if (tabPage == tabPageMessages)
             {
                 isShow = GuardTipMessages.GetInstance().ApplyDefaultTips();
-                tipMessageType = TipMessageType.SMSOF_CFG_DEFAULT;
+                tipMessageType = TipMessageType.Voice;
             }
             if (isShow)
             {
@@ -310,7 +310,7 @@ public sealed partial class TipEditorForm : Form
         switch (tipMessageType)
         {
 
-            case TipMessageType.DIALOG_CFG_DEFAULT:
+            case TipMessageType.Led:
                 var defaultNameValue2 = GuardTips.GetInstance().ToTipDictionary();
                 foreach (var item in defaultNameValue2)
                 {
@@ -320,7 +320,7 @@ public sealed partial class TipEditorForm : Form
                         labelTextBox.Text = item.Value;
                 }
                 break;
-                case TipMessageType.SMSOF_CFG_DEFAULT:
+                case TipMessageType.Voice:
                 var defaultNameValue = GuardTipMessages.GetInstance().ToTipDictionary();
                 foreach (var item in defaultNameValue)
                 {

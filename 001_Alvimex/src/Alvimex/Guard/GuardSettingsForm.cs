@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 using Alvimex.Comm;
@@ -180,6 +182,35 @@ namespace Alvimex.Guard
                 p = p.Parent;
             }
             return p as TabPage;
+        }
+
+        /// <summary>
+        /// 按搜索框的文字查找各页上的设置项，填入搜索框的下拉列表
+        /// </summary>
+        private void FillSettingItems()
+        {
+            var text = cboSearch.Text;
+            var items = tabSettings.TabPages.Cast<TabPage>().SelectMany(SettingItems).Where(x => x.Text.Contains(text)).ToArray();
+            cboSearch.DisplayMember = "Text";
+            cboSearch.Items.Clear();
+            cboSearch.Items.AddRange(items);
+            cboSearch.Text = text;
+            cboSearch.DroppedDown = items.Length > 0;
+        }
+
+        private static IEnumerable<Control> SettingItems(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is CheckBox || c is Label)
+                {
+                    yield return c;
+                }
+                foreach (var child in SettingItems(c))
+                {
+                    yield return child;
+                }
+            }
         }
 
 
