@@ -5,16 +5,12 @@ using System;
 using System.Drawing;
 using System.IO;
 
-public static class AppRuntime
+public static partial class AppRuntime
 {
     /// <summary>
     /// Index 0 is an empty suffix, so machine type labels start at index 1.
     /// </summary>
     public static readonly string[] Suffixes = new string[] { string.Empty, AppLang.GUN_MACHINE, AppLang.TAPE_MACHINE, AppLang.MIN_PLACE_MACHINE, AppLang.BIG_PLACE_MACHINE };
-
-    private static DateTime sjtbSj = DateTime.Now;
-
-    private static readonly IniFile m_ini = new IniFile(FilePath.AppSystemIni);
 
     private static Icon TrayIcon;
     /// <summary>
@@ -32,21 +28,6 @@ public static class AppRuntime
     {
         // Runs before any member is first used, so GetIcon never waits for a separate load call.
         LoadIcon();
-    }
-
-    public static DateTime GetStartTime()
-    {
-        return sjtbSj;
-    }
-
-    public static void SetStartTime(DateTime value)
-    {
-        sjtbSj = value;
-    }
-
-    public static IniFile GetConfig()
-    {
-        return m_ini;
     }
 
     public static Icon GetIcon()

@@ -1,4 +1,6 @@
 using Alvimex.Comm;
+using Alvimex.Db;
+using Alvimex.Entity;
 using System;
 using System.Drawing;
 using System.Text;
@@ -72,7 +74,7 @@ public sealed class DbSettingsForm : Form
     {
         try
         {
-            if (await OptionDb.Instance.CheckConnection(GetTypedConfig()))
+            if (await new DBService<OptionEntity>().CheckConnection(GetTypedConfig()))
             {
                 TipMessages.ShowSuccess("数据库连接成功");
             }

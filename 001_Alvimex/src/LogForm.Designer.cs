@@ -176,7 +176,7 @@ partial class LogForm
         refreshPassageBtn.TabIndex = 0;
         refreshPassageBtn.Text = "刷新";
         refreshPassageBtn.UseVisualStyleBackColor = true;
-        refreshPassageBtn.Click += OnAddPassageBtnClick;
+        refreshPassageBtn.Click += OnRefreshPassageBtnClick;
         // 
         // addPassageBtn
         // 
@@ -187,7 +187,7 @@ partial class LogForm
         addPassageBtn.TabIndex = 2;
         addPassageBtn.Text = "新增通道";
         addPassageBtn.UseVisualStyleBackColor = true;
-        addPassageBtn.Click += OnRefreshPassageBtnClick;
+        addPassageBtn.Click += OnAddPassageBtnClick;
         // 
         // LogForm
         // 
