@@ -2,6 +2,6 @@ using System.Windows.Forms;
 
 public interface IFormHost
 {
-    Form MainForm();
+    Form MainForm { get; }
     bool TryOpenForm(PassageSession connForm);
 }

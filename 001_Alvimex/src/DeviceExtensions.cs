@@ -25,7 +25,7 @@ public static class DeviceExtensions
         {
             device.PassageId = ety.PassageId;
             device.Direction = ety.GetDirection();
-            device.DeviceType = ety.GetDeviceType();
+            device.DeviceType = ety.ToDeviceType();
             device.DeviceModel = ety.DeviceModel;
             device.DeviceId = ety.DeviceId;
             device.DeviceName = ety.DeviceName;
@@ -67,9 +67,9 @@ public static class DeviceExtensions
         if (gate != null && ety != null)
         {
             // LoadDeviceBase sets DeviceType from the record, and the next line then overwrites
-            // it. A NormalGate is therefore always typed NormalGate, whatever the record says.
+            // it. A NormalGate is therefore always typed Gate, whatever the record says.
             gate.LoadDeviceBase(ety);
-            gate.DeviceType = DeviceType.NormalGate;
+            gate.DeviceType = DeviceType.Gate;
             // The gate has no port of its own. It drives outputs on another device named by
             // PortDevice, and PortIndex and PortIndex2 choose its open and close outputs.
             gate.PortDeviceId = ety.PortDevice;

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 /// </summary>
 public sealed partial class DeviceManagerForm : Form
 {
-    private readonly PassageRepository _passageData = PassageRepository.dvc;
+    private readonly PassageRepository _passageData = PassageRepository.Instance;
     private readonly DeviceDB _deviceData = DeviceDB.Instance;
     private readonly DeviceFactory _factory = DeviceFactory.Instance;
     private readonly Dictionary<Type, UserControl> _controlList = new Dictionary<Type, UserControl>();
@@ -328,7 +328,7 @@ public sealed partial class DeviceManagerForm : Form
         try
         {
             UcSnapCamera control = sender as UcSnapCamera;
-            DeviceType device = DeviceMapper.aau(control.Tag as DeviceEntity);
+            DeviceType device = DeviceMapper.ToDeviceType(control.Tag as DeviceEntity);
             Camera camera = this._factory.CreateCamera(device, control.DeviceModel);
             camera.IP = control.IP;
             camera.Port = control.Port;
@@ -432,7 +432,7 @@ public sealed partial class DeviceManagerForm : Form
         try
         {
             UcPlateCamera control = sender as UcPlateCamera;
-            DeviceType device = DeviceMapper.aau(control.Tag as DeviceEntity);
+            DeviceType device = DeviceMapper.ToDeviceType(control.Tag as DeviceEntity);
             Camera camera = this._factory.CreateCamera(device, control.DeviceModel);
             camera.IP = control.IP;
             camera.Port = control.Port;
@@ -565,7 +565,7 @@ public sealed partial class DeviceManagerForm : Form
         try
         {
             UcLed control = sender as UcLed;
-            DeviceMapper.aau(control.Tag as DeviceEntity);
+            DeviceMapper.ToDeviceType(control.Tag as DeviceEntity);
             Led led = this._factory.CreateLED(control.DeviceModel);
             led.IP = control.IP;
             led.Port = control.Port;
@@ -794,9 +794,9 @@ public sealed partial class DeviceManagerForm : Form
             // node by passage id.
             node.Tag = passage;
             this.deviceTree.Nodes.Add(node);
-            // Within a passage, devices are ordered by the value DeviceMapper.aau returns for each
+            // Within a passage, devices are ordered by the value DeviceMapper.ToDeviceType returns for each
             // entity.
-            var items = group.OrderBy(d => DeviceMapper.aau(d))
+            var items = group.OrderBy(d => DeviceMapper.ToDeviceType(d))
                 .ToList();
             foreach (var device in items)
             {
@@ -831,13 +831,13 @@ public sealed partial class DeviceManagerForm : Form
                 {
                     control.Tag = entity;
                     control.DeviceEnable = entity.Enable;
-                    control.DeviceType = DeviceMapper.aau(entity);
+                    control.DeviceType = DeviceMapper.ToDeviceType(entity);
                     control.DeviceModel = entity.DeviceModel;
                     control.DeviceName = entity.DeviceName;
                     // A null PassageId becomes an empty string, which matches the cleared state
                     // above.
                     control.PassageId = entity.PassageId ?? string.Empty;
-                    control.Direction = DeviceMapper.fep(entity);
+                    control.Direction = DeviceMapper.GetDirection(entity);
                     control.PortType = entity.PortType.ToEnum<PortType>();
                 }
             }

@@ -9,10 +9,10 @@ public static class DeviceMapper
     /// </summary>
     public static DeviceType ToDeviceType(this DeviceEntity deviceEntity)
     {
-        // A null entity or unparseable text falls back to None instead of throwing.
+        // A null entity or unparseable text falls back to Undefine instead of throwing.
         if (!System.Enum.TryParse(deviceEntity?.DeviceType, out DeviceType deviceType))
         {
-            deviceType = DeviceType.None;
+            deviceType = DeviceType.Undefine;
         }
         
         return deviceType;
@@ -41,7 +41,7 @@ public static class DeviceMapper
     {
         if (!System.Enum.TryParse(deviceEntity?.PortType, out PortType portType))
         {
-            portType = PortType.None;
+            portType = PortType.Undefine;
         }
 
         return portType;

@@ -172,10 +172,9 @@ public sealed partial class LaneDevice
 			{
 				if (this.inRecord == null)
 				{
-					// The new session takes the passage id as its card number and the passage name
-					// as its name.
+					// The new session takes the lane's passage id and name.
 					PassageSession session = new PassageSession(InOutDirection.Entry);
-					session.SetCardNo(this.GetPassageId());
+					session.SetPassageId(this.GetPassageId());
 					session.PassageName = this.GetPassageName();
 					this.inRecord = session;
 				}
@@ -200,7 +199,7 @@ public sealed partial class LaneDevice
 				if (this.outRecord == null)
 				{
 					PassageSession session = new PassageSession(InOutDirection.Exit);
-					session.SetCardNo(this.GetPassageId());
+					session.SetPassageId(this.GetPassageId());
 					session.PassageName = this.GetPassageName();
 					this.outRecord = session;
 				}
@@ -279,14 +278,14 @@ public sealed partial class LaneDevice
 				Enum.TryParse<DeviceType>(current.DeviceType, out deviceType);
 				switch (deviceType)
 				{
-					case DeviceType.Barrier:
+					case DeviceType.Gate:
 						{
 							NormalGate normalGate = new NormalGate();
 							DeviceExtensions.LoadNormalGate(normalGate, current);
 							this.RegisterDevice(normalGate);
 							break;
 						}
-					case DeviceType.Snapshot:
+					case DeviceType.SnapCamera:
 						{
 							Alvimex.Devices.Camera camera = deviceFactory.CreateSnapCamera(current.DeviceModel);
 							DeviceExtensions.LoadCamera(camera, current);
@@ -295,7 +294,7 @@ public sealed partial class LaneDevice
 							camera.Connect();
 							break;
 						}
-					case DeviceType.Switch:
+					case DeviceType.PLC:
 						{
 							Plc plc = deviceFactory.CreatePlc(current.DeviceModel);
 							DeviceExtensions.LoadDataPort((IDataPort)plc, current);
@@ -303,7 +302,7 @@ public sealed partial class LaneDevice
 							plc.Connect();
 							break;
 						}
-					case DeviceType.Recognizer:
+					case DeviceType.PlateCamera:
 						{
 							Alvimex.Devices.Camera camera2 = deviceFactory.CreatePlateCamera(current.DeviceModel);
 							DeviceExtensions.LoadCamera(camera2, current);
@@ -321,7 +320,7 @@ public sealed partial class LaneDevice
 							camera2.Connect();
 							break;
 						}
-					case DeviceType.LED:
+					case DeviceType.Led:
 						{
 							Led led = deviceFactory.CreateLED(current.DeviceModel);
 							DeviceExtensions.LoadLed(led, current);
@@ -329,7 +328,7 @@ public sealed partial class LaneDevice
 							led.Connect();
 							break;
 						}
-					case DeviceType.Box:
+					case DeviceType.Speaker:
 						{
 							NetSpeaker netSpeaker = deviceFactory.CreateSpeaker(null);
 							DeviceExtensions.LoadNetSpeaker(netSpeaker, current);
@@ -337,7 +336,7 @@ public sealed partial class LaneDevice
 							netSpeaker.Connect();
 							break;
 						}
-					case DeviceType.Reader:
+					case DeviceType.CardReader:
 						{
 							ICardReader cardReader = deviceFactory.CreateCardReader(current.DeviceModel);
 							DeviceExtensions.LoadCardReader(cardReader, current);
@@ -476,8 +475,8 @@ public sealed partial class LaneDevice
 				entranceGuardInfo.create_time = text2;
 				entranceGuardInfo.update_user = UserSession.UserName();
 				entranceGuardInfo.update_time = text2;
-				entranceGuardInfo.consignee = b.bjj();
-				entranceGuardInfo.variety = b.bjl();
+				entranceGuardInfo.consignee = b.GetPlateNo();
+				entranceGuardInfo.variety = b.GetTollId();
 			}
 			else
 			{
@@ -963,7 +962,7 @@ public sealed partial class LaneDevice
 			}
 			else
 			{
-				bool? flag2 = AppRuntime.GetState()?.__n9ac0c96b70396b4b0b9bcae9(b);
+				bool? flag2 = AppRuntime.GetState()?.TryOpenForm(b);
 				if (flag2 == true)
 				{
 					b.SetReleased(true);
