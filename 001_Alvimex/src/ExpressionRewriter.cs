@@ -22,7 +22,7 @@ public abstract class ExpressionRewriter
                 return operand != t.Expression ? Expression.TypeIs(operand, t.TypeOperand) : t;
             case ConditionalExpression c: return VisitConditional(c);
             case ConstantExpression c: return VisitConstant(c);
-            case ParameterExpression p: return p;
+            case ParameterExpression p: return VisitParameter(p);
             case MemberExpression m: return VisitMemberAccess(m);
             case MethodCallExpression m: return VisitMethodCall(m);
             case LambdaExpression l: return VisitLambda(l);
@@ -34,6 +34,8 @@ public abstract class ExpressionRewriter
             default: throw new NotSupportedException(string.Format("Unhandled expression type: '{0}'", exp.NodeType));
         }
     }
+
+    protected virtual Expression VisitParameter(ParameterExpression p) => p;
 
     protected virtual Expression VisitUnary(UnaryExpression u)
     {
