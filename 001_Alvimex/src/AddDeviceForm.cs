@@ -96,6 +96,23 @@ public sealed partial class AddDeviceForm : Form
         passageComboBox.SetDataSource<string, string>(passages, true);
     }
 
+    /// <summary>
+    /// Proposes the chosen type as the new device's name.
+    /// </summary>
+    private void DeviceTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        nameTextBox.Text = deviceTypeComboBox.Text;
+    }
+
+    private static string OrderKeySelector(PassageEntity p) => p.PassageId;
+
+    /// <summary>
+    /// The passage id is the value stored with the device.
+    /// </summary>
+    private static string KeySelector(PassageEntity p) => p.PassageId;
+
+    private static string ValueSelector(PassageEntity p) => p.PassageName;
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && components != null)

@@ -149,7 +149,7 @@ public sealed partial class DeviceEditForm : Form
         try
         {
             GridStyler.ApplyDarkThemeFixedColumns(this.grvDevice);
-            var dic = this.Manager.GetMonitors().ToKeyValuePairs(p => p.PassageId, p => p.PassageName);
+            var dic = this.Manager.GetMonitors().ToKeyValuePairs(p => p.GetPassageId(), p => p.GetPassageName());
             if (dic?.Count() > 0)
             {
                 this.cbPassage.SetDataSource(dic, true);
@@ -219,7 +219,7 @@ public sealed partial class DeviceEditForm : Form
 
         var device = new PassageSession(direction);
         device.SetDeviceCode(deviceCode);
-        var matchedEntry = this.Manager.GetMonitors().FirstOrDefault(p => p.PassageId == passageId);
+        var matchedEntry = this.Manager.GetMonitors().FirstOrDefault(p => p.GetPassageId() == passageId);
         if (matchedEntry != null)
         {
             // The code is the same as the selected row's code, so that row's handlers are copied
@@ -254,6 +254,14 @@ public sealed partial class DeviceEditForm : Form
         {
             TipMessages.ShowError("未找到通道");
         }
+    }
+
+    /// <summary>
+    /// Takes the pictures of the vehicle now at the passage.
+    /// </summary>
+    private static void LoadSessionHandlers(LaneDevice lane, PassageSession session)
+    {
+        lane.CapturePhotos(session);
     }
 
     private System.ComponentModel.IContainer components = null;
@@ -439,7 +447,7 @@ public sealed partial class DeviceEditForm : Form
         // 
         // colTime
         // 
-        this.colTime.DataPropertyName = "StartTime";
+        this.colTime.DataPropertyName = "BeginTime";
         timeCellStyle.Format = "yyyy-MM-dd HH:mm:ss";
         this.colTime.DefaultCellStyle = timeCellStyle;
         this.colTime.HeaderText = "时间";

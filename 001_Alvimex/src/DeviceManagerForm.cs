@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using ActionResult = Alvimex.Devices.ActionResult;
 
 /// <summary>
 /// 设备管理窗体，按类型或通道显示设备，并进行配置保存及测试
@@ -302,7 +303,7 @@ public sealed partial class DeviceManagerForm : Form
     {
         try
         {
-            UcPlc controls = sender as UcPlc;
+            UcPlcOption controls = sender as UcPlcOption;
             DeviceEntity entity = controls.Tag as DeviceEntity;
             DeviceGeneralSetSave(controls, entity);
             entity.IP = controls.IP;
@@ -327,7 +328,7 @@ public sealed partial class DeviceManagerForm : Form
     {
         try
         {
-            UcSnapCamera control = sender as UcSnapCamera;
+            UcCameraOption control = sender as UcCameraOption;
             DeviceType device = DeviceMapper.ToDeviceType(control.Tag as DeviceEntity);
             Camera camera = this._factory.CreateCamera(device, control.DeviceModel);
             camera.IP = control.IP;
@@ -382,7 +383,7 @@ public sealed partial class DeviceManagerForm : Form
     {
         try
         {
-            UcSnapCamera camera = sender as UcSnapCamera;
+            UcCameraOption camera = sender as UcCameraOption;
             DeviceEntity entity = camera.Tag as DeviceEntity;
             DeviceGeneralSetSave(camera, entity);
             entity.IP = camera.IP;
@@ -403,7 +404,7 @@ public sealed partial class DeviceManagerForm : Form
     {
         try
         {
-            UcPlateCamera camera = sender as UcPlateCamera;
+            UcPlateCameraOption camera = sender as UcPlateCameraOption;
             DeviceEntity entity = camera.Tag as DeviceEntity;
             DeviceGeneralSetSave(camera, entity);
             entity.IP = camera.IP;
@@ -431,7 +432,7 @@ public sealed partial class DeviceManagerForm : Form
     {
         try
         {
-            UcPlateCamera control = sender as UcPlateCamera;
+            UcPlateCameraOption control = sender as UcPlateCameraOption;
             DeviceType device = DeviceMapper.ToDeviceType(control.Tag as DeviceEntity);
             Camera camera = this._factory.CreateCamera(device, control.DeviceModel);
             camera.IP = control.IP;
@@ -618,7 +619,7 @@ public sealed partial class DeviceManagerForm : Form
             entity.PortDevice = cardReader.PortInfo.PortDevice;
             entity.PortIndex = cardReader.PortInfo.PortIndex;
             entity.PortName = cardReader.PortInfo.PortName;
-            entity.BaudRate = cardReader.PortInfo.BaudRate;
+            entity.BaudRate = cardReader.PortInfo.Baudrate;
             entity.DataBits = cardReader.PortInfo.DataBits;
             entity.StopBits = cardReader.PortInfo.StopBits;
             entity.Parity = cardReader.PortInfo.Parity;

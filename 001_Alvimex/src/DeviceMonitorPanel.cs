@@ -15,6 +15,10 @@ public sealed partial class DeviceMonitorPanel : UserControl
     public sealed partial class GateOpeningEventArgs : CancelEventArgs
     {
         private Gate _Gate;
+
+        public Gate GetGate() => _Gate;
+
+        public void SetGate(Gate value) => _Gate = value;
     }
 
     EventHandler<GateOpeningEventArgs> _OpenGateEvent = null;
@@ -84,6 +88,9 @@ public sealed partial class DeviceMonitorPanel : UserControl
         _Lane = value;
     }
 
+    /// <summary>
+    /// Whether the previews use the cameras' sub stream (the PreviewBySubStream option).
+    /// </summary>
     private bool _Active;
 
     public bool GetActive()
@@ -153,7 +160,7 @@ public sealed partial class DeviceMonitorPanel : UserControl
                     IntPtr handle = pictureBox1.Handle;
                     // Preview runs on the thread pool so a slow device does not freeze the UI; the
                     // task is not awaited, so its failures never reach the catch below.
-                    _ = Task.Run(() => camera.Preview(handle, value: true));
+                    _ = Task.Run(() => camera.Preview(handle, isSubStream: GetActive()));
                     Button button2 = new Button
                     {
                         Text = Strings.Get("ManualRecord", 11, 55),
@@ -186,7 +193,7 @@ public sealed partial class DeviceMonitorPanel : UserControl
                         Camera camera2 = enumerable.LastOrDefault();
                         pictureBox2.Tag = camera2;
                         IntPtr handle2 = pictureBox2.Handle;
-                        _ = Task.Run(() => camera2.Preview(handle2, value: true));
+                        _ = Task.Run(() => camera2.Preview(handle2, isSubStream: GetActive()));
                         button2 = new Button
                         {
                             Text = Strings.Get("ManualRecord", 11, 55),
@@ -325,7 +332,7 @@ public sealed partial class DeviceMonitorPanel : UserControl
                 // Stops and restarts the preview on the same handle, which redraws a preview that
                 // has stalled.
                 camera?.StopPreview(null);
-                camera?.Preview(control.GetHandle(), value: true);
+                camera?.Preview(control.GetHandle(), isSubStream: GetActive());
             }
         }
         catch (Exception ex)

@@ -1,4 +1,5 @@
 using Alvimex.Comm;
+using Alvimex.Devices;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -83,13 +84,12 @@ public sealed class DeviceSelectionForm : Form
         this.pensize.Text = cfg.MaxItems().ToString(); //每秒处理数量
 
         var selList = System.Linq.Enumerable.ToList(DeviceDB.Instance.GetList()
-            .Where(dev=>dev.ProtocolId == 73)//645电表协议
-            .OrderBy(dev => dev.LineId)
-            .ThenByDescending(dev => dev.MeterBeiLv)
+            .Where(dev => dev.ToDeviceType() == DeviceType.SnapCamera || dev.ToDeviceType() == DeviceType.PlateCamera)//相机
+            .OrderBy(dev => dev.PassageId)
             .Select(dev =>
             {
-                var entry = new CameraEntry { MeterAddress = dev.MeterAddress, MeterWho = dev.MeterWho };
-                entry.SetLabel(dev.DeviceCode);
+                var entry = new CameraEntry { CameraName = dev.DeviceName, Passage = dev.PassageId };
+                entry.SetLabel(dev.DeviceId);
                 return entry;
             }));
 

@@ -10,6 +10,11 @@ public sealed class AppConfig
     private IEnumerable<string> imagePaths = new string[0];
     private int maxItems = 2;
 
+    /// <summary>
+    /// The camera PreviewForm shows; a property, so that it is read from preview.config.
+    /// </summary>
+    public string PreviewId { get; set; }
+
     public IEnumerable<string> ImagePaths()
     {
         return imagePaths;

@@ -10,6 +10,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
+using ActionResult = Alvimex.Devices.ActionResult;
 
 public sealed partial class LaneDevice
 {
@@ -532,7 +533,7 @@ public sealed partial class LaneDevice
 					this.GetGuardRepository().DeleteByDeviceIdAndSerial(text, serial_number);
 				}
 				string text3 = (bio == InOutDirection.Entry) ? "进" : "出";
-				OperationLogger.dyj(string.Concat(new object[]
+				OperationLogger.Log(string.Concat(new object[]
 				{
 					"通行事件：",
 					text3,
@@ -1287,7 +1288,7 @@ public sealed partial class LaneDevice
 							"账户余额不足",
 							"不允许进入"
 						});
-						OperationLogger.dyj(c + "收货户" + consignee + "账户余额不足！", this.GetPassageName());
+						OperationLogger.Log(c + "收货户" + consignee + "账户余额不足！", this.GetPassageName());
 						this.ClearPassage(bio);
 					}
 				}

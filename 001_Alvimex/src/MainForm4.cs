@@ -47,6 +47,22 @@ public sealed partial class MainForm4 : Form
     }
 
     /// <summary>
+    /// 打开: connects the camera at the address, previews it (sub stream when ticked) and reaches
+    /// the LED through the camera's pass-through port.
+    /// </summary>
+    void OpenButton_Click(object sender, EventArgs e)
+    {
+        camera = new KDCamera { DeviceId = Guid.NewGuid().ToString(), IP = addressTextBox.Text.Trim() };
+        camera.PlateReceived += OnPlateRecognized;
+        AppendLog(camera.Connect().Message);
+        var k = camera.Preview(previewPictureBox.Handle, optionCheckBox.Checked);
+        previewHandle = k.Data;
+        AppendLog(k.Message);
+        led = new KD8000Led { PortType = PortType.TransPort, PortDevice = camera.DeviceId };
+        AppendLog(led.Connect().Message);
+    }
+
+    /// <summary>
     /// 停止预览
     /// </summary>
     /// <param name="sender"></param>

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.ComponentModel;
+using ActionResult = Alvimex.Devices.ActionResult;
 
 /// <summary>
 ///     卡口抓拍预览窗体。

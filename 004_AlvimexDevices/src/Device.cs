@@ -34,6 +34,13 @@ namespace Alvimex.Devices
 
         public InOutDirection Direction { get; set; }
 
+        /// <summary>
+        /// Devices are loaded only from enabled records, so a device starts enabled.
+        /// </summary>
+        public bool Enable { get; set; } = true;
+
+        Device IDevice.Device => this;
+
         public object Tag { get; set; }
 
         public abstract ActionResult Connect();

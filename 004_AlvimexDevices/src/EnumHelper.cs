@@ -34,5 +34,14 @@ namespace Alvimex.Devices
             var field = typeof(TEnum).GetField(value.ToString());
             return field?.GetCustomAttribute<DescriptionAttribute>()?.Description ?? value.ToString();
         }
+
+        /// <summary>
+        /// The member named (or numbered) by the text; default(TEnum) when it names none.
+        /// </summary>
+        public static TEnum ToEnum<TEnum>(this string value, bool ignoreCase = false) where TEnum : struct, Enum
+        {
+            Enum.TryParse(value, ignoreCase, out TEnum result);
+            return result;
+        }
     }
 }

@@ -15,7 +15,12 @@ namespace Alvimex.Devices
         string DeviceModel { get; set; }
         string PassageId { get; set; }
         InOutDirection Direction { get; set; }
-  
+        bool Enable { get; set; }
+        /// <summary>
+        /// The device object itself.
+        /// </summary>
+        Device Device { get; }
+
 
         ActionResult Connect();
         ActionResult Disconnect();

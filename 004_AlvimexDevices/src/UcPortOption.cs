@@ -149,6 +149,14 @@ namespace Alvimex.Devices
             }
         }
 
+        /// <summary>
+        /// The pass-through device and its port index: pass-through is set up from the
+        /// configuration and not chosen here, so these only carry the values given.
+        /// </summary>
+        public string PortDevice { get; set; }
+
+        public int PortIndex { get; set; }
+
         private void CmbPortType_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
