@@ -7,6 +7,8 @@ public static partial class AppRuntime
 
     private static readonly IniFile m_ini = new IniFile(FilePath.AppSystemIni);
 
+    private static PluginBase m_state = null;
+
     public static DateTime GetStartTime()
     {
         return sjtbSj;
@@ -20,5 +22,15 @@ public static partial class AppRuntime
     public static IniFile GetConfig()
     {
         return m_ini;
+    }
+
+    public static PluginBase GetState()
+    {
+        return m_state;
+    }
+
+    public static void SetState(PluginBase value)
+    {
+        m_state = value;
     }
 }

@@ -18,8 +18,6 @@ public static partial class AppRuntime
     /// </summary>
     private static readonly Color BackgroundColor = Color.FromArgb(37, 37, 38);
 
-    private static PluginBase m_state = null;
-
     private static bool isActive = false;
 
     private static MainForm2 m_logger = null;
@@ -43,16 +41,6 @@ public static partial class AppRuntime
     public static Color GetDarkColor()
     {
         return BackgroundColor;
-    }
-
-    public static PluginBase GetState()
-    {
-        return m_state;
-    }
-
-    public static void SetState(PluginBase value)
-    {
-        m_state = value;
     }
 
     public static bool GetIsActive()
