@@ -306,7 +306,7 @@ public sealed class GuardSyncService
                     para["time"] = info.out_time;
                 }
 
-                LogHelper.Trace("上传通行记录 : " + para?.SerializeObject(formatDateTime: "yyyy-MM-dd HH:mm:ss.fff"));
+                LogHelper.Trace("上传通行记录 : " + para?.SerializeObject(datetimeFormat: "yyyy-MM-dd HH:mm:ss.fff"));
                 var files = new List<HttpHelper.FormDataFile>();
                 if (appOption.DordadorUpLoadPicture)
                 {
@@ -361,7 +361,7 @@ public sealed class GuardSyncService
                 }
                 else
                 {
-                    LogHelper.Trace($"上传序号 {id} 数据到云平台出错 ! " + response.SerializeObject(formatDateTime: "yyyy-MM-dd HH:mm:ss.fff"));
+                    LogHelper.Trace($"上传序号 {id} 数据到云平台出错 ! " + response.SerializeObject(datetimeFormat: "yyyy-MM-dd HH:mm:ss.fff"));
                     _repository.SetPassageId(id, 3);
                 }
             }
@@ -405,7 +405,7 @@ public sealed class GuardSyncService
                 }
                 //以post方式上传数据
                 var response = _xApi.UploadImage(para, files);
-                LogHelper.Trace("上传序号 " + para?.SerializeObject(formatDateTime: "yyyy-MM-dd HH:mm:ss.fff") + " 数据如下 " + response?.SerializeObject(formatDateTime: "yyyy-MM-dd HH:mm:ss.fff"));
+                LogHelper.Trace("上传序号 " + para?.SerializeObject(datetimeFormat: "yyyy-MM-dd HH:mm:ss.fff") + " 数据如下 " + response?.SerializeObject(datetimeFormat: "yyyy-MM-dd HH:mm:ss.fff"));
                 LogHelper.Trace(response?.code == 0 ? "上传通行记录 : 成功" : "上传通行记录 : 失败");
             }
         }
@@ -461,7 +461,7 @@ public sealed class GuardSyncService
                 {
                     var plate = check.Value;
                     var res = _xApi.LookupRecord(appOption.DordadorStationId, plate);
-                    LogHelper.Debug("检查车牌 " + plate + " 结果 : " + res?.SerializeObject(formatDateTime: "yyyy-MM-dd HH:mm:ss.fff"));
+                    LogHelper.Debug("检查车牌 " + plate + " 结果 : " + res?.SerializeObject(datetimeFormat: "yyyy-MM-dd HH:mm:ss.fff"));
                     // Both 0 and 200 are accepted as success codes from the lookup call.
                     if (res?.code == 200 || res?.code == 0)
                     {

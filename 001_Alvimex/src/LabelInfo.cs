@@ -1,13 +1,18 @@
+using Newtonsoft.Json;
+
 /// <summary>
-/// Holds the title, subtitle and code values shown in the status strip; it does not check or
-/// convert any of them.
+/// Holds the title, subtitle and code values; it does not check or convert any of them. Read from
+/// the platform's record lookup (passage, plate, record type) by the gate-permission poll.
 /// </summary>
 public sealed class LabelInfo
 {
+    [JsonProperty("station_ip")]
     private string _LedString;
 
+    [JsonProperty("plate_number")]
     private string _CurrentUserName;
 
+    [JsonProperty("type")]
     private int _TotalNum;
 
     public LabelInfo()

@@ -120,7 +120,7 @@ public sealed class MqttGateway
 
                     if (msgContent.StartsWith("remote"))
                     {
-                        string recMsgContent = msgContent.Substring(4); //开闸，也可能是抓拍
+                        string recMsgContent = msgContent.Substring("remote".Length); //开闸，也可能是抓拍
                                                                          // 状态应该转换为前置机常用的状态："OperOpenGate"和"OperCloseGate"
                         string gateCmdStatus = string.Empty;
                         // The payload is matched case-sensitively, unlike type, which is
@@ -148,8 +148,8 @@ public sealed class MqttGateway
                             }
 
                             QueryOptions operRecordInfo = new QueryOptions();
-                            operRecordInfo.Label(recMsgContent);
-                            operRecordInfo.Alias(operateUserId);
+                            operRecordInfo.Label = recMsgContent;
+                            operRecordInfo.Alias = operateUserId;
                             ReportErrorLogger.CheckAndLogError(operRecordInfo);
                         }
                     }

@@ -75,7 +75,7 @@ public sealed class MqttSettingsForm : Form
             MqttGateway client = MqttGateway.Instance;
             bool enabled = this.checkBoxEnabled.Checked;
 
-            // Unchecking calls SubscribeMessages rather than StartMqttSession.
+            // Unchecking stops the session: SubscribeMessages detaches the handler and disconnects.
             if (enabled)
             {
                 client.StartMqttSession();

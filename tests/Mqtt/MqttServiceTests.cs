@@ -4,7 +4,13 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
+using Alvimex.Guard;
+using NLog;
+using NLog.Config;
+using NLog.Targets;
 using Xunit;
 
 namespace Alvimex.Tests.Mqtt
@@ -50,19 +56,25 @@ namespace Alvimex.Tests.Mqtt
             }
         }
 
+        private static Process StartBroker(int port)
+        {
+            var broker = Process.Start(new ProcessStartInfo("/usr/sbin/mosquitto", $"-p {port}") { UseShellExecute = false, RedirectStandardError = true });
+            for (int i = 0; i < 50; i++)
+            {
+                try { new TcpClient("127.0.0.1", port).Close(); break; }
+                catch (SocketException) { Thread.Sleep(40); }
+            }
+            return broker;
+        }
+
         [Fact]
         public void SubscribesOnConnectAndHandsOnPublishedMessages()
         {
             int port = FreePort();
-            using (var broker = Process.Start(new ProcessStartInfo("/usr/sbin/mosquitto", $"-p {port}") { UseShellExecute = false, RedirectStandardError = true }))
+            using (var broker = StartBroker(port))
             {
                 try
                 {
-                    for (int i = 0; i < 50; i++)
-                    {
-                        try { new TcpClient("127.0.0.1", port).Close(); break; }
-                        catch (SocketException) { Thread.Sleep(40); }
-                    }
                     const string topic = "station/devices/1/laneNum/1/remote/beatCacheMessage";
                     var mqtt = MqttService.GetInstance();
                     var received = new ManualResetEventSlim();
@@ -107,6 +119,62 @@ namespace Alvimex.Tests.Mqtt
                 {
                     broker.Kill();
                 }
+            }
+        }
+
+        [Fact]
+        public void GatewayHandsOnARemoteGateCommandPublishedToItsTopic()
+        {
+            int port = FreePort();
+            var option = AppOption.Instance;
+            option.MqttServer = "127.0.0.1";
+            option.MqttPort = port;
+            option.DordadorStationId = "S1";
+            option.LaneNum = "2";
+            option.AllowGateControlFromCloud = true;
+            var log = new MemoryTarget { Layout = "${message}" };
+            var config = new LoggingConfiguration();
+            config.AddRuleForAllLevels(log);
+            var oldConfig = LogManager.Configuration;
+            LogManager.Configuration = config;
+            var gateway = MqttGateway.Instance;
+            using (var broker = StartBroker(port))
+            {
+                try
+                {
+                    gateway.StartMqttSession();
+                    string topic = AppDefine.DordadorMqttPublishTopic + "/devices/S1/laneNum/2/remote/beatCacheMessage";
+                    Assert.Equal(new[] { topic }, MqttService.GetInstance().GetSubscriptions());
+
+                    Publish(port, topic, "{\"type\":\"RemoteSnap\",\"message\":\"SNAP\"}"); // no gate command
+                    Publish(port, topic, "{\"type\":\"RemoteOpenGate\",\"message\":\"OPEN_GATE\",\"userName\":\"op\"}");
+                    for (int i = 0; i < 50 && !log.Logs.ToArray().Any(l => l.StartsWith("远程操作")); i++) Thread.Sleep(40);
+                    Assert.Equal(new[] { "远程操作 opengate, 操作人 op" }, log.Logs.ToArray().Where(l => l.StartsWith("远程操作")));
+                }
+                finally
+                {
+                    gateway.SubscribeMessages();
+                    MqttService.GetInstance().RemoveConnectedHandler((EventHandler)Delegate.CreateDelegate(typeof(EventHandler), gateway, "OnMqttConnectSucceededHandler"));
+                    LogManager.Configuration = oldConfig;
+                    broker.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void MqttSettingsFormShowsTheMqttOptions()
+        {
+            var option = AppOption.Instance;
+            option.MqttEnable = true;
+            option.MqttServer = "10.0.0.5";
+            option.MqttPort = 1884;
+            using (var form = new MqttSettingsForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.True(((CheckBox)form.Controls.Find("checkBoxEnabled", true)[0]).Checked);
+                Assert.Equal("10.0.0.5", form.Controls.Find("txtMqttIpAddress", true)[0].Text);
+                Assert.Equal("1884", form.Controls.Find("txtMqttPort", true)[0].Text);
             }
         }
     }

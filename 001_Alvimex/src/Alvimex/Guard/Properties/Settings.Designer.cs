@@ -10,8 +10,21 @@ namespace Alvimex.Guard.Properties {
 
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
 
-        public static Settings GetDefault() {
-            return defaultInstance;
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+
+        /// <summary>
+        /// 软件编码: the product's code sent to the platform with the station registration.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string SoftCode {
+            get {
+                return ((string)(this["SoftCode"]));
+            }
         }
     }
 }
