@@ -56,7 +56,6 @@ namespace Alvimex.Tests.Lanes
         {
             foreach (var device in lane.GetDevices().OfType<Device>())
             {
-                device.Disconnect();
                 device.Dispose();
             }
             lane.GetDevices().Clear();
