@@ -795,8 +795,8 @@ public sealed partial class DeviceManagerForm : Form
             // node by passage id.
             node.Tag = passage;
             this.deviceTree.Nodes.Add(node);
-            // Within a passage, devices are ordered by the value DeviceMapper.ToDeviceType returns for each
-            // entity.
+            // Within a passage, devices are ordered by the value DeviceMapper.ToDeviceType returns
+            // for each entity.
             var items = group.OrderBy(d => DeviceMapper.ToDeviceType(d))
                 .ToList();
             foreach (var device in items)
