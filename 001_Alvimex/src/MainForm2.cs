@@ -256,7 +256,7 @@ public sealed partial class MainForm2 : Form
 
     private void menuConnectionSettings_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<ConnectionSettingsForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<MqttSettingsForm>(false, Array.Empty<object>());
     }
 
     private void menuMainForm_Click(object sender, EventArgs e)
@@ -342,7 +342,7 @@ public sealed partial class MainForm2 : Form
         try
         {
             string serialNo;
-            Gate gate = e.dxy();
+            Gate gate = e.GetGate();
             LaneDevice lane;
             InOutDirection direction = gate.Direction;
             GatesLogEntity gatesLog = new GatesLogEntity() { lane_id = gate.PassageId, direction = (int)gate.Direction, message = "手动开闸" };
@@ -369,7 +369,7 @@ public sealed partial class MainForm2 : Form
                     var service = GuardSyncService.Instance;
                     service.UploadGateLog(serialNo);
                     service.RegisterPermissionKey(gate.PassageId, serialNo);
-                    OperationLogger.dyj("手动开闸：" + serialNo, lane?.GetPassageName());
+                    OperationLogger.Log("手动开闸：" + serialNo, lane?.GetPassageName());
                     string message = "等待云端授权开闸";
                     LogHelper.Trace(message);
                     AppendLog(message);
@@ -837,10 +837,10 @@ public sealed partial class MainForm2 : Form
         var printMessage = string.Empty;
         try
         {
-            var _ = e.bev();
+            var _ = e.carNumber;
             var printEntity = GateLogService.Instance.GetModel(_);
-            var dir = e.fhr() ? "成功" : "失败";
-            OperationLogger.dyj("返单到" + _ + "," + dir, printEntity?.lane_name);
+            var dir = e.isInCar ? "成功" : "失败";
+            OperationLogger.Log("返单到" + _ + "," + dir, printEntity?.lane_name);
             if (printEntity == null)
             {
                 printMessage = $"无打印任务{_}";
@@ -851,7 +851,7 @@ public sealed partial class MainForm2 : Form
             {
                 // A failed permission reply only logs. The gate stays closed, and a missing lane
                 // also skips the opening without a log line.
-                if (e.fhr())
+                if (e.isInCar)
                 {
                     var _direction = (InOutDirection)printEntity.direction;
                     var gate = deviceManager.GetMonitors().FirstOrDefault(lane => lane.GetDevices().OfType<Device>().Any(d => d.PassageId.Equals(printEntity.lane_id)));
