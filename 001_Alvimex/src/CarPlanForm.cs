@@ -99,7 +99,7 @@ public sealed class CarPlanForm : Form
         int r = 0;
         if (this.GetMode() == 0)
         {
-            int id = CarPlanDb.GetInstance().GetMaxId("car_plan");
+            int id = CarPlanDb.GetInstance().GetMaxId("id", "car_plan");
 
             car_planEntity entity = new car_planEntity();
             entity.Create();
@@ -175,7 +175,7 @@ public sealed class CarPlanForm : Form
         try {
             var dao = CarPlanDb.GetInstance();
 
-            var entity = dao.Get<car_planEntity>(c => c.KeyId == b);
+            var entity = dao.Get(c => c.KeyId == b);
             if (entity != null)
             {
                 txtCarNumber.Text = entity.car_number;

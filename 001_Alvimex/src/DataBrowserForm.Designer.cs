@@ -122,7 +122,7 @@ partial class DataBrowserForm
         this.btnAdd.TabIndex = 49;
         this.btnAdd.Text = "添加节点";
         this.btnAdd.UseVisualStyleBackColor = true;
-        this.btnAdd.Click += new System.EventHandler(this.btnDelete_Click);
+        this.btnAdd.Click += new System.EventHandler(this.btnAdd_Click);
         // 
         // btnModify
         // 
@@ -142,7 +142,7 @@ partial class DataBrowserForm
         this.btnDelete.TabIndex = 47;
         this.btnDelete.Text = "删除";
         this.btnDelete.UseVisualStyleBackColor = true;
-        this.btnDelete.Click += new System.EventHandler(this.btnAdd_Click);
+        this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
         // 
         // btnRefresh
         // 

@@ -299,7 +299,7 @@ public sealed partial class DataBrowserForm : Form
         dgv.ReadOnly = true;//禁止修改
         dgv.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
         dgv.GridColor = Color.FromArgb(5, 31, 76);
-        dgv.BorderStyle = BorderStyle.None;
+        dgv.BorderStyle = System.Windows.Forms.BorderStyle.None;
         // 行的背景色
         dgv.RowsDefaultCellStyle.BackColor = Color.FromArgb(24, 70, 132);
         dgv.AlternatingRowsDefaultCellStyle.BackColor = Color.FromArgb(5, 31, 76);

@@ -49,7 +49,7 @@ public sealed class DayLogForm
         this.EscapeToQuit();
         this.ApplyStyle();
         this.ConfigSizeByIni();
-        GridStyler.ChangeColumnSort(this.dataGridView1);
+        GridStyler.ApplyDarkThemeFixedColumns(this.dataGridView1);
     }        
 
     private void DayLogForm_Load(object sender, EventArgs e)

@@ -175,7 +175,7 @@ public sealed class EntranceGuardForm : Form
                         break;
                     case "passagealias":
                     case "passagcode":
-                        var names = PassageRepository.Instance.GetList().Select(p => p.Alias);
+                        var names = PassageRepository.Instance.GetList().Select(p => p.PassageName);
                         sFieldPanel.SetValueList(names);
                         break;
                     default:

@@ -1,6 +1,7 @@
 using Alvimex.Db;
 using Alvimex.Entity;
 using System.IO;
+using System.Linq;
 
 /// <summary>
 /// 字段设置 (ShowFieldsView), and the data source the record screens start their queries from.
@@ -14,11 +15,13 @@ public sealed class FieldRepository : DataDB<ShowFieldsViewEntity>
     public static readonly FieldRepository DataFolderProvider = new FieldRepository();
 
     /// <summary>
-    /// The query the record screens filter: every row of the entrance-guard view.
+    /// The query the record screens filter: every row of the entrance-guard view, with the fields
+    /// 字段设置 shows (all when none is chosen).
     /// </summary>
     public string GetWhereExt()
     {
-        return "select * from " + EntranceInfoTable.Instance.TableName;
+        var shown = GetList().Where(x => x.ShowFlag).OrderBy(x => x.DisplayOrder).Select(x => x.FieldsName).ToArray();
+        return "select " + (shown.Length > 0 ? string.Join(", ", shown) : "*") + " from " + EntranceInfoTable.Instance.TableName;
     }
 
     /// <summary>

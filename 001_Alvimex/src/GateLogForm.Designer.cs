@@ -263,14 +263,14 @@ partial class GateLogForm
         // 
         // colName
         // 
-        this.colName.DataPropertyName = "Name";
+        this.colName.DataPropertyName = "gate_name";
         this.colName.HeaderText = "名称";
         this.colName.Name = "Name";
         this.colName.ReadOnly = true;
         // 
         // LaneName
         // 
-        this.LaneName.DataPropertyName = "LaneName";
+        this.LaneName.DataPropertyName = "lane_name";
         dataGridViewCellStyle2.Format = "yyyy-MM-d HH:mm:ss";
         dataGridViewCellStyle2.NullValue = null;
         this.LaneName.DefaultCellStyle = dataGridViewCellStyle2;
@@ -280,21 +280,21 @@ partial class GateLogForm
         // 
         // Content
         // 
-        this.Content.DataPropertyName = "Content";
+        this.Content.DataPropertyName = "message";
         this.Content.HeaderText = "日志内容";
         this.Content.Name = "Content";
         this.Content.ReadOnly = true;
         // 
         // Memo
         // 
-        this.Memo.DataPropertyName = "Memo";
+        this.Memo.DataPropertyName = "remarks";
         this.Memo.HeaderText = "备注";
         this.Memo.Name = "Memo";
         this.Memo.ReadOnly = true;
         // 
         // CreateTime
         // 
-        this.CreateTime.DataPropertyName = "CreateTime";
+        this.CreateTime.DataPropertyName = "created_at";
         this.CreateTime.HeaderText = "时间";
         this.CreateTime.Name = "CreateTime";
         this.CreateTime.ReadOnly = true;
@@ -315,7 +315,7 @@ partial class GateLogForm
         // 
         // CreateBy
         // 
-        this.CreateBy.DataPropertyName = "CreateBy";
+        this.CreateBy.DataPropertyName = "created_by";
         this.CreateBy.HeaderText = "创建人";
         this.CreateBy.Name = "CreateBy";
         this.CreateBy.ReadOnly = true;

@@ -1,4 +1,4 @@
-using Guard.Properties;
+using Alvimex.Guard.Properties;
 using Alvimex.BLL;
 using Alvimex.Comm;
 using Alvimex.Entity;
@@ -13,7 +13,7 @@ public sealed partial class GateLogForm : Form
     public GateLogForm()
     {
         InitializeComponent();
-        FormHelper.EscapeToQuit(this); FormHelper.ConfigSizeByIni(this); FormExtensions.ApplyStyle(this); GridStyler.FormatGridView(dgvHistory);
+        FormHelper.EscapeToQuit(this); FormHelper.ConfigSizeByIni(this); FormExtensions.ApplyStyle(this); GridStyler.ApplyDarkThemeFixedColumns(dgvHistory);
     }
     private void GateLogForm_Load(object sender, EventArgs e)
     {

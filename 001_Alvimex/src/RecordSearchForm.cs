@@ -2004,5 +2004,10 @@ public sealed partial class RecordSearchForm : Form
         public DataSet Result;
 
         public RecordSearchForm Owner;
+
+        public void BindResult()
+        {
+            Owner.ResultGrid.DataSource = Result.Tables[0];
+        }
     }
 }
