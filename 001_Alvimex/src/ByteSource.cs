@@ -1,5 +1,5 @@
 /// <summary>
-/// A value that gives the fixed tag byte of its type.
+/// Base of the small records that tell their kind by a fixed byte (TextNode 4, PagingOptions 3).
 /// </summary>
 internal abstract class ByteSource
 {

@@ -6,13 +6,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using ActionResult = Alvimex.Devices.ActionResult;
 
 /// <summary>
 /// 设备管理窗体，按类型或通道显示设备，并进行配置保存及测试
 /// </summary>
 public sealed partial class DeviceManagerForm : Form
 {
-    private readonly PassageRepository _passageData = PassageRepository.dvc;
+    private readonly PassageRepository _passageData = PassageRepository.Instance;
     private readonly DeviceDB _deviceData = DeviceDB.Instance;
     private readonly DeviceFactory _factory = DeviceFactory.Instance;
     private readonly Dictionary<Type, UserControl> _controlList = new Dictionary<Type, UserControl>();
@@ -302,7 +303,7 @@ public sealed partial class DeviceManagerForm : Form
     {
         try
         {
-            UcPlc controls = sender as UcPlc;
+            UcPlcOption controls = sender as UcPlcOption;
             DeviceEntity entity = controls.Tag as DeviceEntity;
             DeviceGeneralSetSave(controls, entity);
             entity.IP = controls.IP;
@@ -327,8 +328,8 @@ public sealed partial class DeviceManagerForm : Form
     {
         try
         {
-            UcSnapCamera control = sender as UcSnapCamera;
-            DeviceType device = DeviceMapper.aau(control.Tag as DeviceEntity);
+            UcCameraOption control = sender as UcCameraOption;
+            DeviceType device = DeviceMapper.ToDeviceType(control.Tag as DeviceEntity);
             Camera camera = this._factory.CreateCamera(device, control.DeviceModel);
             camera.IP = control.IP;
             camera.Port = control.Port;
@@ -382,7 +383,7 @@ public sealed partial class DeviceManagerForm : Form
     {
         try
         {
-            UcSnapCamera camera = sender as UcSnapCamera;
+            UcCameraOption camera = sender as UcCameraOption;
             DeviceEntity entity = camera.Tag as DeviceEntity;
             DeviceGeneralSetSave(camera, entity);
             entity.IP = camera.IP;
@@ -403,7 +404,7 @@ public sealed partial class DeviceManagerForm : Form
     {
         try
         {
-            UcPlateCamera camera = sender as UcPlateCamera;
+            UcPlateCameraOption camera = sender as UcPlateCameraOption;
             DeviceEntity entity = camera.Tag as DeviceEntity;
             DeviceGeneralSetSave(camera, entity);
             entity.IP = camera.IP;
@@ -431,8 +432,8 @@ public sealed partial class DeviceManagerForm : Form
     {
         try
         {
-            UcPlateCamera control = sender as UcPlateCamera;
-            DeviceType device = DeviceMapper.aau(control.Tag as DeviceEntity);
+            UcPlateCameraOption control = sender as UcPlateCameraOption;
+            DeviceType device = DeviceMapper.ToDeviceType(control.Tag as DeviceEntity);
             Camera camera = this._factory.CreateCamera(device, control.DeviceModel);
             camera.IP = control.IP;
             camera.Port = control.Port;
@@ -565,7 +566,7 @@ public sealed partial class DeviceManagerForm : Form
         try
         {
             UcLed control = sender as UcLed;
-            DeviceMapper.aau(control.Tag as DeviceEntity);
+            DeviceMapper.ToDeviceType(control.Tag as DeviceEntity);
             Led led = this._factory.CreateLED(control.DeviceModel);
             led.IP = control.IP;
             led.Port = control.Port;
@@ -618,7 +619,7 @@ public sealed partial class DeviceManagerForm : Form
             entity.PortDevice = cardReader.PortInfo.PortDevice;
             entity.PortIndex = cardReader.PortInfo.PortIndex;
             entity.PortName = cardReader.PortInfo.PortName;
-            entity.BaudRate = cardReader.PortInfo.BaudRate;
+            entity.BaudRate = cardReader.PortInfo.Baudrate;
             entity.DataBits = cardReader.PortInfo.DataBits;
             entity.StopBits = cardReader.PortInfo.StopBits;
             entity.Parity = cardReader.PortInfo.Parity;
@@ -794,9 +795,9 @@ public sealed partial class DeviceManagerForm : Form
             // node by passage id.
             node.Tag = passage;
             this.deviceTree.Nodes.Add(node);
-            // Within a passage, devices are ordered by the value DeviceMapper.aau returns for each
-            // entity.
-            var items = group.OrderBy(d => DeviceMapper.aau(d))
+            // Within a passage, devices are ordered by the value DeviceMapper.ToDeviceType returns
+            // for each entity.
+            var items = group.OrderBy(d => DeviceMapper.ToDeviceType(d))
                 .ToList();
             foreach (var device in items)
             {
@@ -831,13 +832,13 @@ public sealed partial class DeviceManagerForm : Form
                 {
                     control.Tag = entity;
                     control.DeviceEnable = entity.Enable;
-                    control.DeviceType = DeviceMapper.aau(entity);
+                    control.DeviceType = DeviceMapper.ToDeviceType(entity);
                     control.DeviceModel = entity.DeviceModel;
                     control.DeviceName = entity.DeviceName;
                     // A null PassageId becomes an empty string, which matches the cleared state
                     // above.
                     control.PassageId = entity.PassageId ?? string.Empty;
-                    control.Direction = DeviceMapper.fep(entity);
+                    control.Direction = DeviceMapper.GetDirection(entity);
                     control.PortType = entity.PortType.ToEnum<PortType>();
                 }
             }
