@@ -1,4 +1,4 @@
-using Guard.Properties;
+using Alvimex.Guard.Properties;
 using Alvimex.BLL;
 using Alvimex.Comm;
 using Alvimex.Entity;
