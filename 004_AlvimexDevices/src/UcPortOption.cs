@@ -1,3 +1,4 @@
+using Alvimex.Comm;
 using System;
 using System.Collections.Generic;
 using System.Linq;
