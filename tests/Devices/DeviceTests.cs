@@ -102,11 +102,12 @@ namespace Alvimex.Tests.Devices
 
                     byte[] reply = { 0x0B, 0x00, 0x01, 0x01, 0x01, 0x04, 0xDE, 0xAD, 0xBE, 0xEF, 0x83, 0xAF };
                     Assert.Equal("DEADBEEF", WaitCard(reader, () => peer.Send(reply)));
+                    // Before the peer hangs up: under Mono a socket closed by its receive thread still says Connected.
+                    reader.Disconnect();
                 }
             }
             finally
             {
-                reader.Disconnect();
                 reader.Dispose();
                 listener.Stop();
             }
