@@ -5,18 +5,24 @@ using System;
 using System.Drawing;
 using System.IO;
 
-public static partial class AppRuntime
+public static class AppRuntime
 {
     /// <summary>
     /// Index 0 is an empty suffix, so machine type labels start at index 1.
     /// </summary>
     public static readonly string[] Suffixes = new string[] { string.Empty, AppLang.GUN_MACHINE, AppLang.TAPE_MACHINE, AppLang.MIN_PLACE_MACHINE, AppLang.BIG_PLACE_MACHINE };
 
+    private static DateTime sjtbSj = DateTime.Now;
+
+    private static readonly IniFile m_ini = new IniFile(FilePath.AppSystemIni);
+
     private static Icon TrayIcon;
     /// <summary>
     /// 背景色
     /// </summary>
     private static readonly Color BackgroundColor = Color.FromArgb(37, 37, 38);
+
+    private static PluginBase m_state = null;
 
     private static bool isActive = false;
 
@@ -26,6 +32,21 @@ public static partial class AppRuntime
     {
         // Runs before any member is first used, so GetIcon never waits for a separate load call.
         LoadIcon();
+    }
+
+    public static DateTime GetStartTime()
+    {
+        return sjtbSj;
+    }
+
+    public static void SetStartTime(DateTime value)
+    {
+        sjtbSj = value;
+    }
+
+    public static IniFile GetConfig()
+    {
+        return m_ini;
     }
 
     public static Icon GetIcon()
@@ -41,6 +62,16 @@ public static partial class AppRuntime
     public static Color GetDarkColor()
     {
         return BackgroundColor;
+    }
+
+    public static PluginBase GetState()
+    {
+        return m_state;
+    }
+
+    public static void SetState(PluginBase value)
+    {
+        m_state = value;
     }
 
     public static bool GetIsActive()
