@@ -1,6 +1,6 @@
 /// <summary>
 /// Stand-in for the obfuscator's string table: the program's hidden strings are not decoded, so
-/// every id gives an empty string. The call sites stay as they are (see DEVELOPERS.md).
+/// every id gives an empty string. The call sites stay as they are (see the README, "Stand-ins in stubs/").
 /// </summary>
 internal static class IntegrityChecker
 {

@@ -37,11 +37,17 @@ public sealed class DatabaseDialect
     }
 
     /// <summary>
-    /// The same format for every type.
+    /// Only Oracle changes the output, and it formats the negated value, so 5 is written as -5.
     /// </summary>
     public string FormatIntValue(string name, int value)
     {
         string str = string.Format(IntegrityChecker.auu(1244153787), name, value);
+        DatabaseType sqlType = this.GetDbType();
+        DatabaseType databaseType = sqlType;
+        if (databaseType == DatabaseType.Oracle)
+        {
+            str = string.Format(IntegrityChecker.auu(1244158030), name, -value);
+        }
         return str;
     }
 

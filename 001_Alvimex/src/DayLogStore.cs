@@ -70,7 +70,6 @@ public sealed class DayLogStore : DataDB<DayLogEntity>
                 _wArr.Add("WHERE");
                 // "1=1" lets every later condition start with AND, whether or not it is present.
                 _wArr.Add("1=1");
-                _wArr.Add("AND editdate >= @StartTime AND editdate <= @EndTime");
                 if (!String.IsNullOrWhiteSpace(p.App))
                 {
                     // This overwrites the caller's model with the value wrapped in % wildcards, so

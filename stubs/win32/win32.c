@@ -264,3 +264,4 @@ void *GetActiveWindow(void) { return NULL; }
 int IsWindow(void *hwnd) { return hwnd != NULL; }
 int ReleaseCapture(void) { return 1; }
 intptr_t SendMessage(void *hwnd, int msg, intptr_t wparam, intptr_t lparam) { return 0; }
+int AnimateWindow(void *hwnd, int time, int flags) { return hwnd != NULL; }

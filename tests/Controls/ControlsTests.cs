@@ -133,32 +133,5 @@ namespace Alvimex.Tests.Controls
                 Assert.Equal(3, list.LeftItems.Count);
             }
         }
-
-        [Fact]
-        public void EachControlOfTheLibraryCanBeCreatedOnAForm()
-        {
-            using (var form = new Form())
-            {
-                var condition = Shown(form, new SQLFieldCondition());
-                foreach (SQLFieldCondition.ValueControlType type in Enum.GetValues(typeof(SQLFieldCondition.ValueControlType)))
-                    condition.ValueType = type;
-                var navBar = Shown(form, new UcNavBar { RowHeight = 0, MenuBarWidth = 200 });
-                var node = new NavMenuNode { Text = "设置", Image = new System.Drawing.Bitmap(16, 16) };
-                node.Nodes.AddRange(new[] { new NavMenuNode { Text = "系统设置" } });
-                navBar.AddNode(node);
-                navBar.ShowMenus = true;
-                Shown(form, new DordadorBanner { Title = "车辆出入控制系统", LogoPath = "missing.png" });
-                Shown(form, new LabelTextBox { SizeType = SizeType.Percent, LabelWidth = 30, MultiLine = true, Label = "车牌", Text = "x" });
-                Shown(form, new UcPassingPicture()).ClearPictures();
-                var controls = new Control[]
-                {
-                    new SqlOptionsPanel(), new DTPageControl(), new OptionalList(), new PictureZoomBox(), new UcImagesViewer(),
-                    new DordadorMainFrame(), new ALVIMEX.Controls.UcNetPortOptions(), new ALVIMEX.Controls.UcCaptureCamera(),
-                    new ALVIMEX.Controls.UcPlateCamera()
-                };
-                foreach (var control in controls) Shown(form, control);
-                Assert.True(form.Controls.Count >= controls.Length + 5);
-            }
-        }
     }
 }

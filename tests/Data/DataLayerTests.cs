@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
 using System.Data.Common;
 using System.Runtime.Serialization;
 using Alvimex.Db;
@@ -30,6 +33,17 @@ namespace Alvimex.Tests.Data
             public ProbeQuery() : base(new BracketDialect()) { }
             public string Sql => SQL;
             public object[] Args => Arguments;
+        }
+
+        private sealed class ProbeSets : SqlBuilder<DeviceEntity>
+        {
+            public ProbeSets() : base(new BracketDialect()) { }
+            public string[] Parts => _parts.Reverse().ToArray();
+            public void Visit(Expression<Func<DeviceEntity, DeviceEntity>> set)
+            {
+                Init();
+                VisitMemberInit((MemberInitExpression)set.Body);
+            }
         }
 
         private sealed class ProbeService : DBService<DeviceEntity>
@@ -78,9 +92,12 @@ namespace Alvimex.Tests.Data
             var update = new UpdateBuilder<DeviceEntity>(new BracketDialect()).WithTable("Device")
                 .CreateUpdate(x => new DeviceEntity { Port = 80, DeviceName = "G'1" })
                 .CreateUpdateWhere(x => x.Id == 3);
-            string sql = update.ToSql();
-            Assert.Contains("Port = 80,DeviceName = 'G''1'", sql);
-            Assert.EndsWith("( Id  = 3)", sql);
+            // Each binding pushes key, the dialect's symbol and its own argument's index; the set
+            // text is the last binding's, and the UPDATE/SET/WHERE words are hidden text (empty).
+            Assert.Equal("DeviceDeviceName'G''1'( Id  = 3)", update.ToSql());
+            var sets = new ProbeSets();
+            sets.Visit(x => new DeviceEntity { Port = 80, DeviceName = "G'1", Enable = true });
+            Assert.Equal(new[] { "@0", "@1", "@2", "Port@0", "DeviceName@1", "Enable@2" }, sets.Parts);
 
             var delete = new DeleteBuilder<DeviceEntity>(new BracketDialect()).CreateEntityQueryFromSql("Device")
                 .CreateEntityQuery(x => x.DeviceId == "a" || x.Enable == true);

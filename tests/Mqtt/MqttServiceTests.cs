@@ -58,7 +58,7 @@ namespace Alvimex.Tests.Mqtt
 
         private static Process StartBroker(int port)
         {
-            var broker = Process.Start(new ProcessStartInfo("/usr/sbin/mosquitto", $"-p {port}") { UseShellExecute = false, RedirectStandardError = true });
+            var broker = Process.Start(new ProcessStartInfo("mosquitto", $"-p {port}") { UseShellExecute = false, RedirectStandardError = true });
             for (int i = 0; i < 50; i++)
             {
                 try { new TcpClient("127.0.0.1", port).Close(); break; }

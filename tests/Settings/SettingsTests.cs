@@ -132,6 +132,26 @@ namespace Alvimex.Tests.Settings
         }
 
         [Fact]
+        public void NotificationPopupShowsItsTextAtTheBottomRightAndClosesAfterItsSeconds()
+        {
+            var popup = new NotificationPopup();
+            popup.ShowMessage(null, "粤A12345 已入场", 1);
+            Application.DoEvents();
+            Assert.True(popup.Visible);
+            Assert.Equal("粤A12345 已入场", popup.GetMessage());
+            Assert.EndsWith("\n粤A12345 已入场", Find<TextBox>(popup, "displayTextBox").Text);
+            var area = Screen.PrimaryScreen.WorkingArea;
+            Assert.Equal(new System.Drawing.Point(area.Width - popup.Width, area.Height - popup.Height), popup.Location);
+            var until = DateTime.Now.AddSeconds(5);
+            while (!popup.IsDisposed && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.True(popup.IsDisposed);
+        }
+
+        [Fact]
         public void DbSettingsFormKeepsTypedValuesAndRunsItsConnectionTest()
         {
             using (var form = Shown(new DbSettingsForm()))

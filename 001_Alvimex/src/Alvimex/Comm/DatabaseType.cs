@@ -20,6 +20,11 @@ namespace Alvimex.Comm
         /// <summary>
         /// MySQL
         /// </summary>
-        [Description("MySQL")] MySql
+        [Description("MySQL")] MySql,
+
+        /// <summary>
+        /// Oracle
+        /// </summary>
+        [Description("Oracle")] Oracle
     }
 }

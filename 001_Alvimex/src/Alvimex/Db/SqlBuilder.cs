@@ -177,10 +177,16 @@ namespace Alvimex.Db
             }
             else
             {
-                // Each binding's value left one fragment, so they are popped in reverse and paired
-                // with their members into one SET list, e.g. "A = p0,B = p1".
-                string[] values = m.Bindings.Select(b => _parts.Pop()).Reverse().ToArray();
-                _parts.Push(string.Join(",", m.Bindings.Select((b, i) => b.Member.Name + " = " + values[i])));
+                string dbParam = _sqlAdapter.BuildSchemaQuery();
+                int index = _args.Count - m.Bindings.Count;
+                foreach (MemberAssignment o in m.Bindings)
+                {
+                    MemberAssignment assignment = o as MemberAssignment;
+                    string key = assignment.Member.Name;
+                    // Each binding added one argument, so each takes its own index, e.g. with
+                    // three arguments, bindings A and B end in 1 and 2.
+                    _parts.Push(String.Format("{0}{1}{2}", key, dbParam, index++));
+                }
                 return node;
             }
         }
