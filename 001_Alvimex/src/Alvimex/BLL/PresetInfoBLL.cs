@@ -74,9 +74,9 @@ namespace Alvimex.BLL
         public int Save(object poco, string tableName, string keyName, object keyValue, bool autoIncrement = false)
         {
             int ret = 0;
-            // This existence check reads this instance's table, not the tableName parameter. For a
-            // different table, the choice between update and insert rests on the wrong table.
-            var flag = GetModel(keyName, keyValue);
+            // This existence check reads the table given by the tableName parameter, so the choice
+            // between update and insert rests on that table.
+            var flag = GetModel(keyName, keyValue, tableName);
             if (flag != null)
             {
                 List<string> cols = dapperContext.GetColumns(poco);
@@ -345,17 +345,18 @@ values(@0,@1,@2)", carNumber, carNumber, weight);
                     {
                         #region Bass Title With Db Type 
                         var strFields = CarPlanDb.GetInstance().GetFields(table);
-                        // Only the id column is wrapped in max(convert(int,...)), so the select is
-                        // an aggregate over every other listed column.
+                        // Only the id column is wrapped in max(convert(int,...)), so every other
+                        // listed column is grouped.
                         List<string> ls = strFields.Select<string, string>((s) => (s == "id" ? "max(convert(int," + s + ")) as " + s : s)).ToList<string>();
                         // The date column goes in at position 5, so the field list must have at
                         // least five entries or Insert throws. getdate() is cut to its date part
                         // by style 120, so the time is midnight.
                         ls.Insert(5, "cast(convert(varchar(10),getdate(),120) as datetime) as dateflag");
                         string strTitle = string.Join(",", ls);
+                        string strGroup = string.Join(",", strFields.Where((s) => s != "id"));
                         #endregion
 
-                        sql = "select " + strTitle + " from tb_carbase inner join addtionalinfo on tb_carbase.carnumber=addtionalinfo.editcarnumber inner join driverinfo on tb_carbase.driver=driverinfo.drivername cross join baseinfo";
+                        sql = "select " + strTitle + " from tb_carbase inner join addtionalinfo on tb_carbase.carnumber=addtionalinfo.editcarnumber inner join driverinfo on tb_carbase.driver=driverinfo.drivername cross join baseinfo" + (strGroup.Length > 0 ? " group by " + strGroup : "");
                     }
                     break;
                 case SQLType.REMOTECONTROLINFO:
@@ -392,10 +393,10 @@ values(@0,@1,@2)", carNumber, carNumber, weight);
                         // other branch has no row limit.
                         if(dbSet.GetDatabaseType()==DatabaseType.SQLServer)
                         {
-                            sql = "" + "select * from waybillinfo where int(replace(waybillcode,'-','')) in (select top 50 int(replace(waybillcode,'-','')) from " + table + " order by inputtime desc)";
+                            sql = "" + "select * from waybillinfo where cast(replace(waybillcode,'-','') as int) in (select top 50 cast(replace(waybillcode,'-','') as int) from " + table + " order by inputtime desc)";
                         }else
                         {
-                            sql = "" + "select * from waybillinfo where cast(replace(waybillcode,'-','') as int) in (select int(replace(waybillcode,'-','')) from " + table + " order by inputtime desc)";
+                            sql = "" + "select * from waybillinfo where cast(replace(waybillcode,'-','') as signed) in (select cast(replace(waybillcode,'-','') as signed) from " + table + " order by inputtime desc)";
                         }
 
                         break;
