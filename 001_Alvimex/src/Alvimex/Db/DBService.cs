@@ -682,9 +682,9 @@ namespace Alvimex.Db {
             string osql = OrderClause(order);
             QueryBuilder2 sql = new QueryBuilder2($"SELECT {selectName} FROM {tableName}");
             if(wsql.Length > 0) {
-                // The fragment starts with its logic word, such as "AND (", and that is written
-                // right after WHERE.
-                sql.Append($"WHERE {wsql}", wargs.ToArray());
+                // The fragment starts with its logic word, such as "AND (", so an always-true
+                // condition is written after WHERE to precede it.
+                sql.Append($"WHERE 1=1{wsql}", wargs.ToArray());
             }
             if(osql.Length > 0) {
                 sql.Append(osql);
@@ -705,12 +705,13 @@ namespace Alvimex.Db {
             // at the first one and close at the last.
             int count = 1;
             int total = wheres.Count;
+            bool closed = false;
 
             foreach(var item in wheres) {
                 // Field is null, ignore it.
                 if(item.Field.IsBlank()) {
-                    // Rules without a field are left out of total, so the closing bracket still
-                    // comes after the last rule that is used.
+                    // Rules without a field are left out of total; a closing bracket still
+                    // missing after the loop is added there.
                     --total;
                     continue;
                 }
@@ -732,8 +733,12 @@ namespace Alvimex.Db {
                 }
                 if(total == count) {
                     wsql.Append(")");
+                    closed = true;
                 }
                 count++;
+            }
+            if(count > 1 && !closed) {
+                wsql.Append(")");
             }
             return wsql.ToString();
         }
