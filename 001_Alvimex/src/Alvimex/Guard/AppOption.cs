@@ -86,7 +86,7 @@ namespace Alvimex.Guard
         /// MQTT服务器的端口
         /// </summary>
         [OptionAttribute("MqttPort")]
-        public int MqttPort { get; set; } = 1833;
+        public int MqttPort { get; set; } = 1883;
 
         /// <summary>
         /// MQTT服务器的用户名
