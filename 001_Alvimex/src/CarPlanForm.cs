@@ -82,7 +82,7 @@ public sealed class CarPlanForm : Form
             MessageBox.Show(language.Trans("请输入车牌号码", string.Empty));
             return;
         }
-        if (string.IsNullOrEmpty(cmbPoundType.Text))
+        if (string.IsNullOrEmpty(cmbPoundType.Text) || cmbPoundType.SelectedItem == null)
         {
             MessageBox.Show(language.Trans("请选择地磅类型", string.Empty));
             return;
@@ -145,6 +145,11 @@ public sealed class CarPlanForm : Form
         if (r > 0)
         {
             MessageBox.Show(language.Trans("保存成功", string.Empty));
+        }
+        else
+        {
+            MessageBox.Show(language.Trans("保存失败", string.Empty));
+            return;
         }
         this.DialogResult = DialogResult.OK;
     }
