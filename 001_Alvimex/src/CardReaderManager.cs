@@ -72,6 +72,7 @@ public sealed class CardReaderManager
             // Any failure is logged and swallowed, so callers must handle a null reader rather
             // than catch an exception.
             LogHelper.Error("Exception: " + ex.Message);
+            _reader = null;
         }
     }
 }
