@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Alvimex.Comm;
 
 internal sealed class ChunkedReader : PacketStream
@@ -53,6 +54,10 @@ internal sealed class ChunkedReader : PacketStream
         {
             offset += read;
             remaining -= read;
+        }
+        if (remaining > 0)
+        {
+            throw new EndOfStreamException("Stream ended before the full block was read.");
         }
     }
 }
