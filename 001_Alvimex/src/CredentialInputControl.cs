@@ -168,6 +168,7 @@ public sealed class CredentialInputControl : UserControl
         this.textPassword.Name = "textPassword";
         this.textPassword.Size = new Size(108, 21);
         this.textPassword.TabIndex = 4;
+        this.textPassword.UseSystemPasswordChar = true;
         // 
         // chkRemember
         // 
