@@ -30,9 +30,8 @@ public sealed partial class DataBrowserForm : Form
         InitializeComponent();
         // 设置键盘事件，esc退出
         FormHelper.EscapeToQuit(this);
-        // formNames must not be null by the time GetTreeNode runs, because that method calls
-        // ToList on it.
-        ConfigFormNames = formNames;
+        // A null formNames becomes an empty array, because GetTreeNode calls ToList on it.
+        ConfigFormNames = formNames ?? new string[0];
 
         CtrlStyle();
         GetTreeNode();
@@ -178,8 +177,8 @@ public sealed partial class DataBrowserForm : Form
 
             if (currFormName == "Import") // 查询是否被引用
             {
-                var id2 = dgvTable.Rows[0].Cells[1].Value.ToString().Replace("'", "''");
-                var id3 = dgvTable.Rows[0].Cells[2].Value.ToString().Replace("'", "''");
+                var id2 = dgvTable.SelectedRows[0].Cells[1].Value.ToString().Replace("'", "''");
+                var id3 = dgvTable.SelectedRows[0].Cells[2].Value.ToString().Replace("'", "''");
                 sql = "SELECT COUNT(1) FROM InitParam WHERE batchNO = '" + id2 + "' and yxNo = '" + id3 + "'";
                 var idCheck = DataAccess2.ExecuteQuery(sql);
                 if (idCheck.Tables.Contains("Error"))
@@ -187,7 +186,7 @@ public sealed partial class DataBrowserForm : Form
                     return;
                 }
 
-                if (idCheck.Tables[0].Rows.Count > 0)
+                if (idCheck.Tables[0].Rows.Count > 0 && Convert.ToInt32(idCheck.Tables[0].Rows[0][0]) > 0)
                 {
                     MessageBox.Show(lang.Trans("该记录已被使用，无法删除", string.Empty));
                     return;
@@ -352,7 +351,7 @@ public sealed partial class DataBrowserForm : Form
     /// </summary>
     private void GetHeaderType()
     {
-        string sql = "SELECT values_value FROM values_conf WHERE Id = 1";
+        string sql = "SELECT values_value, values_exist FROM values_conf WHERE Id = 1";
         var dsData = DataAccess2.ExecuteLocalQuery(sql);
         var isSysExist = !dsData.Tables.Contains("Error") && dsData.Tables[0].Rows.Count > 0 && Convert.ToBoolean(dsData.Tables[0].Rows[0]["values_exist"]);
         if (isSysExist)
@@ -421,9 +420,9 @@ public sealed partial class DataBrowserForm : Form
                             if (header)
                             {
                                 startRow = 1;
-                                // A header cell that is missing is skipped. Later data columns
-                                // then no longer line up with header positions.
-                                for (int i = firstRow.FirstCellNum; i < cellCount; i++)
+                                // A header cell that is missing gets a default column name, so
+                                // data columns line up with header positions.
+                                for (int i = 0; i < cellCount; i++)
                                 {
                                     var cell = firstRow.GetCell(i);
                                     if (null != cell && cell.StringCellValue != null)
@@ -431,11 +430,15 @@ public sealed partial class DataBrowserForm : Form
                                         DataColumn column = new DataColumn(cell.StringCellValue);
                                         dt.Columns.Add(column);
                                     }
+                                    else
+                                    {
+                                        dt.Columns.Add(new DataColumn());
+                                    }
                                 }
                             }
                             else
                             {
-                                for (int j = firstRow.FirstCellNum; j < cellCount; j++)
+                                for (int j = 0; j < cellCount; j++)
                                 {
                                     // Without a header row, columns are named from their 1-based
                                     // cell index. For example, the cell at index 0 becomes "F1".
@@ -619,6 +622,7 @@ public sealed partial class DataBrowserForm : Form
         string txt = lang.Trans(node.Tag.ToString(), string.Empty);
         string fsrw = InputBox.ShowInputBox(@"给节点[" + txt + @"][" + str + "]命名,若存在英文对照", @"@表头:", txt);
 
+        if (string.IsNullOrWhiteSpace(fsrw)) return;
         fsrw = fsrw.Trim();
 
         lang.UpdateCustLang(str, fsrw);
