@@ -21,6 +21,7 @@ public sealed class DeviceSelectionForm : Form
     private System.Windows.Forms.DataGridViewTextBoxColumn colSecond;
     private System.Windows.Forms.DataGridViewCheckBoxColumn colVisible;
     private System.ComponentModel.IContainer components = null;
+    private AppConfig config = new AppConfig();
 
     public DeviceSelectionForm()
     {
@@ -81,6 +82,7 @@ public sealed class DeviceSelectionForm : Form
     {
         // A missing or unreadable settings file falls back to default settings.
         var cfg = AppConfig.LoadFromFile(IntegrityChecker.auu(1244199772)) ?? new AppConfig();
+        this.config = cfg;
         this.pensize.Text = cfg.MaxItems().ToString(); //每秒处理数量
 
         var selList = System.Linq.Enumerable.ToList(DeviceDB.Instance.GetList()
@@ -107,9 +109,9 @@ public sealed class DeviceSelectionForm : Form
 
     private void SaveDeviceFilterConfig()
     {
-        // A new config is built from scratch, so only the processing count and hidden codes are
-        // written and any other setting in the file is not kept.
-        var cfg = new AppConfig();
+        // The config read when the form opened is written back, so only the processing count and
+        // hidden codes are changed and any other setting in the file is kept.
+        var cfg = this.config;
         cfg.SetMaxItems(this.pensize.Text.ToInt32());  //每秒处理数量
 
         // Writes back only the rows unchecked as visible, keeping the file as a list of
