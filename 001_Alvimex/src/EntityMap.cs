@@ -88,9 +88,9 @@ public sealed class EntityMap
             map.Table.SetCompositeKey(true);
             foreach (var prop in (entity as IDictionary<string, object>).Keys)
             {
-                // This check is case-sensitive while the dictionary is not, so a key differing
-                // from name only by case throws on Add.
-                if (prop != name)
+                // This check ignores case like the dictionary, so a key differing from name only
+                // by case is skipped.
+                if (!string.Equals(prop, name, StringComparison.OrdinalIgnoreCase))
                     map.Columns.Add(prop, new ColumnMapping { Name = prop });
             }
         }
