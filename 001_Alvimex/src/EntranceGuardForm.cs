@@ -225,7 +225,10 @@ public sealed class EntranceGuardForm : Form
             var whereSelf = GetSqlCondition();
             // The external query is wrapped as a subquery so the panel conditions in whereSelf.Sql
             // apply on top of whatever the data folder provider returns.
-            string sql = $"select * from ({whereExt}) tmp {table.TableName} {whereSelf.Sql}";
+            string sql = $"select * from ({whereExt}) tmp";
+            if(!string.IsNullOrWhiteSpace(whereSelf.Sql)) {
+                sql += " where " + whereSelf.Sql;
+            }
             var dt = table.CreateConnection()
                 .QueryDataTable(sql, whereSelf.Parameters, null, null, null);
 
