@@ -226,7 +226,7 @@ partial class GateLogForm
         this.btnLastHour.Name = "btnLastHour";
         this.btnLastHour.Size = new System.Drawing.Size(60, 28);
         this.btnLastHour.TabIndex = 2;
-        this.btnLastHour.Text = "昨天";
+        this.btnLastHour.Text = "明天";
         this.btnLastHour.UseVisualStyleBackColor = true;
         this.btnLastHour.Click += new System.EventHandler(this.btnTomorrow_Click);
         // 
