@@ -479,7 +479,7 @@ public sealed class GuardSyncService
                             // The entry is removed before the event fires. A handler that throws
                             // is logged by the per-plate catch, and the same permission is not
                             // raised again.
-                            _needOpenGate.TryRemove(check.Key, out string val);
+                            ((ICollection<KeyValuePair<string, string>>)_needOpenGate).Remove(check);
                             ReceivedGatesPermision?.Invoke(this, arg);
                         }
                     }
