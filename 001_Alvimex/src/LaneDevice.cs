@@ -1420,7 +1420,10 @@ public sealed partial class LaneDevice
 			{
 				// Log subscribers are called asynchronously, so a slow user interface does not
 				// stall the lane.
-				eventHandler.BeginInvoke(this, eventArgs, null, null);
+				foreach (EventHandler<MqttMessageEventArgs> handler in eventHandler.GetInvocationList())
+				{
+					handler.BeginInvoke(this, eventArgs, null, null);
+				}
 			}
 		}
 		catch (Exception ex)
