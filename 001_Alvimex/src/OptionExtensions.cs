@@ -16,6 +16,15 @@ public static class OptionExtensions
         return OptionDb.Instance;
     }
 
+    private static object ConvertOptionValue(object raw, Type targetType)
+    {
+        Type t = Nullable.GetUnderlyingType(targetType);
+        if (t != null && (raw == null || raw.ToString().Length == 0)) return null;
+        t = t ?? targetType;
+        if (t.IsEnum) return Enum.Parse(t, raw.ToString());
+        return Convert.ChangeType(raw, t);
+    }
+
     /// <summary>
         /// 从数据库读取参数并加载到该对象上
         /// </summary>
@@ -56,7 +65,7 @@ public static class OptionExtensions
                                 // A stored value that cannot be converted to the property type
                                 // (for example "abc" for an int) is overwritten with the object's
                                 // current value instead of being applied.
-                                object value = Convert.ChangeType(item.OptionValue, p.PropertyType);
+                                object value = ConvertOptionValue(item.OptionValue, p.PropertyType);
                                 p.SetValue(guardBase, value);
                             }
                             catch (Exception)
