@@ -170,10 +170,11 @@ public sealed class QueryBuilder2 {
 	}
 
 	/// <summary>
-	/// Numbered tokens add the chosen argument; plain tokens take the next argument by how many
-	/// values have already been collected overall.
+	/// Numbered tokens add the chosen argument; plain tokens take the argument at the number of
+	/// tokens before them in this template.
 	/// </summary>
 	public static string FormatTemplate(string template, object[] args, List<object> collected) {
+		int position = 0;
 		string result = PlaceholderPattern.Replace(template, delegate(Match m) {
 			string token = m.Value;
 			int limit = args.Length;
@@ -185,22 +186,25 @@ public sealed class QueryBuilder2 {
 				if (index < args.Length) {
 					collected.Add(args[index]);
 				}
+				position++;
 				return IntegrityChecker.auu(1244152678);
 			}
 			if (token.IndexOf(IntegrityChecker.auu(1244165034)) != -1) {
 				return token;
 			}
-			if (collected.Count < limit) {
-				// Because the index is the collected count, arguments gathered by earlier
-				// fragments shift this position; an out-of-range index throws.
-				object value = args[collected.Count];
+			if (position < limit) {
+				// The index counts the tokens before this one in this template only.
+				object value = args[position++];
 				if (!(value is QueryBuilder2)) {
 					collected.Add(value);
 					return IntegrityChecker.auu(1244152678);
 				}
-				// A nested builder argument is inlined as text and adds nothing to the collected
-				// values.
-				return value.ToString();
+				// A nested builder argument is inlined as its SQL text and its values are collected
+				// in place.
+				QueryBuilder2 nested = (QueryBuilder2)value;
+				string nestedSql = nested.GetSql();
+				collected.AddRange(nested.GetArguments());
+				return nestedSql;
 			}
 			return token;
 		});
