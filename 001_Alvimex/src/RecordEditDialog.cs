@@ -127,7 +127,8 @@ public class RecordEditDialog : Form
 
             string fieldName = dbFlds[i];
             // Field names are matched against the table name plus the column name. Translations
-            // and the date-time and read-only lists all use this combined key.
+            // and the date-time list use this combined key; the read-only list, which applies when
+            // editing, uses the column name.
             string tbId = _tableName + dbFlds[i];
             _conLeft[i] = new Label
             {
@@ -152,7 +153,7 @@ public class RecordEditDialog : Form
             }
 
             //不可编辑字段
-            if (_cannotModify.Contains(tbId))
+            if (!_isAdd && _cannotModify.Contains(fieldName))
             {
                 _conRight[i].Enabled = false;
             }
