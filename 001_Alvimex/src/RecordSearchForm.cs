@@ -99,7 +99,7 @@ public sealed partial class RecordSearchForm : Form
                               "a.供应商条码,a.复核时间,a.电池条码二维码,a.电池条码一维码,a.纹理度,a.搜索次数,a.复判论证结果,a.防流转否,a.投料模板号,a.工序处置状态,a.发料编号,a.注液量,a.烘烤温度,a.分选档位,b.操作员标识,b.操作员,a.检测版本,b.卷针机台编号,b.辊压机台编号,b.含量,b.合格标志,a.辊压宽度,a.辊压厚度,b.分选机台号," +
                               "b.数据校验一,b.数据校验二,a.电池厚度" +
 
-                              " from " + text + ",DCFlys.BarCodeResult as a left join DCFlys.BarCodeTask as b on SUBSTR(a.产品二维码,1,50)=SUBSTR(b.产品二维码,1,50) where " + this.BuildWhereClause() + " and instr(a.检测缺陷,'追溯历史')=0 order by 拍摄时间 desc";
+                              " from " + text + ",DCFlys.BarCodeResult as a left join DCFlys.BarCodeTask as b on SUBSTR(a.产品二维码,1,50)=SUBSTR(b.产品二维码,1,50) where 1=1" + this.BuildWhereClause() + " and instr(a.检测缺陷,'追溯历史')=0 order by 拍摄时间 desc";
 
             k.Result = DataAccess2.ExecuteQuery(sql);
             DataTable dataTable = k.Result.Tables?[0];
@@ -329,19 +329,6 @@ public sealed partial class RecordSearchForm : Form
             {
                 result = result + " and 检测时间 >= '" + DateTime.Now.AddDays(-1.0).ToString("yyyy-MM-dd") + "' ";
             }
-            bool checked15 = rb_yesterday_day2.Checked;
-            if (checked15)
-            {
-                result = string.Concat(new string[]
-                {
-                    result,
-                    " and 检测时间 >= '",
-                    DateTime.Now.AddDays(-1.0).ToString("yyyy-MM-dd"),
-                    " 19:00:00' and 检测时间 <   '",
-                    DateTime.Now.ToString("yyyy-MM-dd"),
-                    " 07:00:00' "
-                });
-            }
             bool checked16 = rb_nowhour2.Checked;
             if (checked16)
             {
@@ -499,7 +486,7 @@ public sealed partial class RecordSearchForm : Form
                         switch (num2)
                         {
                             case 0:
-                                text = key + " >= '" + qidate.Value.ToString("yyyy-MM-dd HH:mm") + "' ";
+                                text = key + " < '" + qidate.Value.ToString("yyyy-MM-dd HH:mm") + "' ";
                                 break;
                             case 1:
                                 text = key + " >= '" + qidate.Value.ToString("yyyy-MM-dd HH:mm") + "' ";
@@ -829,16 +816,23 @@ public sealed partial class RecordSearchForm : Form
         ComboBox comboBox = (ComboBox)sender;
         string text = comboBox.Name.Replace("combobox", "");
         bool flag = comboBox.Text == "包含";
+        // The value box is found by taking the sender's Name, removing "combobox", and adding
+        // "cob_" in front, so "combobox4" looks for a sibling named "cob_4". When the parent has
+        // no control with exactly that name, the indexer returns null and nothing is shown or hidden.
+        Control valueBox = comboBox.Parent.Controls["cob_" + text];
         if (flag)
         {
-            // The value box is found by taking the sender's Name, removing "combobox", and adding
-            // "cob_" in front, so "combobox4" looks for a sibling named "cob_4". The parent must
-            // contain a control with exactly that name, or the indexer returns null.
-            comboBox.Parent.Controls["cob_" + text].Visible = true;
+            if (valueBox != null)
+            {
+                valueBox.Visible = true;
+            }
         }
         else
         {
-            comboBox.Parent.Controls["cob_" + text].Visible = false;
+            if (valueBox != null)
+            {
+                valueBox.Visible = false;
+            }
         }
         // The config key is the control's Name, so the designer Names, not the field names, decide
         // which ini entry is overwritten.
