@@ -56,7 +56,7 @@ public sealed class SqlDialectImpl : SqlDialect2
         // outer "select * from" reads from it like a table name.
         if (QueryBuilder2.LeadingKeywordPattern.IsMatch(query.UserName))
         {
-            query.UserName = $"SELECT * FROM ( {query.UserName} ) sp_paging_table";
+            query.UserName = $"( {query.UserName} ) sp_paging_table";
         }
         // The LIMIT operands are the positions the two paging values will take in parms, read
         // before the array grows. With two existing parameters this gives "Limit 2,3".
