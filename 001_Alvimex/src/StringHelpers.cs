@@ -229,7 +229,7 @@ public sealed class StringHelpers
         {
             if (inputData.Length < 10
                 || (inputData.Length == 10 && inputData[0] == '1')
-                || (inputData.Length == 11 && inputData[0] == '-' && inputData[1] == '1'))
+                || (inputData.Length == 11 && inputData[0] == '1'))
                 return true;
         }
         return false;
@@ -291,7 +291,10 @@ public sealed class StringHelpers
 
         // Convert.ToInt32 rounds a float to the nearest even number on a tie. "12.7" gives 13 and
         // "12.5" gives 12.
-        return Convert.ToInt32(StringHelpers.FloatParse(value, (float)defValue));
+        float parsed = StringHelpers.FloatParse(value, (float)defValue);
+        if (parsed < (float)int.MinValue || parsed >= (float)int.MaxValue)
+            return defValue;
+        return Convert.ToInt32(parsed);
     }
 
     /// <summary>
