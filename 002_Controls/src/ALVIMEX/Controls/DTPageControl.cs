@@ -65,6 +65,9 @@ namespace Alvimex.Controls
                 // own non-positive guard is never hit from here.
                 pageRecorders = value < 1 ? 1000 : value;
                 dtPageData.PageSize = pageRecorders;
+                textBox_PageSize.Text = pageRecorders.ToString();
+                dtPageData.FirstPage();
+                UpdateGridDataSource();
             }
         }
 
