@@ -186,13 +186,13 @@ namespace Alvimex.Controls
                     if (!string.IsNullOrEmpty(listBox.DisplayMember))
                     {
                         // A non-empty DisplayMember is taken to mean the items are
-                        // KeyValuePair<string, string>. The text is always drawn from Value,
-                        // whichever member DisplayMember names. Any other item type throws here
+                        // KeyValuePair<string, string>. The text is drawn from Key when
+                        // DisplayMember names Key, otherwise from Value. Any other item type throws here
                         // and the row is left without text.
                         KeyValuePair<string, string> value = (KeyValuePair<string, string>)listBox.Items[e.Index];
 
                         // A new brush is created for every row drawn and is not disposed.
-                        e.Graphics.DrawString(value.Value.ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds);
+                        e.Graphics.DrawString(listBox.DisplayMember == "Key" ? value.Key : value.Value, e.Font, new SolidBrush(e.ForeColor), e.Bounds);
                     }
                     else
                     {
