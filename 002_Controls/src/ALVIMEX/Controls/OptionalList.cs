@@ -156,14 +156,15 @@ namespace ALVIMEX.Controls
                     e.DrawFocusRectangle();
                     var ds = listBox.DataSource;
                     // When a DisplayMember is set, each item is assumed to be a
-                    // KeyValuePair<string, string>. The Value is always drawn, even when
-                    // keyAsValueMember is false. Any other item type throws and is swallowed by
+                    // KeyValuePair<string, string>. The member named by DisplayMember is
+                    // drawn. Any other item type throws and is swallowed by
                     // the empty catch, leaving that row blank.
                     if (!string.IsNullOrEmpty(listBox.DisplayMember))
                     {
                         //绑定数据源为keyValue
                         var item = (KeyValuePair<string, string>)lb.Items[e.Index];
-                        e.Graphics.DrawString(item.Value.ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds);
+                        var text = listBox.DisplayMember == "Key" ? item.Key : item.Value;
+                        e.Graphics.DrawString(text, e.Font, new SolidBrush(e.ForeColor), e.Bounds);
                     }
                     else
                     {
