@@ -135,6 +135,7 @@ namespace Alvimex.Controls
                 if(visibleImgRect.Contains(testPoint))
                 {
                     mousePoint = new Point(e.X, e.Y);
+                    currentOffset = Point.Empty;
                     isDrag = true;
                     this.Cursor = Cursors.Hand;
                 }
@@ -161,16 +162,17 @@ namespace Alvimex.Controls
         }
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             if(this.isDrag)
             {
                 autoFit = false;
                 Point newPoint = new Point(e.X, e.Y);
                 var p0 = new Point(mousePoint.X, mousePoint.Y).Chg();
                 // The difference is taken from the previous move event, not from the press point,
-                // so each paint offsets the image only by that step.
+                // and steps are accumulated until the next paint applies them.
                 Point diffPoint = new Point(newPoint.X - p0.X, newPoint.Y - p0.Y);
                 this.mousePoint = newPoint.Chg();
-                this.currentOffset = diffPoint.Chg();
+                this.currentOffset = new Point(currentOffset.X + diffPoint.X, currentOffset.Y + diffPoint.Y);
                 // Repaints only when the mouse has actually moved, since the squared distance is
                 // zero only when both components are zero.
                 if(diffPoint.X * diffPoint.X + diffPoint.Y * diffPoint.Y > 0)
@@ -181,6 +183,7 @@ namespace Alvimex.Controls
         }
         protected override void OnMouseWheel(MouseEventArgs e)
         {
+            base.OnMouseWheel(e);
             autoFit = false;
             wheelLocation = new Point(e.X, e.Y);
             Rectangle visibleImgRect = imageRectangle.Chg();
@@ -242,6 +245,7 @@ namespace Alvimex.Controls
                                 {
                                     imageRectangle.Offset(currentOffset);
                                 }
+                                currentOffset = Point.Empty;
                             }
                             else if(needZoom)
                             {
