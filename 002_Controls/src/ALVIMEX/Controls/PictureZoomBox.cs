@@ -89,6 +89,7 @@ namespace ALVIMEX.Controls
                 if (rectClientBox.Contains(p))
                 {
                     _lastDragPoint = new Point(e.X, e.Y);
+                    _dragOffset = Point.Empty;
                     _isDragging = true;
                     this.Cursor = Cursors.Hand;
                 }
@@ -118,16 +119,17 @@ namespace ALVIMEX.Controls
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             if (_isDragging)
             {
                 _isDefaultView = false;
                 var p = new Point(e.X, e.Y);
-                // Each move applies only the delta since the previous event, so _dragOffset is
-                // incremental, not the total drag.
+                // Each move adds the delta since the previous event, so _dragOffset holds the
+                // movement not yet applied by a repaint.
                 Point lastPoint = _lastDragPoint.Copy();
                 var offset = new Point(p.X - lastPoint.X, p.Y - lastPoint.Y);
                 _lastDragPoint = p.Copy();
-                _dragOffset = offset.Copy();
+                _dragOffset = new Point(_dragOffset.X + offset.X, _dragOffset.Y + offset.Y);
                 // A zero-length move skips the repaint.
                 if (offset.X * offset.X + offset.Y * offset.Y > 0)
                 {
@@ -138,6 +140,7 @@ namespace ALVIMEX.Controls
 
         protected override void OnMouseWheel(MouseEventArgs e)
         {
+            base.OnMouseWheel(e);
             _isDefaultView = false;
             _zoomPoint = new Point(e.X, e.Y);
             var rect = _imageRetangle.Copy();
@@ -201,6 +204,7 @@ namespace ALVIMEX.Controls
                             else
                             {
                                 _imageRetangle.Offset(_dragOffset);
+                                _dragOffset = Point.Empty;
                                 // 不用计算缩放因子
                             }
                         }
@@ -257,6 +261,7 @@ namespace ALVIMEX.Controls
             _zoomFactor = 1;
             _isDragging = false;
             _isZooming = false;
+            _dragOffset = Point.Empty;
         }
         private static Rectangle GetDefaultViewRetangle(Size imageSize, Size clientSize)
         {
