@@ -105,7 +105,7 @@ namespace Alvimex.Comm
             {
                 //获取字段信息
                 var fieldInfo = GetFieldInfo(oType, eventName);
-                object evtObj = fieldInfo.GetValue(obj);
+                object evtObj = fieldInfo?.GetValue(obj);
                 if (evtObj != null && evtObj is Delegate)//赋值为null则停止
                 {
                     var del = evtObj as Delegate;
@@ -129,7 +129,7 @@ namespace Alvimex.Comm
             {
                 //获取字段信息
                 var fieldInfo = GetFieldInfo(oType, eventName);
-                object evtObj = fieldInfo.GetValue(obj);
+                object evtObj = fieldInfo?.GetValue(obj);
                 if (evtObj != null && evtObj is Delegate)//赋值为null则停止
                 {
                     var del = evtObj as Delegate;
@@ -195,14 +195,15 @@ namespace Alvimex.Comm
                 {
                     eventName = "Event" + eventName;
                 }
-                if (obj.GetType().GetProperty("Events", flags) != null)
+                var propInfo = obj.GetType().GetProperty("Events", flags);
+                if (propInfo != null)
                 {
                     var fldInfo = GetFieldInfo(obj.GetType(), eventName);
                     if (fldInfo != null)
                     {
-                        // Sets the key field to null rather than removing handlers from the list;
-                        // for a static key this affects every instance of the type.
-                        fldInfo.SetValue(obj, null);
+                        var key = fldInfo.GetValue(obj);
+                        var evts = propInfo.GetValue(obj) as EventHandlerList;
+                        evts?.RemoveHandler(key, evts[key]);
                     }
                 }
             }

@@ -57,6 +57,10 @@ internal static class ReflectionHelper
             }
             if (constructorInfo != null)
             {
+                if (parameters == null || parameters.Length < 1)
+                {
+                    parameters = constructorInfo.GetParameters().Select(_ => Type.Missing).ToArray();
+                }
                 instance = constructorInfo?.Invoke(parameters) as T;
             }
             else
@@ -113,7 +117,7 @@ internal static class ReflectionHelper
         {
             // Reads the field behind the event, which must share the event's name, as it does for
             // field-like events.
-            object? eventValue = GetFieldInfo(type, eventName).GetValue(obj);
+            object? eventValue = GetFieldInfo(type, eventName)?.GetValue(obj);
             if (eventValue != null && eventValue is Delegate)
             {
                 // A multicast delegate is split into its single handlers; none gives an empty
@@ -136,7 +140,7 @@ internal static class ReflectionHelper
         EventInfo eventInfo = obj.GetType().GetEvent(eventName);
         if (eventInfo != null)
         {
-            object? eventValue = GetFieldInfo(type, eventName).GetValue(obj);
+            object? eventValue = GetFieldInfo(type, eventName)?.GetValue(obj);
 
             if (eventValue != null && eventValue is Delegate)
             {
@@ -217,7 +221,9 @@ internal static class ReflectionHelper
                 var fieldInfo = GetFieldInfo(obj.GetType(), eventName);
                 if (fieldInfo != null)
                 {
-                    fieldInfo.SetValue(obj, null);
+                    var key = fieldInfo.GetValue(obj);
+                    var evenList = pi.GetValue(obj) as EventHandlerList;
+                    evenList?.RemoveHandler(key!, evenList[key!]);
                 }
             }
         }
