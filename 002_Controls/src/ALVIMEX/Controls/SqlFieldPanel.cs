@@ -222,7 +222,7 @@ namespace Alvimex.Controls
                     var pmts = new System.Collections.Generic.Dictionary<string, object>();
                     // ChangeType throws if the text does not convert to the field type, for
                     // example "abc" for an Int32 field; the exception leaves this getter.
-                    pmts[p1] = Convert.ChangeType(value1, type);
+                    pmts[p1] = type == null ? (object)value1 : Convert.ChangeType(value1, type);
                     // The condition exists from here on, so an operator not handled below, such as
                     // None, returns it with Parameters set but Sql left as constructed.
                     con = new SqlCondition(null, null) { Parameters = pmts };
@@ -255,7 +255,7 @@ namespace Alvimex.Controls
                             con.Sql = "(" + field + " Between @" + p1 + " And @" + p2 + ")";
                             // Only Between reads the second value; an empty second box here makes
                             // ChangeType fail for non-string types.
-                            pmts[p2] = Convert.ChangeType(value2, type);
+                            pmts[p2] = type == null ? (object)value2 : Convert.ChangeType(value2, type);
                             break;
                         case SqlFieldOperator.GreaterEqual:
                             con.Sql = field + "  >= @" + p1;
