@@ -101,6 +101,11 @@ namespace Alvimex.Controls
 
         private void PictureBox1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
+            if (ParentForm?.KeyPreview == true)
+            {
+                e.IsInputKey = true;
+                return;
+            }
             var arg = new KeyEventArgs(e.KeyData);
             UserControl1_KeyDown(this, arg);
         }
@@ -120,7 +125,9 @@ namespace Alvimex.Controls
             try
             {
                 panel1.Visible = false;
+                var oldImage = pictureBox1.Image;
                 pictureBox1.Image = null;
+                oldImage?.Dispose();
                 pictureBox1.Tag = null;
                 tableLayoutPanel1.Visible = true;
             }
@@ -184,7 +191,6 @@ namespace Alvimex.Controls
             var image = sender as PictureBox;
             if (image?.Image != null)
             {
-                new Bitmap(image.Image);
                 int row = tableLayoutPanel1.GetRow(image);
                 int col = tableLayoutPanel1.GetColumn(image);
                 CurrentIndex = row * tableLayoutPanel1.ColumnCount + col;
@@ -445,7 +451,9 @@ namespace Alvimex.Controls
                 {
                     pictureBox1.Tag = item;
                     var btp = new Bitmap(item.Image);
+                    var oldImage = pictureBox1.Image;
                     pictureBox1.Image = btp;
+                    oldImage?.Dispose();
                     ToolStrip_Reset(pictureBox1);
                     this.toolTip1.SetToolTip(pictureBox1, @"双击返回 上一张: Page Up 或 方向键左 下一张: Page Down 或 方向键右");
                 }
@@ -476,10 +484,12 @@ namespace Alvimex.Controls
                     switch (e.KeyCode)
                     {
                         case Keys.C:
+                            toolStripMenuItem1.Tag = pictureBox1.Tag;
                             this.ToolStripMenuItem_Copy(toolStripMenuItem1, null);
                             break;
 
                         case Keys.S:
+                            toolStripMenuItem2.Tag = pictureBox1.Tag;
                             this.ToolStripMenuItem_Save(toolStripMenuItem2, null);
                             break;
 
