@@ -92,6 +92,11 @@ namespace ALVIMEX.Controls
         {
             // The control's own shortcut handling is reused, and keys reaching the zoom box arrive
             // here because its KeyDown does not fire.
+            if (ParentForm?.KeyPreview == true)
+            {
+                e.IsInputKey = true;
+                return;
+            }
             KeyDownEventHandler(this, new KeyEventArgs(e.KeyData));
         }
 
@@ -119,7 +124,9 @@ namespace ALVIMEX.Controls
             try
             {
                 PnlBigView.Visible = false;
+                var oldImage = PbBigView.Image;
                 PbBigView.Image = null;
+                oldImage?.Dispose();
                 PbBigView.Tag = null;
                 TlpList.Visible = true;
             }
@@ -228,7 +235,6 @@ namespace ALVIMEX.Controls
             var pb = sender as PictureBox;
             if (pb?.Image != null)
             {
-                var img = new Bitmap(pb.Image);
                 var row = TlpList.GetRow(pb);
                 var col = TlpList.GetColumn(pb);
                 // Index is recomputed from the cell, so it equals the ImageInfo.Id used by
@@ -573,7 +579,9 @@ namespace ALVIMEX.Controls
                     // A copy is shown, so rotating and zooming the big view never changes the
                     // Image held in ImageInfo or the thumbnail.
                     var img = new Bitmap(info.Image);
+                    var oldImage = PbBigView.Image;
                     PbBigView.Image = img;
+                    oldImage?.Dispose();
                     ShowImageInfo(PbBigView);
                     toolTip1.SetToolTip(PbBigView, "双击切换小图，滚轮缩放图");
                 }
@@ -609,10 +617,12 @@ namespace ALVIMEX.Controls
                     switch (e.KeyCode)
                     {
                         case Keys.C:        //复制
+                            TsmiCopy.Tag = PbBigView.Tag;
                             TsmiCopy_Click(TsmiCopy, null);
                             break;
 
                         case Keys.S:        //存储
+                            TsmiSaveAs.Tag = PbBigView.Tag;
                             TsmiSaveAs_Click(TsmiSaveAs, null);
                             break;
 
