@@ -50,6 +50,7 @@ namespace ALVIMEX.Controls
                     foreach (RowStyle item in tlpCamera.RowStyles)
                     {
                         item.SizeType = SizeType.Absolute;
+                        item.Height = value;
                     }
                     this.Invalidate();
                 }
