@@ -78,8 +78,8 @@ namespace ALVIMEX.Controls
                 Baudrate = 9600;
                 DataBits = 8;
                 Parity = 0;
-                // Index 1 selects the "1.5" item.
-                StopBits = 1;
+                // Index 0 selects the "1" item.
+                StopBits = 0;
                 string[] ports = SerialPort.GetPortNames();
                 // With no ports found the list stays empty and PortName reads as empty text.
                 if (ports.Length > 0)
