@@ -289,6 +289,7 @@ namespace ALVIMEX.Controls
             }
             set
             {
+                this.cmbField.DataSource = null;
                 this.cmbField.Items.Clear();
                 this.SetComboDataSource(this.cmbField, value, true);
             }
@@ -732,6 +733,14 @@ namespace ALVIMEX.Controls
             set
             {
                 if (this._filters == null || value < -1 || value >= this._filters.Count) return;
+                if (value == -1)
+                {
+                    if (this._currFilter == null) return;
+                    this._currFilter.BackColor = this.BackColor;
+                    this._currFilter = null;
+                    if (this.FilterChanged != null) this.FilterChanged(this, null);
+                    return;
+                }
                 // A programmatic selection goes through the click handler, so highlighting and
                 // FilterChanged behave as they do for a user click, with e null.
                 this.FilterClicked(this._filters[value], null);
