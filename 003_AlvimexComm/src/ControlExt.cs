@@ -78,6 +78,7 @@ namespace Alvimex.Comm
                     {
                         tb.Clear();
                         lstLines.Clear();
+                        idx = 0;
                     }
                     lstLines.Insert(idx, line);
                     box.Lines = lstLines.ToArray();
