@@ -65,6 +65,7 @@ namespace Alvimex.Comm
                 var wr = ex.Response;
                 var status = ex.Status;
                 var s = JsonExt.SerializeObject(wr);
+                wr?.Close();
             }
             catch (Exception ex)
             {
@@ -108,6 +109,7 @@ namespace Alvimex.Comm
             catch (Exception ex)
             {
                 LogHelper.Error("url访问异常:" + url + "," + ex.Message);
+                (ex as WebException)?.Response?.Close();
             }
             return str;
         }
@@ -147,6 +149,7 @@ namespace Alvimex.Comm
             catch (Exception ex)
             {
                 LogHelper.Error("POST方法出错:" + url + "," + ex.Message);
+                (ex as WebException)?.Response?.Close();
             }
             return str;
         }
@@ -196,6 +199,7 @@ namespace Alvimex.Comm
             catch (Exception ex)
             {
                 LogHelper.Error("POST方法出错:" + url + "," + ex.Message);
+                (ex as WebException)?.Response?.Close();
             }
             return res;
         }
@@ -414,6 +418,7 @@ namespace Alvimex.Comm
             catch (Exception ex)
             {
                 LogHelper.Error("PostFormData异常:" + ex.Message + "," + url);
+                (ex as WebException)?.Response?.Close();
             }
             return str;
         }
@@ -512,6 +517,7 @@ namespace Alvimex.Comm
             catch (Exception ex)
             {
                 LogHelper.Error("PostFormData异常:" + ex.Message + "," + url);
+                (ex as WebException)?.Response?.Close();
             }
             return str;
         }
