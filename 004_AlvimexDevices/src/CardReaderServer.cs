@@ -100,7 +100,7 @@ namespace Alvimex.Devices
         private void ListenThread()
         {
             TcpListenerExt listener = _listener;
-            while (!_stop)
+            while (!_stop && listener == _listener)
             {
                 if (listener == null) continue;
                 try
