@@ -82,6 +82,7 @@ namespace Alvimex.Devices
                             string error = NETClient.GetLastError();
                             LogHelper.Error("抓拍到文件失败 " + error);
                         }
+                        StopPreview(resPreview.Data);
                     }
                 }
             }
@@ -144,6 +145,7 @@ namespace Alvimex.Devices
                         res.Message = NETClient.GetLastError();
                         return res;
                     }
+                    res.Success = true;
                 }
             }
             catch (Exception ex)
