@@ -615,10 +615,10 @@ namespace Alvimex.Devices
             // buffer of 300000 bytes with OffSet 250000 and FileLenth 40000 gives 250000 + 40000 =
             // 290000 <= 300000. The scene array is then 250000 bytes and the close-up is bytes
             // 250000 to 289999.
-            if (nImageLen > 0 && nImageOff > 0 && buffer.Length >= nImageOff + nImageLen)
+            if (nImageLen > 0 && nImageOff > 0 && buffer != null && buffer.Length >= nImageOff + nImageLen)
             {
                 image1 = new byte[nImageOff];
-                Array.Copy(buffer, 0, image1, 0, nImageOff - 1);
+                Array.Copy(buffer, 0, image1, 0, nImageOff);
                 image2 = new byte[nImageLen];
                 Array.Copy(buffer, nImageOff, image2, 0, nImageLen);
             }
@@ -646,9 +646,8 @@ namespace Alvimex.Devices
             {
                 // BeginInvoke queues the listeners on the thread pool, so the SDK callback thread
                 // returns without waiting for them. Delegate BeginInvoke accepts only a single
-                // target: with two or more subscribers to PlateReceived it throws, and the catch
-                // below only logs the message.
-                PlateReceived?.BeginInvoke(this, e, null, null);
+                // target, so each subscriber to PlateReceived is started on its own.
+                PlateReceived?.GetInvocationList().Cast<EventHandler<PlateInfo>>().ToList().ForEach(h => h.BeginInvoke(this, e, null, null));
             }
             catch (Exception ex)
             {
