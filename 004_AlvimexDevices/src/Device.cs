@@ -67,7 +67,14 @@ namespace Alvimex.Devices
             {
                 // Handlers run asynchronously on the thread pool, so exceptions thrown inside them
                 // are not caught by this block.
-                NewMessage?.BeginInvoke(this, msg, null, null);
+                var handler = NewMessage;
+                if (handler != null)
+                {
+                    foreach (EventHandler<string> h in handler.GetInvocationList())
+                    {
+                        h.BeginInvoke(this, msg, null, null);
+                    }
+                }
             }
             catch (Exception ex)
             {
