@@ -49,6 +49,9 @@ namespace Alvimex.Devices
         public bool ManualTrigger()
         {
             bool isSuccess=false;
+            IntPtr ptrManualSnapRet = IntPtr.Zero;
+            IntPtr ptrBuffer1 = IntPtr.Zero;
+            IntPtr ptrBuffer2 = IntPtr.Zero;
             try
             {
                 var struPara = new CHCNetSDK.NET_DVR_MANUALSNAP();
@@ -59,11 +62,11 @@ namespace Alvimex.Devices
                 struResultInfo.dwSize = (uint)Marshal.SizeOf(struResultInfo);
                 // The SDK writes its result into this unmanaged block, so the struct is marshalled
                 // in and read back after the call.
-                IntPtr ptrManualSnapRet = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(CHCNetSDK.NET_DVR_PLATE_RESULT)));
+                ptrManualSnapRet = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(CHCNetSDK.NET_DVR_PLATE_RESULT)));
                 // Two 2 MB (0x200000) buffers for the full image and the plate close-up; the SDK
                 // fills them through the pointers stored in the struct.
-                struResultInfo.pBuffer1 = Marshal.AllocHGlobal(0x200000);
-                struResultInfo.pBuffer2 = Marshal.AllocHGlobal(0x200000);
+                struResultInfo.pBuffer1 = ptrBuffer1 = Marshal.AllocHGlobal(0x200000);
+                struResultInfo.pBuffer2 = ptrBuffer2 = Marshal.AllocHGlobal(0x200000);
 
                 Marshal.StructureToPtr(struResultInfo, ptrManualSnapRet, false);
 
@@ -79,6 +82,7 @@ namespace Alvimex.Devices
                 {
                     struResultInfo = (CHCNetSDK.NET_DVR_PLATE_RESULT)Marshal.PtrToStructure(ptrManualSnapRet, typeof(CHCNetSDK.NET_DVR_PLATE_RESULT));
                     Marshal.FreeHGlobal(ptrManualSnapRet);
+                    ptrManualSnapRet = IntPtr.Zero;
 
                     // Encoding here is not qualified with System.Text, so it refers to a member in
                     // the Camera hierarchy that turns the plate bytes into text.
@@ -106,6 +110,7 @@ namespace Alvimex.Devices
                         bytes = new byte[len];
                         Marshal.Copy(struResultInfo.pBuffer1, bytes, 0, len);
                         Marshal.FreeHGlobal(struResultInfo.pBuffer1);
+                        ptrBuffer1 = IntPtr.Zero;
                         images.Add(bytes);
                     }
                     info.PlateImage = bytes;
@@ -115,6 +120,7 @@ namespace Alvimex.Devices
                         bytes = new byte[len];
                         Marshal.Copy(struResultInfo.pBuffer2, bytes, 0, len);
                         Marshal.FreeHGlobal(struResultInfo.pBuffer2);
+                        ptrBuffer2 = IntPtr.Zero;
                         images.Add(bytes);
                     }
 
@@ -128,6 +134,12 @@ namespace Alvimex.Devices
             catch (Exception ex)
             {
                 LogHelper.Error("手动触发识别出错:" + ex.Message);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(ptrManualSnapRet);
+                Marshal.FreeHGlobal(ptrBuffer1);
+                Marshal.FreeHGlobal(ptrBuffer2);
             }
 
             return isSuccess;
@@ -362,9 +374,8 @@ namespace Alvimex.Devices
             {
                 plateNumber = plateNumber.Substring(plateNumber.Length - temp, temp);
             }
-            // Unlike the other paths, the colour is reported as the raw number, not through
-            // GetPlateColor.
-            string plateColor = struITSPlateResultInfoV50.struPlateInfo.byColor.ToString();
+            // As in the other paths, the colour is reported through GetPlateColor.
+            string plateColor = GetPlateColor(struITSPlateResultInfoV50.struPlateInfo.byColor);
 
             CHCNetSDK.NET_DVR_VEHICLE_INFO struVehicle = struITSPlateResultInfoV50.struVehicleInfo;
             string carColor = GetVehicleColor(struVehicle.byColor);
