@@ -102,7 +102,7 @@ namespace Alvimex.Devices
             switch (commandCode)
             {
                 case 0x00:
-                    if (frameData[1] != 0x00)
+                    if (frameData.Length < 2 || frameData[1] != 0x00)
                     {
                         break;
                     }
@@ -126,6 +126,10 @@ namespace Alvimex.Devices
                     {
                         // Otherwise byte 2 gives the card length; the frame must hold at least
                         // frameLen + 6 bytes or the indexing below throws.
+                        if (frameData.Length < 3 || frameData.Length < frameData[2] + 6)
+                        {
+                            break;
+                        }
                         frameLen = frameData[2];
                         if (frameData[frameLen + 5] != 0xFF)
                         {
@@ -144,8 +148,12 @@ namespace Alvimex.Devices
                     break;
 
                 case 0xE0:
+                    if (frameData.Length < 3)
+                    {
+                        break;
+                    }
                     byte frameLength = frameData[1];
-                    if (frameData[2] == 0x82 && frameData.Length >= frameLength + 2)
+                    if (frameData[2] == 0x82 && frameLength >= 4 && frameData.Length >= frameLength + 2)
                     {
                         // Card bytes start at offset 5 and number frameLength - 4, e.g.
                         // frameLength 8 gives a 4-byte card.
