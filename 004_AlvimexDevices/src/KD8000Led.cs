@@ -23,6 +23,7 @@ namespace Alvimex.Devices
                 CheckConnector();
                 if (this.Transceiver != null)
                 {
+                    actionResult.Success = true;
                     actionResult.Message = "连接成功";
                 }
             }
