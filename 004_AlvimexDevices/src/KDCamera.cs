@@ -62,7 +62,7 @@ namespace Alvimex.Devices
                 { 
                     res.Message = "登录相机[" + IP + "]成功";
                     // Callbacks are registered only on a fresh open; a handle created by Preview
-                    // instead never receives plate, IO or serial callbacks.
+                    // gets them registered there instead.
                     Sdk.IPCSDK.ICE_IPCSDK_SetPlateCallback(CamHandle, _onPlate, new IntPtr(PvParam));
                     Sdk.IPCSDK.ICE_IPCSDK_SetIOEventCallBack(CamHandle, _onIOEvent, new IntPtr(PvParam));
 
@@ -171,12 +171,19 @@ namespace Alvimex.Devices
                     // connected.
                     CamHandle = Sdk.IPCSDK.ICE_IPCSDK_OpenPreview_Passwd(this.IP, this.Password,  1, streamIndex, (uint)hWnd, null, new IntPtr(0));
                    success = CamHandle != IntPtr.Zero;
+                   if (success)
+                   {
+                       Sdk.IPCSDK.ICE_IPCSDK_SetPlateCallback(CamHandle, _onPlate, new IntPtr(PvParam));
+                       Sdk.IPCSDK.ICE_IPCSDK_SetIOEventCallBack(CamHandle, _onIOEvent, new IntPtr(PvParam));
+                       Sdk.IPCSDK.ICE_IPCSDK_SetSerialPortCallBack(CamHandle, onSerialPort_com1, (IntPtr)PvParam);
+                       Sdk.IPCSDK.ICE_IPCSDK_SetSerialPortCallBack_RS232(CamHandle, onSerialPort_com2, (IntPtr)PvParam);
+                   }
                 }
                 else
                 {
                     // With a handle already open, only the stream is restarted on the new window;
                     // a failed start is stopped so no half-open stream remains.
-                    success = Sdk.IPCSDK.ICE_IPCSDK_StartStream(CamHandle, 1, (uint)hWnd) != 0;
+                    success = Sdk.IPCSDK.ICE_IPCSDK_StartStream(CamHandle, streamIndex, (uint)hWnd) != 0;
                     if (!success)
                     {
                         Sdk.IPCSDK.ICE_IPCSDK_StopStream(CamHandle);
