@@ -71,7 +71,7 @@ namespace Alvimex.Devices
                             if (!this._listener.IsBound)
                             {
                                 
-                                _listener.Bind(new IPEndPoint(IPAddress.Any, this.Port));
+                                _listener.Bind(localIPEndPoint);
                                 _listener.Listen(MAX_CLIENTS);
                                 this._stop = false;
                                 Thread thread = new Thread(this.AcceptClient)
@@ -99,6 +99,10 @@ namespace Alvimex.Devices
                 this._listener?.Close();
                 lock (this._clientList)
                 {
+                    foreach (Socket client in this._clientList)
+                    {
+                        client.Close();
+                    }
                     this._clientList.Clear();
 
                 }
