@@ -103,6 +103,7 @@ using System.Windows.Forms;
                 {
                     LogHelper.Error(e.Message);
                 }
+                StopPreview(res.Data);
             }
             return ret;
 
