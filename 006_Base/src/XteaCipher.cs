@@ -92,7 +92,7 @@ static class XteaCipher
         {
             throw new System.ArgumentException();
         }
-        for (int i = offset, l = offset + len, k = v_offset; i < l; i += 4, k++)
+        for (int i = offset, l = offset + vLen * 4, k = v_offset; i < l; i += 4, k++)
         {
             // Little-endian: the first byte is the lowest eight bits of the word.
             values[k] =
