@@ -100,6 +100,9 @@ namespace Alvimex.Tests.Controls
                 pager.DataSource = table;
                 var shown = (DataTable)grid.DataSource;
                 Assert.Equal(Enumerable.Range(0, 10), shown.Rows.Cast<DataRow>().Select(r => (int)r["id"]));
+                pager.PageSize = 5;
+                Assert.Equal(5, pager.PageSize);
+                Assert.Equal(Enumerable.Range(0, 5), ((DataTable)grid.DataSource).Rows.Cast<DataRow>().Select(r => (int)r["id"]));
             }
 
             var page = new DTPage { PageSize = 10, DataSource = table };

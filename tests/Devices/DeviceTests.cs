@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -72,6 +73,9 @@ namespace Alvimex.Tests.Devices
                 {
                     byte[] frame = { 0x00, 0x00, 0x04, 0xDE, 0xAD, 0xBE, 0xEF, 0x00, 0xC4, 0xFF };
                     Assert.Equal("DEADBEEF", WaitCard(reader, () => client.GetStream().Write(frame, 0, frame.Length)));
+                    reader.Disconnect();
+                    client.Client.ReceiveTimeout = 3000;
+                    Assert.Equal(0, client.Client.Receive(new byte[1]));
                 }
             }
             finally
@@ -126,6 +130,10 @@ namespace Alvimex.Tests.Devices
                     byte[] card = { 0x01, 0x02, 0x03, 0xAB };
                     Assert.Equal("AB030201", WaitCard(reader, () => client.GetStream().Write(card, 0, card.Length)));
                 }
+
+                var firstListen = (Thread)typeof(CardReaderServer).GetField("_listenThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(reader);
+                reader.Connect();
+                Assert.True(firstListen.Join(3000), "a reconnect leaves the first listen thread running");
             }
             finally
             {
@@ -141,7 +149,7 @@ namespace Alvimex.Tests.Devices
             var led = new KD8000Led { PortType = PortType.NetPort, IP = "127.0.0.1", Port = Port(listener) };
             try
             {
-                led.Connect();
+                Assert.True(led.Connect().Success);
                 var sent = Task.Run(() => led.DisplayLines(new[] { "/@CRAB" }));
                 using (Socket peer = listener.AcceptSocket())
                 {
