@@ -1,15 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 
-internal interface IBlockCipher
-{
-    int GetBlockSize();
-
-    int GetKeySize();
-
-    int Transform(byte[] randomBarBytes, int start, int count, byte[] _charRangeTempl, int v, System.Security.Cryptography.RandomNumberGenerator cryptRand);
-}
-
 /// <summary>
 /// Produces engine-specific SQL text; every name should be quoted through BuildQuoteName.
 /// </summary>

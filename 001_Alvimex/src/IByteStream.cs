@@ -1,10 +1,5 @@
 using System;
 
-internal interface IResettable
-{
-    void Reset();
-}
-
 /// <summary>
 /// Reading and replacing act on a single byte at a time; disposing releases the stream.
 /// </summary>
