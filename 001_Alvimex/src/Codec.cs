@@ -43,12 +43,12 @@ public static class Codec
         return bxp(code);
     }
 
-    public static DateTime bxq()
+    public static DateTime Now()
     {
         return DateTime.Now;
     }
 
-    public static string bxq(DateTime time)
+    public static string FormatTime(DateTime time)
     {
         return time.ToString("yyyy-MM-dd HH:mm:ss");
     }

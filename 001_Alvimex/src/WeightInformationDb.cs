@@ -642,7 +642,7 @@ public sealed class WeightInformationDb : DataDB<weight_informationEntity>
         {
             dict["car_serial"] = car_serial;
         }
-        var receive_timestamp = Codec.bxq(Codec.bxq());
+        var receive_timestamp = Codec.FormatTime(Codec.Now());
         dict["receive_timestamp"] = receive_timestamp;
         // Null entries are meant to be sent as empty strings, not nulls.
         foreach (var dr1 in dict)

@@ -97,8 +97,8 @@ namespace Alvimex.Controls
         {
             get
             {
-                // Chg is applied to the value before it is returned.
-                return imageRectangle.Chg();
+                // A copy of the value is returned.
+                return imageRectangle.Copy();
             }
         }
         /// <summary>  
@@ -126,7 +126,7 @@ namespace Alvimex.Controls
         {
             base.OnMouseDown(e);
             var testPoint = new Point(e.X, e.Y);
-            Rectangle visibleImgRect = imageRectangle.Chg();
+            Rectangle visibleImgRect = imageRectangle.Copy();
             // Clipping to the client area means hits only count where the image can actually be
             // seen.
             visibleImgRect.Intersect(this.ClientRectangle);
@@ -167,11 +167,11 @@ namespace Alvimex.Controls
             {
                 autoFit = false;
                 Point newPoint = new Point(e.X, e.Y);
-                var p0 = new Point(mousePoint.X, mousePoint.Y).Chg();
+                var p0 = new Point(mousePoint.X, mousePoint.Y).Copy();
                 // The difference is taken from the previous move event, not from the press point,
                 // and steps are accumulated until the next paint applies them.
                 Point diffPoint = new Point(newPoint.X - p0.X, newPoint.Y - p0.Y);
-                this.mousePoint = newPoint.Chg();
+                this.mousePoint = newPoint.Copy();
                 this.currentOffset = new Point(currentOffset.X + diffPoint.X, currentOffset.Y + diffPoint.Y);
                 // Repaints only when the mouse has actually moved, since the squared distance is
                 // zero only when both components are zero.
@@ -186,7 +186,7 @@ namespace Alvimex.Controls
             base.OnMouseWheel(e);
             autoFit = false;
             wheelLocation = new Point(e.X, e.Y);
-            Rectangle visibleImgRect = imageRectangle.Chg();
+            Rectangle visibleImgRect = imageRectangle.Copy();
             // The cursor's position is stored as a fraction of the current image rectangle, for
             // example 0.25 a quarter of the way across. A zero width or height divides to infinity
             // or NaN.
@@ -231,7 +231,7 @@ namespace Alvimex.Controls
                         {
                             if(isDrag)
                             {
-                                Rectangle visibleImgRect = imageRectangle.Chg();
+                                Rectangle visibleImgRect = imageRectangle.Copy();
                                 visibleImgRect.Offset(currentOffset);
                                 visibleImgRect.Intersect(this.ClientRectangle);
                                 // If a drag would push the image completely out of view, the view
@@ -253,10 +253,10 @@ namespace Alvimex.Controls
                                 // The zoom is applied to the fitted size, not the current one.
                                 // zoomScale stacks up across wheel notches until AutoFit resets it
                                 // to 1.
-                                Size newImageSize = GetSizeInBox(picSize, clientSize).Chg(zoomScale);
+                                Size newImageSize = GetSizeInBox(picSize, clientSize).Zoom(zoomScale);
                                 if(newImageSize.Width > 0 && newImageSize.Height > 0)
                                 {
-                                    PointF scaledCenter = imageCenterPoint.Chg();
+                                    PointF scaledCenter = imageCenterPoint.Copy();
                                     // Places the image so the same fractional point sits under the
                                     // cursor. For example, a width of 1100, a fraction of 0.5 and
                                     // a cursor at x=300 gives x1=250, so the image starts at
@@ -276,7 +276,7 @@ namespace Alvimex.Controls
                         pe.Graphics.DrawImage(Image, imageRectangle);
                     }
                 }
-                oldClientSize = this.ClientSize.Chg();
+                oldClientSize = this.ClientSize.Copy();
             }
             catch (Exception ex)
             {

@@ -7,14 +7,14 @@ namespace Alvimex.Controls
     /// </summary>
     internal static class PictureZoomBoxExt
     {
-        public static Point Chg(this Point p) => new Point(p.X, p.Y);
+        public static Point Copy(this Point p) => new Point(p.X, p.Y);
 
-        public static PointF Chg(this PointF p) => new PointF(p.X, p.Y);
+        public static PointF Copy(this PointF p) => new PointF(p.X, p.Y);
 
-        public static Size Chg(this Size s) => new Size(s.Width, s.Height);
+        public static Size Copy(this Size s) => new Size(s.Width, s.Height);
 
-        public static Size Chg(this Size s, float factor) => new Size((int)(s.Width * factor), (int)(s.Height * factor));
+        public static Size Zoom(this Size s, float factor) => new Size((int)(s.Width * factor), (int)(s.Height * factor));
 
-        public static Rectangle Chg(this Rectangle r) => new Rectangle(r.X, r.Y, r.Width, r.Height);
+        public static Rectangle Copy(this Rectangle r) => new Rectangle(r.X, r.Y, r.Width, r.Height);
     }
 }
