@@ -19,7 +19,7 @@ public sealed class AboutForm : Form
     public AboutForm()
     {
         InitializeComponent();
-        Icon = Resources2.GetIcon();
+        Icon = StaticResource.GetStatus1();
     }
 
     private void AboutForm_Load(object sender, EventArgs e)

@@ -12,7 +12,7 @@ public static class AppRuntime
     /// </summary>
     public static readonly string[] Suffixes = new string[] { string.Empty, AppLang.GUN_MACHINE, AppLang.TAPE_MACHINE, AppLang.MIN_PLACE_MACHINE, AppLang.BIG_PLACE_MACHINE };
 
-    private static DateTime sjtbSj = DateTime.Now;
+    private static DateTime startTime = DateTime.Now;
 
     private static readonly IniFile m_ini = new IniFile(FilePath.AppSystemIni);
 
@@ -22,11 +22,11 @@ public static class AppRuntime
     /// </summary>
     private static readonly Color BackgroundColor = Color.FromArgb(37, 37, 38);
 
-    private static PluginBase m_state = null;
+    private static PluginBase m_plugin = null;
 
     private static bool isActive = false;
 
-    private static MainForm2 m_logger = null;
+    private static MainForm2 m_mainWindow = null;
 
     static AppRuntime()
     {
@@ -36,12 +36,12 @@ public static class AppRuntime
 
     public static DateTime GetStartTime()
     {
-        return sjtbSj;
+        return startTime;
     }
 
     public static void SetStartTime(DateTime value)
     {
-        sjtbSj = value;
+        startTime = value;
     }
 
     public static IniFile GetConfig()
@@ -64,14 +64,14 @@ public static class AppRuntime
         return BackgroundColor;
     }
 
-    public static PluginBase GetState()
+    public static PluginBase GetPlugin()
     {
-        return m_state;
+        return m_plugin;
     }
 
-    public static void SetState(PluginBase value)
+    public static void SetPlugin(PluginBase value)
     {
-        m_state = value;
+        m_plugin = value;
     }
 
     public static bool GetIsActive()
@@ -84,20 +84,20 @@ public static class AppRuntime
         isActive = value;
     }
 
-    public static MainForm2 GetLogger()
+    public static MainForm2 GetMainWindow()
     {
-        return m_logger;
+        return m_mainWindow;
     }
 
-    public static void SetLogger(MainForm2 value)
+    public static void SetMainWindow(MainForm2 value)
     {
-        m_logger = value;
+        m_mainWindow = value;
     }
 
     public static void Log(string str)
     {
-        // Logging before SetLogger is called, or after it is given null, silently does nothing.
-        GetLogger()?.AppendLog(str);
+        // Logging before SetMainWindow is called, or after it is given null, silently does nothing.
+        GetMainWindow()?.AppendLog(str);
     }
 
     private static void LoadIcon()
@@ -114,7 +114,7 @@ public static class AppRuntime
                 SetIcon(icon);
             }
             if (GetIcon() == null)
-                SetIcon(ImageHelper.ToIcon((Image)Resources2.GetImageOne()));
+                SetIcon(ImageHelper.ToIcon(StaticResource.GetSwitch_32x()));
         }
         catch (Exception ex)
         {

@@ -71,7 +71,7 @@ public static class FormExtensions
     {
         if (form != null)
         {
-            form.BackgroundImage = Resources2.GetImageFour();
+            form.BackgroundImage = StaticResource.Get_3811_32x();
             form.BackgroundImageLayout = ImageLayout.Stretch;
         }
     }

@@ -963,7 +963,7 @@ public sealed partial class LaneDevice
 			}
 			else
 			{
-				bool? flag2 = AppRuntime.GetState()?.TryOpenForm(b);
+				bool? flag2 = AppRuntime.GetPlugin()?.TryOpenForm(b);
 				if (flag2 == true)
 				{
 					b.SetReleased(true);

@@ -93,7 +93,7 @@ public sealed partial class MainForm2 : Form
 
         //最大化
         WindowState = FormWindowState.Maximized;
-        AppRuntime.SetLogger(this);
+        AppRuntime.SetMainWindow(this);
         this.Icon = AppRuntime.GetIcon();
         //初始化设置
         InitializeLayout();
@@ -1778,7 +1778,7 @@ public sealed partial class MainForm2 : Form
         // MainForm2
         // 
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-        this.BackgroundImage = Resources2.GetImageFour();
+        this.BackgroundImage = StaticResource.Get_3811_32x();
         this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         this.ClientSize = new System.Drawing.Size(802, 504);
         this.Controls.Add(this.katMainFrame);

@@ -229,7 +229,7 @@ public sealed class NotificationPopup : Form
         // closeImageBox
         // 
         this.closeImageBox.Dock = System.Windows.Forms.DockStyle.Right;
-        this.closeImageBox.Image = Resources2.GetImageThree();
+        this.closeImageBox.Image = StaticResource.Get_3761_32x();
         this.closeImageBox.Location = new System.Drawing.Point(287, 0);
         this.closeImageBox.Name = "closeImageBox";
         this.closeImageBox.Size = new System.Drawing.Size(30, 31);

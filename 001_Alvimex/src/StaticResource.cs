@@ -12,7 +12,7 @@ using System.Resources;
 // (以 /str 作为命令选项)，或重新生成 VS 项目。
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-internal sealed class Resources2 {
+internal sealed class StaticResource {
     
     /// <summary>
     /// Created lazily on first use and cached for the process; the null check has no locking, so
@@ -25,7 +25,7 @@ internal sealed class Resources2 {
     /// </summary>
     private static global::System.Globalization.CultureInfo resourceCulture;
     
-    internal Resources2() {
+    internal StaticResource() {
     }
     
     /// <summary>
@@ -33,7 +33,7 @@ internal sealed class Resources2 {
     /// </summary>
     internal static global::System.Resources.ResourceManager GetResourceManager() {
         if (resourceMan == null) {
-            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Alvimex.Guard.StaticResource", typeof(Resources2).Assembly);
+            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Alvimex.Guard.StaticResource", typeof(StaticResource).Assembly);
             resourceMan = temp;
         }
         return resourceMan;
@@ -54,7 +54,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageOne() {
+    internal static System.Drawing.Bitmap GetSwitch_32x() {
         // Each getter casts whatever the resource manager returns. A missing name gives null, and
         // a resource of a different type throws InvalidCastException.
         object obj = GetResourceManager().GetObject("Switch_32x", resourceCulture);
@@ -64,7 +64,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageTwo() {
+    internal static System.Drawing.Bitmap Get_390_32x() {
         object obj = GetResourceManager().GetObject("_390_32x", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -72,7 +72,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageThree() {
+    internal static System.Drawing.Bitmap Get_3761_32x() {
         object obj = GetResourceManager().GetObject("_3761_32x", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -80,7 +80,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Icon 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Icon GetIcon() {
+    internal static System.Drawing.Icon GetStatus1() {
         object obj = GetResourceManager().GetObject("Status1", resourceCulture);
         return ((System.Drawing.Icon)(obj));
     }
@@ -88,7 +88,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageFour() {
+    internal static System.Drawing.Bitmap Get_3811_32x() {
         object obj = GetResourceManager().GetObject("_3811_32x", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -96,7 +96,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageFive() {
+    internal static System.Drawing.Bitmap Get_259_32x() {
         object obj = GetResourceManager().GetObject("259_32x", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -104,7 +104,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageSix() {
+    internal static System.Drawing.Bitmap Get_1578_32x() {
         object obj = GetResourceManager().GetObject("_1578_32x", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -112,7 +112,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageSeven() {
+    internal static System.Drawing.Bitmap GetCheckbox() {
         object obj = GetResourceManager().GetObject("checkbox", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -120,7 +120,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageEight() {
+    internal static System.Drawing.Bitmap GetWelcomeImage1() {
         object obj = GetResourceManager().GetObject("welcomeImage1", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -128,7 +128,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageNine() {
+    internal static System.Drawing.Bitmap GetWelcomeImage() {
         object obj = GetResourceManager().GetObject("welcomeImage", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -136,7 +136,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageTen() {
+    internal static System.Drawing.Bitmap GetSecurity_32x() {
         object obj = GetResourceManager().GetObject("Security_32x", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -144,7 +144,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   查找 System.Drawing.Bitmap 类型的本地化资源。
     /// </summary>
-    internal static System.Drawing.Bitmap GetImageEleven() {
+    internal static System.Drawing.Bitmap GetTelephone_32x() {
         object obj = GetResourceManager().GetObject("Telephone_32x", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
