@@ -620,12 +620,12 @@ public sealed partial class DataBrowserForm : Form
         TreeNode node = tvTitle.SelectedNode;
         string str = node.Tag.ToString();
         string txt = lang.Trans(node.Tag.ToString(), string.Empty);
-        string fsrw = InputBox.ShowInputBox(@"给节点[" + txt + @"][" + str + "]命名,若存在英文对照", @"@表头:", txt);
+        string newName = InputBox.ShowInputBox(@"给节点[" + txt + @"][" + str + "]命名,若存在英文对照", @"@表头:", txt);
 
-        if (string.IsNullOrWhiteSpace(fsrw)) return;
-        fsrw = fsrw.Trim();
+        if (string.IsNullOrWhiteSpace(newName)) return;
+        newName = newName.Trim();
 
-        lang.UpdateCustLang(str, fsrw);
+        lang.UpdateCustLang(str, newName);
 
         // 修改树节点名称
         node.Text = string.Format("{0}.{1}", node.Index + 1, lang.Trans(str, string.Empty));

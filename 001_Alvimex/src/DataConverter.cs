@@ -443,22 +443,22 @@ public sealed class DataConverter
     public static Type FindType(string ClassName)
     {
         Type type = null;
-        var asss = AppDomain.CurrentDomain.GetAssemblies();
-        int cnt = asss.Length;
+        var assemblies = AppDomain.CurrentDomain.GetAssemblies();
+        int cnt = assemblies.Length;
         for (int i = 0; i < cnt; i++)
         {
-            type = asss[i].GetType(ClassName);
+            type = assemblies[i].GetType(ClassName);
             if (type != null) return type;
         }
         for (int j = 0; j < cnt; j++)
         {
-            var typs = asss[j].GetTypes();
-            int tlen = typs.Length;
+            var types = assemblies[j].GetTypes();
+            int tlen = types.Length;
             for (int k = 0; k < tlen; k++)
             {
-                if (typs[k].Name.Equals(ClassName))
+                if (types[k].Name.Equals(ClassName))
                 {
-                    return typs[k];
+                    return types[k];
                 }
             }
         }

@@ -23,7 +23,7 @@ public sealed class DeviceDB : BaseDB<DeviceEntity>
     /// Inserts when no row has this DeviceId and otherwise updates that row by its Id; a null or
     /// blank DeviceId saves nothing and returns 0.
     /// </summary>
-    public int Save2(DeviceEntity m)
+    public int SaveByDeviceId(DeviceEntity m)
     {
         int result = 0;
         var deviceId = m?.DeviceId;

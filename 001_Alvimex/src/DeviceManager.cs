@@ -83,7 +83,7 @@ public sealed class DeviceManager
             product.SetPassageName(passage.PassageName);
             GetMonitors().Add(product);
             product.AddMessageHandler(new EventHandler<MqttMessageEventArgs>(Product_OnDeviceCommStatus));
-            product.AddMessageHandler(new EventHandler(Product_OnDeviceInitialized));
+            product.AddRefreshHandler(new EventHandler(Product_OnDeviceInitialized));
             product.RefreshDevices();
             // Elapsed seconds rounded to 3 places, e.g. 1.23456 s becomes 1.235.
             var t2 = Math.Round((DateTime.Now - t1).TotalSeconds, 3);

@@ -6,19 +6,19 @@ using System.Windows.Forms;
 /// </summary>
 public class FieldPickerForm : Form
 {
-    public OptionalList cii;
+    public OptionalList fieldList;
     protected Button btnOk;
     private Button btnCancel;
 
     public FieldPickerForm()
     {
-        cii = new OptionalList { Dock = DockStyle.Fill, LeftTitle = "可选字段", RightTitle = "显示字段" };
+        fieldList = new OptionalList { Dock = DockStyle.Fill, LeftTitle = "可选字段", RightTitle = "显示字段" };
         btnOk = new Button { Text = "确定", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
         btnCancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
         Panel buttons = new Panel { Dock = DockStyle.Bottom, Height = 32 };
         buttons.Controls.Add(btnOk);
         buttons.Controls.Add(btnCancel);
-        Controls.Add(cii);
+        Controls.Add(fieldList);
         Controls.Add(buttons);
         AcceptButton = btnOk;
         CancelButton = btnCancel;

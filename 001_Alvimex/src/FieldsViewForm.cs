@@ -26,12 +26,12 @@ public sealed class FieldsViewForm : FieldPickerForm
         // Shown fields come first in their order, so the right list keeps it.
         var shown = rows.Where(x => x.ShowFlag).OrderBy(x => x.DisplayOrder).Select(x => x.FieldsName).ToArray();
         var fields = shown.Concat(table.GetFields(table.TableName).Except(shown));
-        cii.SetListItems(fields.ToDictionary(x => x, x => MultiLanguage.Instance.Trans(x, string.Empty)), shown, true);
+        fieldList.SetListItems(fields.ToDictionary(x => x, x => MultiLanguage.Instance.Trans(x, string.Empty)), shown, true);
     }
 
     private void BtnOk_Click(object sender, EventArgs e)
     {
-        var shown = cii.RightItems.Cast<KeyValuePair<string, string>>().ToList();
+        var shown = fieldList.RightItems.Cast<KeyValuePair<string, string>>().ToList();
         int nextId = rows.Count == 0 ? 1 : rows.Max(x => x.Id) + 1;
         foreach (var row in rows.Where(x => !shown.Any(s => s.Key == x.FieldsName)))
         {

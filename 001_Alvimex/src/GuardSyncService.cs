@@ -47,7 +47,7 @@ public sealed class GuardSyncService
     /// <summary>
     /// Cloud api
     /// </summary>
-    private readonly RemoteApiClient _xApi = RemoteApiClient.Instance;
+    private readonly RemoteApiClient _api = RemoteApiClient.Instance;
 
     /// <summary>
     /// 程序配置
@@ -346,7 +346,7 @@ public sealed class GuardSyncService
                 }
 
                 //以post方式上传数据
-                var response = _xApi.UploadFormData(para, files);
+                var response = _api.UploadFormData(para, files);
 
                 //更新记录状态
                 if (response == null)
@@ -404,7 +404,7 @@ public sealed class GuardSyncService
                     files.Add(formDataFile);
                 }
                 //以post方式上传数据
-                var response = _xApi.UploadImage(para, files);
+                var response = _api.UploadImage(para, files);
                 LogHelper.Trace("上传序号 " + para?.SerializeObject(datetimeFormat: "yyyy-MM-dd HH:mm:ss.fff") + " 数据如下 " + response?.SerializeObject(datetimeFormat: "yyyy-MM-dd HH:mm:ss.fff"));
                 LogHelper.Trace(response?.code == 0 ? "上传通行记录 : 成功" : "上传通行记录 : 失败");
             }
@@ -460,7 +460,7 @@ public sealed class GuardSyncService
                 try
                 {
                     var plate = check.Value;
-                    var res = _xApi.LookupRecord(appOption.DordadorStationId, plate);
+                    var res = _api.LookupRecord(appOption.DordadorStationId, plate);
                     LogHelper.Debug("检查车牌 " + plate + " 结果 : " + res?.SerializeObject(datetimeFormat: "yyyy-MM-dd HH:mm:ss.fff"));
                     // Both 0 and 200 are accepted as success codes from the lookup call.
                     if (res?.code == 200 || res?.code == 0)

@@ -71,7 +71,7 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 日志输出事件
 	/// </summary>
-	public void AddMessageHandler(EventHandler<MqttMessageEventArgs> b)
+	public void AddMessageHandler(EventHandler<MqttMessageEventArgs> handler)
 	{
 		// This is a lock-free add. If another thread replaced the delegate between the read and
 		// the CompareExchange, the loop retries with the newer value, so no subscriber is lost.
@@ -80,12 +80,12 @@ public sealed partial class LaneDevice
 		do
 		{
 			eventHandler2 = eventHandler;
-			EventHandler<MqttMessageEventArgs> value = (EventHandler<MqttMessageEventArgs>)Delegate.Combine(eventHandler2, b);
+			EventHandler<MqttMessageEventArgs> value = (EventHandler<MqttMessageEventArgs>)Delegate.Combine(eventHandler2, handler);
 			eventHandler = Interlocked.CompareExchange<EventHandler<MqttMessageEventArgs>>(ref this.messageHandler, value, eventHandler2);
 		}
 		while (eventHandler != eventHandler2);
 	}
-	public void RemoveMessageHandler(EventHandler<MqttMessageEventArgs> b)
+	public void RemoveMessageHandler(EventHandler<MqttMessageEventArgs> handler)
 	{
 		// This is a lock-free remove, using the same retry rule as the add.
 		EventHandler<MqttMessageEventArgs> eventHandler = this.messageHandler;
@@ -93,7 +93,7 @@ public sealed partial class LaneDevice
 		do
 		{
 			eventHandler2 = eventHandler;
-			EventHandler<MqttMessageEventArgs> value = (EventHandler<MqttMessageEventArgs>)Delegate.Remove(eventHandler2, b);
+			EventHandler<MqttMessageEventArgs> value = (EventHandler<MqttMessageEventArgs>)Delegate.Remove(eventHandler2, handler);
 			eventHandler = Interlocked.CompareExchange<EventHandler<MqttMessageEventArgs>>(ref this.messageHandler, value, eventHandler2);
 		}
 		while (eventHandler != eventHandler2);
@@ -101,26 +101,26 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 用于清理窗口相关显示的事件
 	/// </summary>
-	public void AddMessageHandler(EventHandler b)
+	public void AddRefreshHandler(EventHandler handler)
 	{
 		EventHandler eventHandler = this.refreshHandler;
 		EventHandler eventHandler2;
 		do
 		{
 			eventHandler2 = eventHandler;
-			EventHandler value = (EventHandler)Delegate.Combine(eventHandler2, b);
+			EventHandler value = (EventHandler)Delegate.Combine(eventHandler2, handler);
 			eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.refreshHandler, value, eventHandler2);
 		}
 		while (eventHandler != eventHandler2);
 	}
-	public void RemoveMessageHandler(EventHandler b)
+	public void RemoveRefreshHandler(EventHandler handler)
 	{
 		EventHandler eventHandler = this.refreshHandler;
 		EventHandler eventHandler2;
 		do
 		{
 			eventHandler2 = eventHandler;
-			EventHandler value = (EventHandler)Delegate.Remove(eventHandler2, b);
+			EventHandler value = (EventHandler)Delegate.Remove(eventHandler2, handler);
 			eventHandler = Interlocked.CompareExchange<EventHandler>(ref this.refreshHandler, value, eventHandler2);
 		}
 		while (eventHandler != eventHandler2);
@@ -135,9 +135,9 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 车道ID
 	/// </summary>
-	public void SetPassageId(string b)
+	public void SetPassageId(string value)
 	{
-		this.passageId = b;
+		this.passageId = value;
 	}
 	/// <summary>
 	/// 车道名称
@@ -149,9 +149,9 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 车道名称
 	/// </summary>
-	public void SetPassageName(string b)
+	public void SetPassageName(string value)
 	{
-		this.passageName = b;
+		this.passageName = value;
 	}
 	/// <summary>
 	/// 注册到系统的设备
@@ -183,9 +183,9 @@ public sealed partial class LaneDevice
 		}
 		return this.inRecord;
 	}
-	private void SetInRecord(PassageSession b)
+	private void SetInRecord(PassageSession session)
 	{
-		this.inRecord = b;
+		this.inRecord = session;
 	}
 	/// <summary>
 	/// 当前出口任务
@@ -208,9 +208,9 @@ public sealed partial class LaneDevice
 		}
 		return this.outRecord;
 	}
-	private void SetOutRecord(PassageSession b)
+	private void SetOutRecord(PassageSession session)
 	{
-		this.outRecord = b;
+		this.outRecord = session;
 	}
 	/// <summary>
 	/// 最近一个入口任务
@@ -219,9 +219,9 @@ public sealed partial class LaneDevice
 	{
 		return this.activeInRecord;
 	}
-	private void SetActiveInRecord(PassageSession b)
+	private void SetActiveInRecord(PassageSession session)
 	{
-		this.activeInRecord = b;
+		this.activeInRecord = session;
 	}
 	/// <summary>
 	/// 最近一个出口任务
@@ -230,9 +230,9 @@ public sealed partial class LaneDevice
 	{
 		return this.activeOutRecord;
 	}
-	private void SetActiveOutRecord(PassageSession b)
+	private void SetActiveOutRecord(PassageSession session)
 	{
-		this.activeOutRecord = b;
+		this.activeOutRecord = session;
 	}
 	/// <summary>
 	/// 初始化车道
@@ -254,11 +254,11 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 向本车道注册设备
 	/// </summary>
-	private void RegisterDevice(IDevice b)
+	private void RegisterDevice(IDevice device)
 	{
-		if (b != null)
+		if (device != null)
 		{
-			this.GetDevices().Add(b);
+			this.GetDevices().Add(device);
 		}
 	}
 	private void LoadDevices()
@@ -359,16 +359,16 @@ public sealed partial class LaneDevice
 			}
 		}
 	}
-	private void OnDeviceMessage(object b, string c)
+	private void OnDeviceMessage(object sender, string message)
 	{
-		this.WriteLog(c);
+		this.WriteLog(message);
 	}
 	/// <summary>
 	/// 定时处理出入口闸机任务
 	/// </summary>
-	private void OnTimerElapsed(object b, ElapsedEventArgs c)
+	private void OnTimerElapsed(object sender, ElapsedEventArgs e)
 	{
-		System.Timers.Timer timer = b as System.Timers.Timer;
+		System.Timers.Timer timer = sender as System.Timers.Timer;
 		try
 		{
 			// The tick handles the entry session first and then the exit session.
@@ -393,39 +393,39 @@ public sealed partial class LaneDevice
 			timer.Enabled = true;
 		}
 	}
-	private void ProcessSession(PassageSession b)
+	private void ProcessSession(PassageSession session)
 	{
 		try
 		{
 			// An enabled session is idle. Once its end time passes, it is reset, and ResetSession
 			// moves the end time 5 minutes ahead, so the standby tip and red light are re-sent
 			// every 5 minutes.
-			if (b.GetEnabled())
+			if (session.GetEnabled())
 			{
-				if (DateTime.Now > b.GetEndTime())
+				if (DateTime.Now > session.GetEndTime())
 				{
-					this.ResetSession(b);
+					this.ResetSession(session);
 				}
 			}
 			else
 			{
 				// A disabled session holds a vehicle being processed. Once it is marked released,
 				// the record is saved, which also clears the session.
-				if (b.IsReleased())
+				if (session.IsReleased())
 				{
-					this.SaveGuardRecord(b, false);
+					this.SaveGuardRecord(session, false);
 				}
-				if (this.CheckRetry(b))
+				if (this.CheckRetry(session))
 				{
-					this.SaveGuardRecord(b, false);
+					this.SaveGuardRecord(session, false);
 				}
 				// A session stuck in processing for longer than ProcessResetSeconds is dropped, so
 				// the lane cannot stay blocked.
-				if (b.GetElapsedSeconds() > this.GetOption().ProcessResetSeconds)
+				if (session.GetElapsedSeconds() > this.GetOption().ProcessResetSeconds)
 				{
-					LogHelper.Trace(string.Format("强制重置闸机状态，时序线程没有运行{0}秒。", b.GetElapsedSeconds()));
-					this.ClearPassage(b.Direction);
-					this.ResetSession(b);
+					LogHelper.Trace(string.Format("强制重置闸机状态，时序线程没有运行{0}秒。", session.GetElapsedSeconds()));
+					this.ClearPassage(session.Direction);
+					this.ResetSession(session);
 				}
 			}
 		}
@@ -434,7 +434,7 @@ public sealed partial class LaneDevice
 			LogHelper.Error("处理闸机任务出错：" + ex.Message);
 		}
 	}
-	private bool CheckRetry(PassageSession b)
+	private bool CheckRetry(PassageSession session)
 	{
 		bool result = false;
 		try
@@ -449,7 +449,7 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 策略处理完成后会过渡到此方法准备业务
 	/// </summary>
-	public bool SaveGuardRecord(PassageSession b, bool c)
+	public bool SaveGuardRecord(PassageSession session, bool notWeighed)
 	{
 		bool result = false;
 		try
@@ -457,13 +457,13 @@ public sealed partial class LaneDevice
 			EntranceGuardInfoEntity entranceGuardInfo;
 			// Entry always creates a new record. Exit reuses the latest open record found within
 			// EntryExpireHours, or creates one when none exists.
-			InOutDirection bio = b.Direction;
-			string text = b.GetDeviceCode();
+			InOutDirection direction = session.Direction;
+			string text = session.GetDeviceCode();
 			string text2 = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 			// When this flag is true, the record is new and gets a serial number and a channel
 			// remark. A reused record keeps its own.
 			bool flag = true;
-			if (bio == InOutDirection.Entry)
+			if (direction == InOutDirection.Entry)
 			{
 				flag = true;
 				entranceGuardInfo = new EntranceGuardInfoEntity();
@@ -476,8 +476,8 @@ public sealed partial class LaneDevice
 				entranceGuardInfo.create_time = text2;
 				entranceGuardInfo.update_user = UserSession.UserName();
 				entranceGuardInfo.update_time = text2;
-				entranceGuardInfo.consignee = b.GetPlateNo();
-				entranceGuardInfo.variety = b.GetTollId();
+				entranceGuardInfo.consignee = session.GetPlateNo();
+				entranceGuardInfo.variety = session.GetTollId();
 			}
 			else
 			{
@@ -507,15 +507,15 @@ public sealed partial class LaneDevice
 			int num = 0;
 			if (flag)
 			{
-				if (b.GetChannelConfig() != ChannelConfig.None)
+				if (session.GetChannelConfig() != ChannelConfig.None)
 				{
-					entranceGuardInfo.remark = b.GetChannelConfig().GetDescription<ChannelConfig>();
+					entranceGuardInfo.remark = session.GetChannelConfig().GetDescription<ChannelConfig>();
 				}
 				entranceGuardInfo.serial_number = this.GetGuardRepository().GenerateSerialNumber(this.GetPassageId());
 			}
 			// When this argument is true, the record is marked as having passed the weighbridge
 			// without a successful weighing.
-			if (c)
+			if (notWeighed)
 			{
 				entranceGuardInfo.memo1 = "过磅过车未成功称重！";
 			}
@@ -526,13 +526,13 @@ public sealed partial class LaneDevice
 			result = (num > 0);
 			if (result)
 			{
-				if (bio == InOutDirection.Entry)
+				if (direction == InOutDirection.Entry)
 				{
 					// After an entry is saved, other entries for the same plate are removed by
 					// serial, according to the method's name.
 					this.GetGuardRepository().DeleteByDeviceIdAndSerial(text, serial_number);
 				}
-				string text3 = (bio == InOutDirection.Entry) ? "进" : "出";
+				string text3 = (direction == InOutDirection.Entry) ? "进" : "出";
 				OperationLogger.Log(string.Concat(new object[]
 				{
 					"通行事件：",
@@ -547,8 +547,8 @@ public sealed partial class LaneDevice
 				this.WriteLog(text3 + "闸道任务（" + entranceGuardInfo.serial_number + "）已启动：" + entranceGuardInfo.in_carnumber);
 				// The gates open only after the record is saved, and photos are filed under the
 				// new serial number.
-				this.ReleaseVehicle(b);
-				this.SavePhotos(b, entranceGuardInfo.serial_number);
+				this.ReleaseVehicle(session);
+				this.SavePhotos(session, entranceGuardInfo.serial_number);
 				this.NotifyRefresh();
 			}
 			else
@@ -557,7 +557,7 @@ public sealed partial class LaneDevice
 			}
 			// The session is cleared whether or not the save succeeded, so the next tick starts a
 			// fresh session.
-			this.ClearPassage(b.Direction);
+			this.ClearPassage(session.Direction);
 			if (this.GetOption().DordadorUpLoadData)
 			{
 				// The upload runs on the thread pool and does not delay the gate. Its failures are
@@ -577,17 +577,17 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 抓拍图片
 	/// </summary>
-	public void CapturePhotos(PassageSession b)
+	public void CapturePhotos(PassageSession session)
 	{
 		DateTime now = DateTime.Now;
-		InOutDirection direction = b.Direction;
+		InOutDirection direction = session.Direction;
 		// Cameras with direction None serve both lanes.
 		IEnumerable<Alvimex.Devices.Camera> cameras = from p in this.GetDevices()
 			where p is Alvimex.Devices.Camera && (p.Direction == InOutDirection.None || p.Direction == direction)
 			select p as Alvimex.Devices.Camera;
 		// When the plate image is already cached under "抓拍", only cameras that pass NeedsCapture
 		// take another picture.
-		if (b.Handlers.ContainsKey("抓拍"))
+		if (session.Handlers.ContainsKey("抓拍"))
 		{
 			cameras = cameras.Where(NeedsCapture);
 		}
@@ -603,7 +603,7 @@ public sealed partial class LaneDevice
 					// picture in the session and never another camera's picture.
 					cacheRecord.SetKey("抓拍" + current.DeviceName);
 					cacheRecord.SetData(array);
-					b.Handlers[cacheRecord.GetKey()] = cacheRecord;
+					session.Handlers[cacheRecord.GetKey()] = cacheRecord;
 				}
 				else
 				{
@@ -621,23 +621,23 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 保存抓拍图片文件
 	/// </summary>
-	private void SavePhotos(PassageSession b, string c)
+	private void SavePhotos(PassageSession session, string serialNumber)
 	{
 		try
 		{
-			CacheRecord[] array = b.Handlers.Values.ToArray<CacheRecord>();
+			CacheRecord[] array = session.Handlers.Values.ToArray<CacheRecord>();
 			// The serial number must have at least 8 characters. For example, the serial
 			// 12345678901 gives the folder 1234/123456/12345678 under PicturePath.
 			string text = string.Concat(new string[]
 			{
-				c.Substring(0, 4),
+				serialNumber.Substring(0, 4),
 				"/",
-				c.Substring(0, 6),
+				serialNumber.Substring(0, 6),
 				"/",
-				c.Substring(0, 8)
+				serialNumber.Substring(0, 8)
 			});
 			string fullPath = Path.GetFullPath(this.GetOption().PicturePath + "/" + text);
-			InOutDirection inOutDirection = b.Direction;
+			InOutDirection inOutDirection = session.Direction;
 			FileHelper.CreateDirectory(fullPath, null);
 			CacheRecord[] array2 = array;
 			for (int i = 0; i < array2.Length; i++)
@@ -653,7 +653,7 @@ public sealed partial class LaneDevice
 						string fullPath2 = Path.GetFullPath(string.Format("{0}/{1}-{2}-{3}.jpg", new object[]
 						{
 							fullPath,
-							c,
+							serialNumber,
 							inOutDirection,
 							cacheRecord.GetKey()
 						}));
@@ -676,12 +676,12 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 抓拍资源文件
 	/// </summary>
-	public void CaptureCameraImages(InOutDirection b, string c, string k)
+	public void CaptureCameraImages(InOutDirection direction, string folder, string prefix)
 	{
 		// Unlike CapturePhotos, this matches only cameras with exactly this direction, so cameras
 		// with direction None are left out.
 		foreach (Camera current in from p in this.GetDevices()
-			where p is Camera && p.Direction == b
+			where p is Camera && p.Direction == direction
 			select p as Camera)
 		{
 			try
@@ -691,9 +691,9 @@ public sealed partial class LaneDevice
 				{
 					string text = string.Format("{0}/{1}-{2}-{3}.jpg", new object[]
 					{
-						c,
-						k,
-						b,
+						folder,
+						prefix,
+						direction,
 						current.DeviceName
 					});
 					text = Path.GetFullPath(text);
@@ -713,38 +713,38 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 播报提示
 	/// </summary>
-	private void SpeakTip(InOutDirection b, string c)
+	private void SpeakTip(InOutDirection direction, string text)
 	{
-		if (!string.IsNullOrWhiteSpace(c))
+		if (!string.IsNullOrWhiteSpace(text))
 		{
 			// Placeholders in brackets are replaced before speaking. Blank text is not spoken at
 			// all.
-			c = this.ReplaceTipKeys(b, c);
-			this.Speak(b, c);
+			text = this.ReplaceTipKeys(direction, text);
+			this.Speak(direction, text);
 		}
 	}
 	/// <summary>
 	/// 播报显示的同一提示信息
 	/// </summary>
-	public void Speak(InOutDirection b, string c)
+	public void Speak(InOutDirection direction, string text)
 	{
 		// PC speech and device speech are switched separately and can both be on.
 		if (this.GetOption().PCSpeechEnable)
 		{
-			MsSpeech.Instance.SpeakAsync(c);
+			MsSpeech.Instance.SpeakAsync(text);
 		}
 		if (this.GetOption().DeviceSpeechEnable)
 		{
-			this.SpeakOnDevices(b, c);
+			this.SpeakOnDevices(direction, text);
 		}
 	}
 	/// <summary>
 	/// 播报显示的同一提示信息
 	/// </summary>
-	public void SpeakOnDevices(InOutDirection b, string c)
+	public void SpeakOnDevices(InOutDirection direction, string text)
 	{
 		foreach (Alvimex.Devices.ISpeech current in from p in this.GetDevices()
-			where p is Alvimex.Devices.ISpeech && (p.Direction == InOutDirection.None || p.Direction == b)
+			where p is Alvimex.Devices.ISpeech && (p.Direction == InOutDirection.None || p.Direction == direction)
 			select p as Alvimex.Devices.ISpeech)
 		{
 			try
@@ -753,7 +753,7 @@ public sealed partial class LaneDevice
 				{
 					continue;
 				}
-				current.Speak(c);
+				current.Speak(text);
 			}
 			catch (Exception ex)
 			{
@@ -764,26 +764,26 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 发送带样式的提示
 	/// </summary>
-	public void ShowOnLeds(InOutDirection b, string c)
+	public void ShowOnLeds(InOutDirection direction, string text)
 	{
-		if (!string.IsNullOrWhiteSpace(c))
+		if (!string.IsNullOrWhiteSpace(text))
 		{
-			c = this.ReplaceTipKeys(b, c);
+			text = this.ReplaceTipKeys(direction, text);
 			// Each "<br/>" in a tip starts a new LED line.
-			string[] array = c.Split(new string[]
+			string[] array = text.Split(new string[]
 			{
 				"<br/>"
 			}, StringSplitOptions.None);
-			this.DisplayOnLeds(b, array);
+			this.DisplayOnLeds(direction, array);
 		}
 	}
 	/// <summary>
 	/// 发送多行提示
 	/// </summary>
-	public void DisplayOnLeds(InOutDirection b, string[] c)
+	public void DisplayOnLeds(InOutDirection direction, string[] lines)
 	{
 		foreach (Alvimex.Devices.ILed current in from p in this.GetDevices()
-			where p is Alvimex.Devices.ILed && (p.Direction == InOutDirection.None || p.Direction == b)
+			where p is Alvimex.Devices.ILed && (p.Direction == InOutDirection.None || p.Direction == direction)
 			select p as Alvimex.Devices.ILed)
 		{
 			try
@@ -795,7 +795,7 @@ public sealed partial class LaneDevice
 					// gate. A failed display is only logged.
 					Task.Run(delegate
 					{
-						ActionResult actionResult = led.DisplayLines(c);
+						ActionResult actionResult = led.DisplayLines(lines);
 						if (!actionResult.Success)
 						{
 							this.WriteLog(string.Concat(new string[]
@@ -820,10 +820,10 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 抬杆
 	/// </summary>
-	public void OpenGates(InOutDirection b, string c)
+	public void OpenGates(InOutDirection direction, string reason)
 	{
 		foreach (IGate current in from p in this.GetDevices()
-			where p is IGate && (p.Direction == InOutDirection.None || p.Direction == b)
+			where p is IGate && (p.Direction == InOutDirection.None || p.Direction == direction)
 			select p as IGate)
 		{
 			try
@@ -833,7 +833,7 @@ public sealed partial class LaneDevice
 					DateTime now = DateTime.Now;
 					current.OpenGate();
 					double num = Math.Round((DateTime.Now - now).TotalMilliseconds, 2);
-					this.WriteLog(this.GetPassageName() + "执行" + current.DeviceName + "时长(" + c);
+					this.WriteLog(this.GetPassageName() + "执行" + current.DeviceName + "时长(" + reason);
 				}
 			}
 			catch (Exception ex)
@@ -845,10 +845,10 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 落闸
 	/// </summary>
-	public void CloseGates(InOutDirection b)
+	public void CloseGates(InOutDirection direction)
 	{
 		foreach (IGate current in from p in this.GetDevices()
-			where p is IGate && (p.Direction == InOutDirection.None || p.Direction == b)
+			where p is IGate && (p.Direction == InOutDirection.None || p.Direction == direction)
 			select p as IGate)
 		{
 			try
@@ -868,10 +868,10 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 触发绿灯
 	/// </summary>
-	public void TurnGreenLights(InOutDirection b)
+	public void TurnGreenLights(InOutDirection direction)
 	{
 		foreach (ITrafficLight current in from p in this.GetDevices()
-			where p is ITrafficLight && (p.Direction == InOutDirection.None || p.Direction == b)
+			where p is ITrafficLight && (p.Direction == InOutDirection.None || p.Direction == direction)
 			select p as ITrafficLight)
 		{
 			try
@@ -891,10 +891,10 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 触发红灯
 	/// </summary>
-	public void TurnRedLights(InOutDirection b)
+	public void TurnRedLights(InOutDirection direction)
 	{
 		foreach (ITrafficLight current in from p in this.GetDevices()
-			where p is ITrafficLight && (p.Direction == InOutDirection.None || p.Direction == b)
+			where p is ITrafficLight && (p.Direction == InOutDirection.None || p.Direction == direction)
 			select p as ITrafficLight)
 		{
 			try
@@ -916,59 +916,59 @@ public sealed partial class LaneDevice
 	/// unknown vehicle, blacklist, whitelist, the runtime state check, then the rules for each
 	/// direction. Every rejection clears the session for that direction.
 	/// </summary>
-	private void CheckAccess(PassageSession b)
+	private void CheckAccess(PassageSession session)
 	{
-		string text = b.GetDeviceCode();
-		InOutDirection bio = b.Direction;
-		EnumHelper.GetDescription<InOutDirection>(bio);
+		string text = session.GetDeviceCode();
+		InOutDirection direction = session.Direction;
+		EnumHelper.GetDescription<InOutDirection>(direction);
 		if (this.GetOption().IsSimpleGuard)
 		{
 			// Simple guard mode releases every vehicle without any checks.
-			b.SetReleased(true);
+			session.SetReleased(true);
 		}
 		else if (this.IsInDisabledTime())
 		{
-			this.SpeakTip(bio, this.GetTipMessages().DisabledTime);
-			this.ShowOnLeds(bio, this.GetTips().DisabledTimeTip);
+			this.SpeakTip(direction, this.GetTipMessages().DisabledTime);
+			this.ShowOnLeds(direction, this.GetTips().DisabledTimeTip);
 			this.WriteLog(text + "处于不受控名单中。");
-			this.ClearPassage(bio);
+			this.ClearPassage(direction);
 		}
 		else if (this.GetOption().UnknownCarForbidden && KeywordChecker.MatchesKnownValue(text))
 		{
-			this.SpeakTip(bio, this.GetTipMessages().UnknownVehicle);
-			this.ShowOnLeds(bio, this.GetTips().UnknownVehicleTip);
+			this.SpeakTip(direction, this.GetTipMessages().UnknownVehicle);
+			this.ShowOnLeds(direction, this.GetTips().UnknownVehicleTip);
 			this.WriteLog(text + "未发放电子标签。");
-			this.ClearPassage(bio);
+			this.ClearPassage(direction);
 		}
 		else if (this.IsInBlackList(text))
 		{
-			this.SpeakTip(bio, this.GetTipMessages().Blacklist);
-			this.ShowOnLeds(bio, this.GetTips().BlacklistTip);
+			this.SpeakTip(direction, this.GetTipMessages().Blacklist);
+			this.ShowOnLeds(direction, this.GetTips().BlacklistTip);
 			this.WriteLog(text + "处于黑名单");
-			this.ClearPassage(bio);
+			this.ClearPassage(direction);
 		}
 		else
 		{
 			// The latest open record is attached to the session before the whitelist check, so
 			// released vehicles carry it as well.
 			EntranceGuardInfoEntity entranceGuardInfoEntity = this.GetGuardRepository().FindLatestRecord(text, this.GetOption().EntryExpireHours);
-			b.SetPayload(entranceGuardInfoEntity);
+			session.SetPayload(entranceGuardInfoEntity);
 			if (this.IsInWhiteList(text))
 			{
 				// Whitelisted vehicles skip the booking, balance and weighing checks.
-				b.SetChannelConfig(ChannelConfig.过磅过车);
-				b.SetReleased(true);
-				this.SpeakTip(bio, this.GetTipMessages().Whitelist);
-				this.ShowOnLeds(bio, this.GetTips().WhitelistTip);
+				session.SetChannelConfig(ChannelConfig.过磅过车);
+				session.SetReleased(true);
+				this.SpeakTip(direction, this.GetTipMessages().Whitelist);
+				this.ShowOnLeds(direction, this.GetTips().WhitelistTip);
 			}
 			else
 			{
-				bool? flag2 = AppRuntime.GetPlugin()?.TryOpenForm(b);
+				bool? flag2 = AppRuntime.GetPlugin()?.TryOpenForm(session);
 				if (flag2 == true)
 				{
-					b.SetReleased(true);
+					session.SetReleased(true);
 				}
-				else if (bio == InOutDirection.Entry)
+				else if (direction == InOutDirection.Entry)
 				{
 					if (entranceGuardInfoEntity != null)
 					{
@@ -988,33 +988,33 @@ public sealed partial class LaneDevice
 						else
 						{
 							this.WriteLog(text + "还未完成（" + entranceGuardInfoEntity.serial_number + "），不允许入闸！");
-							this.Speak(bio, text + "未完成预约投标，不允许入闸！");
-							this.DisplayOnLeds(bio, new string[]
+							this.Speak(direction, text + "未完成预约投标，不允许入闸！");
+							this.DisplayOnLeds(direction, new string[]
 							{
 								text,
 								"车未完成预约投标",
 								"不许进入！"
 							});
-							this.ClearPassage(bio);
+							this.ClearPassage(direction);
 							return;
 						}
 					}
-					if (this.CheckCarPlan(b, text))
+					if (this.CheckCarPlan(session, text))
 					{
-						b.SetReleased(true);
+						session.SetReleased(true);
 					}
 				}
 				else if (entranceGuardInfoEntity == null && !this.GetOption().AllowExitWithoutEntryRecord)
 				{
 					this.WriteLog(text + "没有入闸记录");
-					this.Speak(bio, text + "车没有入闸记录，不允许出闸。");
-					this.DisplayOnLeds(bio, new string[]
+					this.Speak(direction, text + "车没有入闸记录，不允许出闸。");
+					this.DisplayOnLeds(direction, new string[]
 					{
 						text,
 						"车没有入闸记录",
 						"不允许出闸！"
 					});
-					this.ClearPassage(bio);
+					this.ClearPassage(direction);
 				}
 				else if (this.GetOption().NotAllowUndoneWeighing)
 				{
@@ -1025,23 +1025,23 @@ public sealed partial class LaneDevice
 					if (weight_informationEntity != null && text3 == DataStatus.undone.ToString())
 					{
 						this.WriteLog(text + "过磅未完成（" + weight_informationEntity?.serial_number + "）");
-						this.Speak(bio, text + "过磅未完成");
-						this.DisplayOnLeds(bio, new string[]
+						this.Speak(direction, text + "过磅未完成");
+						this.DisplayOnLeds(direction, new string[]
 						{
 							text,
 							"过磅未完成",
 							"不许离开！"
 						});
-						this.ClearPassage(bio);
+						this.ClearPassage(direction);
 					}
 					else
 					{
-						b.SetReleased(true);
+						session.SetReleased(true);
 					}
 				}
 				else
 				{
-					b.SetReleased(true);
+					session.SetReleased(true);
 				}
 			}
 		}
@@ -1049,12 +1049,12 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 识别系统回调
 	/// </summary>
-	private void OnPlateReceived(object b, PlateInfo c)
+	private void OnPlateReceived(object sender, PlateInfo plateInfo)
 	{
-		Camera camera = b as Camera;
+		Camera camera = sender as Camera;
 		try
 		{
-			string plate = c.Plate;
+			string plate = plateInfo.Plate;
 			InOutDirection inOutDirection = camera.Direction;
 			// A camera with no direction is treated as the entry camera.
 			if (inOutDirection == InOutDirection.None)
@@ -1091,7 +1091,7 @@ public sealed partial class LaneDevice
 			session.BeginTime = DateTime.Now;
 			CacheRecord cacheRecord = new CacheRecord();
 			cacheRecord.SetKey("抓拍");
-			cacheRecord.SetData(c.PlateImage);
+			cacheRecord.SetData(plateInfo.PlateImage);
 			session.Handlers[cacheRecord.GetKey()] = cacheRecord;
 			// A plate seen again in the same direction within SamePlateInterval seconds is ignored
 			// before photos are taken or checks are run.
@@ -1120,11 +1120,11 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 读卡机回调
 	/// </summary>
-	private void OnCardReceived(object b, CardEventArgs c)
+	private void OnCardReceived(object sender, CardEventArgs e)
 	{
 		try
 		{
-			string cardId = c.CardId;
+			string cardId = e.CardId;
 			string text = "读卡器识别到卡号:" + cardId;
 			this.RecordDayLog(text);
 			this.WriteLog(text);
@@ -1133,7 +1133,7 @@ public sealed partial class LaneDevice
 			string text2 = ConfigDB.Instance.GetValueByKey(cardId);
 			if (!string.IsNullOrWhiteSpace(text2))
 			{
-				ICardReader cardReader = b as ICardReader;
+				ICardReader cardReader = sender as ICardReader;
 				InOutDirection direction = cardReader.Direction;
 				if (direction == InOutDirection.None)
 				{
@@ -1228,13 +1228,13 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 是否存在于黑名单
 	/// </summary>
-	private bool IsInBlackList(string b)
+	private bool IsInBlackList(string plate)
 	{
 		bool flag = false;
 		// A blank plate never matches the list.
-		if (this.GetOption().BlackListEnable && !string.IsNullOrWhiteSpace(b))
+		if (this.GetOption().BlackListEnable && !string.IsNullOrWhiteSpace(plate))
 		{
-			BlackListEntity blackListEntity = BlackListDb.Instance.FindByKey(b);
+			BlackListEntity blackListEntity = BlackListDb.Instance.FindByKey(plate);
 			flag = (blackListEntity != null);
 		}
 		return flag;
@@ -1242,34 +1242,34 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 是否存在于白名单
 	/// </summary>
-	private bool IsInWhiteList(string b)
+	private bool IsInWhiteList(string plate)
 	{
 		bool result = false;
-		if (this.GetOption().WhiteListEnable && !string.IsNullOrWhiteSpace(b))
+		if (this.GetOption().WhiteListEnable && !string.IsNullOrWhiteSpace(plate))
 		{
-			result = (WhiteListDB.Instance.GetByKey(b) != null);
+			result = (WhiteListDB.Instance.GetByKey(plate) != null);
 		}
 		return result;
 	}
 	/// <summary>
 	/// 校验车辆预约计划
 	/// </summary>
-	private bool CheckCarPlan(PassageSession b, string c)
+	private bool CheckCarPlan(PassageSession session, string plate)
 	{
-		InOutDirection bio = b.Direction;
+		InOutDirection direction = session.Direction;
 		bool flag = false;
 		// When no booking is required, this returns true without looking up a plan.
 		if (this.GetOption().EntranceNeedCarPlan)
 		{
-			car_planEntity car_planEntity = this.GetCarPlanDb().FindActivePlan(c);
+			car_planEntity car_planEntity = this.GetCarPlanDb().FindActivePlan(plate);
 			if (car_planEntity != null)
 			{
 				// The plan's consignee, variety and driver are copied into the session for the
 				// record.
-				b.SetChannelConfig(ChannelConfig.限制车辆);
-				b.SetPlateNo(car_planEntity.consignee);
-				b.SetTollId(car_planEntity.variety);
-				b.SetRemark(car_planEntity.driver);
+				session.SetChannelConfig(ChannelConfig.限制车辆);
+				session.SetPlateNo(car_planEntity.consignee);
+				session.SetTollId(car_planEntity.variety);
+				session.SetRemark(car_planEntity.driver);
 				if (this.GetOption().CheckMinBalance)
 				{
 					string consignee = car_planEntity.consignee;
@@ -1279,17 +1279,17 @@ public sealed partial class LaneDevice
 					bool flag2 = !flag;
 					if (flag2)
 					{
-						this.WriteLog(c + "收货户" + consignee + "账户余额不足！");
-						this.Speak(bio, c + "收货户" + consignee + "账户余额不足！");
-						this.DisplayOnLeds(bio, new string[]
+						this.WriteLog(plate + "收货户" + consignee + "账户余额不足！");
+						this.Speak(direction, plate + "收货户" + consignee + "账户余额不足！");
+						this.DisplayOnLeds(direction, new string[]
 						{
-							c,
+							plate,
 							consignee,
 							"账户余额不足",
 							"不允许进入"
 						});
-						OperationLogger.Log(c + "收货户" + consignee + "账户余额不足！", this.GetPassageName());
-						this.ClearPassage(bio);
+						OperationLogger.Log(plate + "收货户" + consignee + "账户余额不足！", this.GetPassageName());
+						this.ClearPassage(direction);
 					}
 				}
 				else
@@ -1299,10 +1299,10 @@ public sealed partial class LaneDevice
 			}
 			else
 			{
-				this.WriteLog(c + "未登记预约信息！");
-				this.SpeakTip(bio, this.GetTipMessages().MissingCarPlan);
-				this.ShowOnLeds(bio, this.GetTips().MissingCarPlanTip);
-				this.ClearPassage(bio);
+				this.WriteLog(plate + "未登记预约信息！");
+				this.SpeakTip(direction, this.GetTipMessages().MissingCarPlan);
+				this.ShowOnLeds(direction, this.GetTips().MissingCarPlanTip);
+				this.ClearPassage(direction);
 			}
 		}
 		else
@@ -1314,49 +1314,49 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 复位闸机任务
 	/// </summary>
-	private void ResetSession(PassageSession b)
+	private void ResetSession(PassageSession session)
 	{
 		// Only idle sessions are reset. A session that is being processed is left alone.
-		if (b.GetEnabled())
+		if (session.GetEnabled())
 		{
-			InOutDirection bio = b.Direction;
-			InOutDirection inOutDirection = bio;
+			InOutDirection direction = session.Direction;
+			InOutDirection inOutDirection = direction;
 			if (inOutDirection != InOutDirection.None)
 			{
 				if (inOutDirection == InOutDirection.Entry)
 				{
-					this.ShowOnLeds(bio, this.GetTips().EntryStandbyTip);
+					this.ShowOnLeds(direction, this.GetTips().EntryStandbyTip);
 				}
 				else if (inOutDirection == InOutDirection.Exit)
 				{
-					this.ShowOnLeds(bio, this.GetTips().ExitStandbyTip);
+					this.ShowOnLeds(direction, this.GetTips().ExitStandbyTip);
 				}
 			}
 			else
 			{
 				LogHelper.Error("无法判断闸机通行方向！");
 			}
-			this.TurnRedLights(bio);
-			b.SetEndTime(DateTime.Now.AddMinutes(5.0));
+			this.TurnRedLights(direction);
+			session.SetEndTime(DateTime.Now.AddMinutes(5.0));
 		}
 	}
 	/// <summary>
 	/// 放行车辆
 	/// </summary>
-	private void ReleaseVehicle(PassageSession b)
+	private void ReleaseVehicle(PassageSession session)
 	{
 		DateTime now = DateTime.Now;
-		InOutDirection bio = b.Direction;
-		string text = b.GetDeviceCode();
+		InOutDirection direction = session.Direction;
+		string text = session.GetDeviceCode();
 		string[] array = new string[0];
-		InOutDirection inOutDirection = bio;
+		InOutDirection inOutDirection = direction;
 		if (inOutDirection != InOutDirection.Entry)
 		{
 			if (inOutDirection == InOutDirection.Exit)
 			{
 				array = new string[]
 				{
-					b.GetDeviceCode(),
+					session.GetDeviceCode(),
 					"车完成出场过磅",
 					"落闸启动！",
 					this.GetOption().CompanyName
@@ -1367,19 +1367,19 @@ public sealed partial class LaneDevice
 		{
 			array = new string[]
 			{
-				b.GetDeviceCode(),
+				session.GetDeviceCode(),
 				"车比对成功",
 				"抬杆启动！",
 				this.GetOption().CompanyName
 			};
 		}
-		this.OpenGates(bio, "100");
-		this.TurnGreenLights(bio);
-		this.DisplayOnLeds(bio, array);
-		this.Speak(bio, b.GetDeviceCode() + "，请通行。");
+		this.OpenGates(direction, "100");
+		this.TurnGreenLights(direction);
+		this.DisplayOnLeds(direction, array);
+		this.Speak(direction, session.GetDeviceCode() + "，请通行。");
 		// On exit, the plate's bookings are deleted, so each booking covers one entry and exit
 		// cycle.
-		if (bio == InOutDirection.Exit && this.GetOption().EntranceNeedCarPlan)
+		if (direction == InOutDirection.Exit && this.GetOption().EntranceNeedCarPlan)
 		{
 			this.GetCarPlanDb().DeletePlans(text);
 		}
@@ -1409,12 +1409,12 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 输出日志信息
 	/// </summary>
-	private void WriteLog(string b)
+	private void WriteLog(string message)
 	{
 		try
 		{
-			LogHelper.Trace("车道" + this.GetPassageName() + "日志输出:" + b);
-			MqttMessageEventArgs eventArgs = new MqttMessageEventArgs(this, b);
+			LogHelper.Trace("车道" + this.GetPassageName() + "日志输出:" + message);
+			MqttMessageEventArgs eventArgs = new MqttMessageEventArgs(this, message);
 			EventHandler<MqttMessageEventArgs> eventHandler = this.messageHandler;
 			if (eventHandler != null)
 			{
@@ -1434,9 +1434,9 @@ public sealed partial class LaneDevice
 	/// <summary>
 	/// 清理车道当前任务
 	/// </summary>
-	public void ClearPassage(InOutDirection b)
+	public void ClearPassage(InOutDirection direction)
 	{
-		InOutDirection inOutDirection = b;
+		InOutDirection inOutDirection = direction;
 		if (inOutDirection != InOutDirection.Entry)
 		{
 			if (inOutDirection == InOutDirection.Exit)
@@ -1448,7 +1448,7 @@ public sealed partial class LaneDevice
 		{
 			this.SetInRecord(null);
 		}
-		LogHelper.Trace(string.Format("清理窗口临时数据（{0}）。", b));
+		LogHelper.Trace(string.Format("清理窗口临时数据（{0}）。", direction));
 	}
 	private void InitTipValues()
 	{
@@ -1468,13 +1468,13 @@ public sealed partial class LaneDevice
 			dictionary[TipKeys.PassageName] = this.GetPassageName();
 		}
 	}
-	private string ReplaceTipKeys(InOutDirection b, string c)
+	private string ReplaceTipKeys(InOutDirection direction, string tip)
 	{
-		if (!string.IsNullOrWhiteSpace(c))
+		if (!string.IsNullOrWhiteSpace(tip))
 		{
-			string[] array = c.ExtractPairSignWords('[', ']');
+			string[] array = tip.ExtractPairSignWords('[', ']');
 			// Exit uses its own tip values, and every other direction uses the entry values.
-			ConcurrentDictionary<TipKeys, string> concurrentDictionary = (b == InOutDirection.Exit) ? this.exitTips : this.entryTips;
+			ConcurrentDictionary<TipKeys, string> concurrentDictionary = (direction == InOutDirection.Exit) ? this.exitTips : this.entryTips;
 			if (array != null && array.Count<string>() > 0)
 			{
 				string[] array2 = array;
@@ -1491,26 +1491,26 @@ public sealed partial class LaneDevice
 						concurrentDictionary.TryGetValue(tipKeys, out text);
 						if (text != null)
 						{
-							c = c.Replace(string.Format("[{0}]", tipKeys), text);
+							tip = tip.Replace(string.Format("[{0}]", tipKeys), text);
 						}
 					}
 				}
 			}
 		}
-		return c;
+		return tip;
 	}
 	/// <summary>
 	/// 记录日志
 	/// </summary>
-	private void RecordDayLog(string b)
+	private void RecordDayLog(string message)
 	{
-		DayLogStore.Instance.AddLog(b, this.GetPassageName(), UserSession.UserName());
+		DayLogStore.Instance.AddLog(message, this.GetPassageName(), UserSession.UserName());
 	}
 	/// <summary>
 	/// 设备是否属于本车道
 	/// </summary>
-	private bool BelongsToPassage(DeviceEntity b)
+	private bool BelongsToPassage(DeviceEntity device)
 	{
-		return b.PassageId == this.GetPassageId();
+		return device.PassageId == this.GetPassageId();
 	}
 }

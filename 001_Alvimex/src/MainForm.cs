@@ -128,14 +128,14 @@ public sealed partial class MainForm : Form
         string text = option.CarPlanFields;
         var selected = text.Split('|');
 
-        box.cii.SetListItems(members, selected, true);
+        box.fieldList.SetListItems(members, selected, true);
         box.ShowDialog();
         if (box.DialogResult == DialogResult.OK)
         {
             string show = string.Empty;
-            if (box.cii.RightItems.Count > 0)
+            if (box.fieldList.RightItems.Count > 0)
             {
-                var items = box.cii.RightItems.Cast<KeyValuePair<string, string>>().Select(x => x.Key).ToArray();
+                var items = box.fieldList.RightItems.Cast<KeyValuePair<string, string>>().Select(x => x.Key).ToArray();
                 if (items != null && items.Length > 0)
                 {
                     // Keys are stored joined by '|'. When nothing is picked, an empty string is

@@ -1051,7 +1051,7 @@ public sealed partial class MainForm2 : Form
         RefreshChart();
     }
 
-    private void btnEnglish_Click(object sender, EventArgs e)
+    private void menuRemoveDuplicates_Click(object sender, EventArgs e)
     {
         // The menu item is hidden while duplicates are removed so it cannot be clicked again
         // meanwhile. It is shown again in finally, even when the removal throws.
@@ -1499,7 +1499,7 @@ public sealed partial class MainForm2 : Form
         this.menuRemoveDuplicates.Name = "menuRemoveDuplicates";
         this.menuRemoveDuplicates.Size = new System.Drawing.Size(184, 22);
         this.menuRemoveDuplicates.Text = "清理重复记录";
-        this.menuRemoveDuplicates.Click += new System.EventHandler(this.btnEnglish_Click);
+        this.menuRemoveDuplicates.Click += new System.EventHandler(this.menuRemoveDuplicates_Click);
         // 
         // katMainFrame
         // 

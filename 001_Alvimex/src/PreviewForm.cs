@@ -182,8 +182,8 @@ public sealed partial class PreviewForm : Forms.Form
             // Rows are rounded up so every camera gets a cell: 5 cameras in 3 columns give 5 / 3 =
             // 1, plus 1 for the remainder, so 2 rows.
             var rows = (int)count / column;
-            var yu = count % column != 0;
-            if (yu)
+            var hasRemainder = count % column != 0;
+            if (hasRemainder)
             {
                 ++rows;
             }

@@ -241,7 +241,7 @@ public class RecordEditDialog : Form
 
         // The host table must be unique on columns 1 and 3 together. Every other table must be
         // unique on column 1 alone.
-        bool valid = _tableName == "t_entrance_guard_host" ? DoubleFieldValid() : FafleldValid();
+        bool valid = _tableName == "t_entrance_guard_host" ? DoubleFieldValid() : FirstFieldValid();
         if (!valid)
         {
             return;
@@ -296,7 +296,7 @@ public class RecordEditDialog : Form
     /// 字段验证
     /// </summary>
     /// <returns></returns>
-    private bool FafleldValid()
+    private bool FirstFieldValid()
     {
         bool flag = true;
         string sql = "select 0 from " + _tableName + " where " + _conRight[1].Tag + "='" + EscapeSql(_conRight[1].Text) + "'";

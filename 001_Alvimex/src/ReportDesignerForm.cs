@@ -9,7 +9,7 @@ using FastReport;
 public sealed class ReportDesignerForm : Form
 {
     public string reportPath;
-    private string printColor;
+    private string locale;
     private FastReport.Design.StandardDesigner.DesignerControl designerControl1;
     private Dictionary<string, string> lanFileMap = new Dictionary<string, string>();
     private IContainer components = null;
@@ -30,23 +30,23 @@ public sealed class ReportDesignerForm : Form
     public ReportDesignerForm() { }
     public string GetLocale()
     {
-        return printColor;
+        return locale;
     }
     public void SetLocale(string value)
     {
-        this.printColor = value;
+        this.locale = value;
     }
 
     private void ReportDesignerForm_Load(object sender, EventArgs e)
     {
         //车场
-        lanFileMap[PageBg.EmergencyPassage.EntryStandby] = "Passage.EmergencyPass.EntryStandby";
+        lanFileMap[ReportLocale.EnUs] = "Passage.EmergencyPass.EntryStandby";
 
         Report rpt = new Report();
         rpt.Dictionary.Load("Tmpl/Report.frx");
 
         // The Chinese locale needs no extra file, so only other locales load one.
-        if (PageBg.ZhCn == GetLocale())
+        if (ReportLocale.ZhCn == GetLocale())
         {
         }
         else

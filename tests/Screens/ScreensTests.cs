@@ -240,7 +240,7 @@ namespace Alvimex.Tests.Screens
             {
                 using (var designer = new ReportDesignerForm("Tmpl/Report.frx"))
                 {
-                    designer.SetLocale(PageBg.EmergencyPassage.EntryStandby);
+                    designer.SetLocale(ReportLocale.EnUs);
                     designer.Show();
                     Application.DoEvents();
                     var control = Get<FastReport.Design.StandardDesigner.DesignerControl>(designer, "designerControl1");

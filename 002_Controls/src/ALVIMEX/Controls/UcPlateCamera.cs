@@ -413,10 +413,10 @@ namespace ALVIMEX.Controls
                     }
                 }
             }
-            catch (Exception ero)
+            catch (Exception ex)
             {
                 // Errors are shown here rather than thrown out of the mouse event handler.
-                MessageBox.Show(ero.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }

@@ -1,12 +1,9 @@
 /// <summary>
 /// Locale codes of the report designer (the codes MultiLanguage uses).
 /// </summary>
-public static class PageBg
+public static class ReportLocale
 {
     public const string ZhCn = "zh_CN";
 
-    public static class EmergencyPassage
-    {
-        public const string EntryStandby = "en_US";
-    }
+    public const string EnUs = "en_US";
 }
