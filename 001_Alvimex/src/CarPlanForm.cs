@@ -50,11 +50,11 @@ public sealed class CarPlanForm : Form
     }
 
     public string GetKeyId() { return keyId; }
-    public void SetKeyId(string b) { keyId = b; }
+    public void SetKeyId(string value) { keyId = value; }
 
 
     public int GetMode() { return mode; }
-    public void SetMode(int b) { mode = b; }
+    public void SetMode(int value) { mode = value; }
 
 
 
@@ -75,7 +75,7 @@ public sealed class CarPlanForm : Form
         return value == null ? string.Empty : value.Replace("'", "''");
     }
 
-    private void btnOk_Click(object b, EventArgs c)
+    private void btnOk_Click(object sender, EventArgs e)
     {
         if (string.IsNullOrEmpty(txtCarNumber.Text))
         {
@@ -154,12 +154,12 @@ public sealed class CarPlanForm : Form
         this.DialogResult = DialogResult.OK;
     }
 
-    private void btnCancel_Click(object b, EventArgs c)
+    private void btnCancel_Click(object sender, EventArgs e)
     {
         this.DialogResult = DialogResult.Cancel;
         this.Close();
     }
-    private void CarPlanForm_Load(object b, EventArgs c)
+    private void CarPlanForm_Load(object sender, EventArgs e)
     {
         LoadPresets();
 
@@ -175,12 +175,12 @@ public sealed class CarPlanForm : Form
 
         language.Trans(Name, this, true);
     }
-    private void LoadPlan(string b)
+    private void LoadPlan(string planKeyId)
     {
         try {
             var dao = CarPlanDb.GetInstance();
 
-            var entity = dao.Get(c => c.KeyId == b);
+            var entity = dao.Get(c => c.KeyId == planKeyId);
             if (entity != null)
             {
                 txtCarNumber.Text = entity.car_number;
@@ -252,20 +252,20 @@ public sealed class CarPlanForm : Form
     }
 
 
-    private void CarPlanForm_KeyDown(object b, KeyEventArgs c)
+    private void CarPlanForm_KeyDown(object sender, KeyEventArgs e)
     {
-        if (c.KeyCode == Keys.Escape)
+        if (e.KeyCode == Keys.Escape)
         {
             this.Close();
         }
     }
-    protected override void Dispose(bool b)
+    protected override void Dispose(bool disposing)
     {
-        if (b && (this.components != null))
+        if (disposing && (this.components != null))
         {
             this.components.Dispose();
         }
-        base.Dispose(b);
+        base.Dispose(disposing);
     }
     private IContainer components = null;
     private void InitializeComponent() {

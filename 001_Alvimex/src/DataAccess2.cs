@@ -63,9 +63,9 @@ public sealed class DataAccess2
         return localDbPath;
     }
 
-    private static void SetLocalDbPath(string b)
+    private static void SetLocalDbPath(string value)
     {
-        localDbPath = b;
+        localDbPath = value;
     }
 
 
@@ -77,9 +77,9 @@ public sealed class DataAccess2
         return databaseName;
     }
 
-    private static void SetDatabaseName(string b)
+    private static void SetDatabaseName(string value)
     {
-        databaseName = b;
+        databaseName = value;
     }
 
     /// <summary>
@@ -90,9 +90,9 @@ public sealed class DataAccess2
         return userId;
     }
 
-    private static void SetUserId(string b)
+    private static void SetUserId(string value)
     {
-        userId = b;
+        userId = value;
     }
 
     /// <summary>
@@ -103,9 +103,9 @@ public sealed class DataAccess2
         return password;
     }
 
-    private static void SetPassword(string b)
+    private static void SetPassword(string value)
     {
-        password = b;
+        password = value;
     }
 
     /// <summary>
@@ -116,9 +116,9 @@ public sealed class DataAccess2
         return serverAddress;
     }
 
-    private static void SetServerAddress(string b)
+    private static void SetServerAddress(string value)
     {
-        serverAddress = b;
+        serverAddress = value;
     }
 
 
@@ -132,9 +132,9 @@ public sealed class DataAccess2
     /// <summary>
     /// 端口号
     /// </summary>
-    private static void SetPort(int b)
+    private static void SetPort(int value)
     {
-        port = b;
+        port = value;
     }
 
 
@@ -145,9 +145,9 @@ public sealed class DataAccess2
         return databaseTypeName;
     }
 
-    private static void SetDatabaseTypeName(string b)
+    private static void SetDatabaseTypeName(string value)
     {
-        databaseTypeName = b;
+        databaseTypeName = value;
     }
 
     /// <summary>

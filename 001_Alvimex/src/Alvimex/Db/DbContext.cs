@@ -2289,11 +2289,11 @@ namespace Alvimex.Db
         /// <summary>
         /// The name match is exact and case-sensitive, and a miss throws.
         /// </summary>
-        private static ColumnMapping FindColumn(IEnumerable<ColumnMapping> columns, string b)
+        private static ColumnMapping FindColumn(IEnumerable<ColumnMapping> columns, string name)
         {
-            var one = columns.FirstOrDefault(p => p.Name == b);
+            var one = columns.FirstOrDefault(p => p.Name == name);
             if (one == null)
-                throw new ArgumentException("无效属性 " + b + " 无法排除卸载");
+                throw new ArgumentException("无效属性 " + name + " 无法排除卸载");
             return one;
         }
 

@@ -74,18 +74,18 @@ namespace Alvimex.Guard
             FormExtensions.ApplyStyle(this);
         }
 
-        private void OnFormLoad(object b, EventArgs c)
+        private void OnFormLoad(object sender, EventArgs e)
         {
             // Always opens on the first tab, whichever tab was shown last time.
             tabSettings.SelectedIndex = 0;
             LoadSettings();
 
         }
-        private void OnSaveClick(object b, EventArgs c)
+        private void OnSaveClick(object sender, EventArgs e)
         {
             SaveSettings();
         }
-        private void OnCancelClick(object b, EventArgs c)
+        private void OnCancelClick(object sender, EventArgs e)
         {
             Close();
         }
@@ -98,41 +98,40 @@ namespace Alvimex.Guard
         /// <summary>
         /// 简易门岗变化触发
         /// </summary>
-        private void OnSimpleGuardClick(object b, EventArgs c)
+        private void OnSimpleGuardClick(object sender, EventArgs e)
         {
-            var k = chkSimpleGuard.Checked;
             // Only checking the box shows the hint; unchecking is silent.
-            if (k)
+            if (chkSimpleGuard.Checked)
             {
                 MessageBox.Show("简易模式下,暂时建议选此项!");
             }
 
         }
-        private void OnAddSettingClick(object b, EventArgs c)
+        private void OnAddSettingClick(object sender, EventArgs e)
         {
             FillSettingItems();
         }
-        private void OnSearchSelectedIndexChanged(object b, EventArgs c)
+        private void OnSearchSelectedIndexChanged(object sender, EventArgs e)
         {
 
-            var k = b as ComboBox;
+            var comboBox = sender as ComboBox;
             // Items must be Control instances to be located; anything else becomes null.
-            var m = k.SelectedItem as Control;
+            var control = comboBox.SelectedItem as Control;
 
-            LocateControl(m);
+            LocateControl(control);
         }
 
         /// <summary>
         /// 快捷定位到控制
         /// </summary>
-        /// <param name="b"></param>
-        private void LocateControl(Control b)
+        /// <param name="control"></param>
+        private void LocateControl(Control control)
         {
             // A null target (empty selection or an item that is not a Control) does nothing, not
             // even reopening the search list.
-            if (b != null)
+            if (control != null)
             {
-                var tp = FindTabPage(b);
+                var tp = FindTabPage(control);
                 // Controls outside any tab page, such as those in the bottom button bar, get no
                 // tab switch and no outline, but the search list still reopens.
                 if (tp != null)
@@ -143,12 +142,12 @@ namespace Alvimex.Guard
                     tp.Refresh();
                     // The outline is drawn straight onto the parent's surface and is not kept, so
                     // the next repaint of that area erases it.
-                    using (var g = b.Parent.CreateGraphics())
+                    using (var g = control.Parent.CreateGraphics())
                     {
                         // DrawRectangle covers Width + 1 pixels, so with a 100-pixel-wide control
                         // the box runs from Left - 1 to Left + 100 and sits one pixel outside the
                         // left and top edges.
-                        var re = new Rectangle(b.Left - 1, b.Top - 1, b.Width + 1, b.Height + 1);
+                        var re = new Rectangle(control.Left - 1, control.Top - 1, control.Width + 1, control.Height + 1);
                         g.DrawRectangle(System.Drawing.Pens.Red, re);
                     }
                 }
@@ -160,23 +159,23 @@ namespace Alvimex.Guard
         }
 
 
-        private void OnSearchKeyPress(object b, KeyPressEventArgs c)
+        private void OnSearchKeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter rebuilds the item list, the same as the add button.
-            if (c.KeyChar == '\r')
+            if (e.KeyChar == '\r')
             {
                 FillSettingItems();
             }
         }
-        private TabPage FindTabPage(Control b)
+        private TabPage FindTabPage(Control control)
         {
-            if (b == null)
+            if (control == null)
             {
                 return null;
             }
             // Starts from the parent, so a TabPage passed in is not returned for itself; the walk
             // stops at the first TabPage up the chain, or null at the top.
-            var p = b.Parent;
+            var p = control.Parent;
             while (p != null && !(p is TabPage))
             {
                 p = p.Parent;
@@ -340,14 +339,14 @@ namespace Alvimex.Guard
         }
 
 
-        protected override void Dispose(bool b)
+        protected override void Dispose(bool disposing)
         {
             // The container owns the tooltip, so disposing it releases the tooltip as well.
-            if (b && components != null)
+            if (disposing && components != null)
             {
                 components.Dispose();
             }
-            base.Dispose(b);
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
