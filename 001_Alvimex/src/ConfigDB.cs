@@ -13,7 +13,6 @@ public sealed class ConfigDB : DataDB<PresetInfoTenEntity>
     public string GetValueByKey(string mode)
     {
         var sql = "SELECT [Password] FROM " + this.TableName + " WHERE [Mode] = @mode LIMIT 0,1;";
-        var result = this.dapperContext.FirstOrDefault<string>(sql, new object[] { mode });
-        return result;
+        return this.dapperContext.FirstOrDefault<string>(sql, new object[] { mode });
     }
 }

@@ -8,8 +8,7 @@ public static class ConversionExtensions
 	public static string Reverse(this string value)
 	{
 		// Reverses UTF-16 code units, so surrogate pairs and combined characters are split.
-		string result = new string(value.ToCharArray().Reverse().ToArray());
-		return result;
+		return new string(value.ToCharArray().Reverse().ToArray());
 	}
 
 	/// <summary>

@@ -57,8 +57,7 @@ public sealed class DatabaseDialect
     public string FormatIdentity(int value)
     {
         string result = string.Empty;
-        bool flag = this.GetDbType() == DatabaseType.SQLServer;
-        if (flag)
+        if (this.GetDbType() == DatabaseType.SQLServer)
         {
             result = string.Format(IntegrityChecker.auu(1244158036), value);
         }

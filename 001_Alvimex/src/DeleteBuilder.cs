@@ -14,8 +14,7 @@ public sealed class DeleteBuilder<T> : SqlBuilder<T>, IQueryFactory<T>
     public DeleteBuilder<T> CreateEntityQueryFromSql(string tableName)
     {
         this.TableOrView = tableName;
-        DeleteBuilder<T> result = this;
-        return result;
+        return this;
     }
     public override QueryBuilder2 Build()
     {

@@ -16,8 +16,7 @@ public sealed class DeviceDB : BaseDB<DeviceEntity>
     public static DeviceDB Instance = new DeviceDB();
     public DeviceEntity GetDefault()
     {
-        var result = this.GetByDeviceId("1");
-        return result;
+        return this.GetByDeviceId("1");
     }
     /// <summary>
     /// Inserts when no row has this DeviceId and otherwise updates that row by its Id; a null or
@@ -55,8 +54,7 @@ public sealed class DeviceDB : BaseDB<DeviceEntity>
     }
     public IEnumerable<DeviceEntity> GetEnabledDevices()
     {
-        var result = this.GetList().Where(x => x.Enable == true);
-        return result;
+        return this.GetList().Where(x => x.Enable == true);
     }
     /// <summary>
     /// True when another device already uses this number; an empty table or a failed query
@@ -82,7 +80,6 @@ public sealed class DeviceDB : BaseDB<DeviceEntity>
     }
     public int DeleteByDeviceId(string deviceId)
     {
-        var result = this.Delete(x => x.DeviceId == deviceId);
-        return result;
+        return this.Delete(x => x.DeviceId == deviceId);
     }
 }

@@ -66,8 +66,7 @@ public sealed class EntranceGuardForm : Form
 
     public string GetSelectedId() {
         // Returns null when there is no current row or no Rfid cell.
-        string result = dgvMain.CurrentRow?.Cells["Rfid"]?.Value?.ToString();
-        return result;
+        return dgvMain.CurrentRow?.Cells["Rfid"]?.Value?.ToString();
     }
 
     #endregion manual

@@ -286,8 +286,7 @@ public sealed class EntranceGuardInfoRepository : DataDB<EntranceGuardInfoEntity
 
     public IEnumerable<string> QueryAllSerialNumbers()
     {
-        IEnumerable<string> result = dapperContext.Query<string>("select distinct serial_number from " + TableName);
-        return result;
+        return dapperContext.Query<string>("select distinct serial_number from " + TableName);
     }
 
     /// <summary>

@@ -21,8 +21,7 @@ internal sealed class ExpressionCollector : ExpressionRewriter
     {
         this.matches = new HashSet<Expression>();
         this.Visit(expression);
-        var result = this.matches;
-        return result;
+        return this.matches;
     }
 
     /// <summary>

@@ -1276,8 +1276,7 @@ public sealed partial class LaneDevice
 					// The balance is checked only when CheckMinBalance is set. A refusal clears
 					// the session and also writes an operation log entry.
 					flag = PresetChecker.Instance.IsPresetAllowed(consignee);
-					bool flag2 = !flag;
-					if (flag2)
+					if (!flag)
 					{
 						this.WriteLog(plate + "收货户" + consignee + "账户余额不足！");
 						this.Speak(direction, plate + "收货户" + consignee + "账户余额不足！");

@@ -20,8 +20,7 @@ public sealed class PartialEvaluator : ExpressionRewriter
     public Expression Evaluate(Expression expression)
     {
         candidates = new ExpressionCollector(canBeEvaluated).CollectMatches(expression);
-        Expression result = Visit(expression);
-        return result;
+        return Visit(expression);
     }
 
     protected override Expression Visit(Expression expression)
@@ -73,7 +72,6 @@ public sealed class PartialEvaluator : ExpressionRewriter
 
     private static bool CanBeEvaluatedLocally(Expression expression)
     {
-        bool result = !(expression.NodeType == ExpressionType.Parameter);
-        return result;
+        return !(expression.NodeType == ExpressionType.Parameter);
     }
 }

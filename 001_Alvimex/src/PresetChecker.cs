@@ -16,21 +16,17 @@ public sealed class PresetChecker
     public bool IsPresetAllowed(string str)
     {
         bool flag = false;
-        bool flag2 = !string.IsNullOrWhiteSpace(str);
-        if (flag2)
+        if (!string.IsNullOrWhiteSpace(str))
         {
             PresetInfoBLL presetInfoBLL = new PresetInfoBLL(PresetType.PresetInfo2);
             PresetInfoEntity model = presetInfoBLL.GetModel("Prm_CaseShowable2", str);
-            bool flag3 = model != null;
-            if (flag3)
+            if (model != null)
             {
                 decimal num = model.Field4.ToDecimal();
-                bool flag4 = model.Field5?.Contains("ConfigVersion") ?? false;
-                if (flag4)
+                if (model.Field5?.Contains("ConfigVersion") ?? false)
                 {
                     decimal? amount = RechargeRepository.GetInstance().GetCurrentAmount(str);
-                    bool flag5 = amount.HasValue;
-                    if (flag5)
+                    if (amount.HasValue)
                     {
                         flag = (amount.Value >= num);
                     }

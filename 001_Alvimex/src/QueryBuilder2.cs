@@ -84,8 +84,7 @@ public sealed class QueryBuilder2 {
 
 	public string GetSql() {
 		this.Build();
-		string result = this.finalSql;
-		return result;
+		return this.finalSql;
 	}
 
 	public object[] GetArguments() {
@@ -125,13 +124,11 @@ public sealed class QueryBuilder2 {
 	}
 
 	public QueryBuilder2 Append(string text, params object[] args) {
-		QueryBuilder2 result = this.Append(new QueryBuilder2(text, args));
-		return result;
+		return this.Append(new QueryBuilder2(text, args));
 	}
 
 	private static bool StartsWithKeyword(QueryBuilder2 fragment, string keyword) {
-		bool result = fragment != null && fragment.sql != null && fragment.sql.StartsWith(keyword, StringComparison.InvariantCultureIgnoreCase);
-		return result;
+		return fragment != null && fragment.sql != null && fragment.sql.StartsWith(keyword, StringComparison.InvariantCultureIgnoreCase);
 	}
 
 	/// <summary>

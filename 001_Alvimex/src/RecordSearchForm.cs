@@ -39,44 +39,36 @@ public sealed partial class RecordSearchForm : Form
 
             // Each filter row counts only when its value box has text, and then both its field and
             // its operator must be chosen. The first failing row stops the search with a message.
-            bool flag = startPickde.Checked && timeFlag.Checked;
-            if (flag)
+            if (startPickde.Checked && timeFlag.Checked)
             {
-                bool flag2 = (combobox3.Text == string.Empty || combobox4.Text == string.Empty);
-                if (flag2)
+                if (combobox3.Text == string.Empty || combobox4.Text == string.Empty)
                 {
                     MessageBox.Show(combobox3.Text + language.Trans("不能为空", ""));
                     return;
                 }
             }
 
-            bool flag3 = cob_Column5.Text != string.Empty;
-            if (flag3)
+            if (cob_Column5.Text != string.Empty)
             {
-                bool flag4 = (combobox5.Text == string.Empty || combobox9.Text == string.Empty);
-                if (flag4)
+                if (combobox5.Text == string.Empty || combobox9.Text == string.Empty)
                 {
                     MessageBox.Show(cob_Column5.Text + language.Trans("不能为空", ""));
                     return;
                 }
             }
 
-            bool flag5 = combobox8.Text != string.Empty;
-            if (flag5)
+            if (combobox8.Text != string.Empty)
             {
-                bool flag6 = (combobox2.Text == string.Empty || combobox6.Text == string.Empty);
-                if (flag6)
+                if (combobox2.Text == string.Empty || combobox6.Text == string.Empty)
                 {
                     MessageBox.Show(combobox8.Text + language.Trans("不能为空", ""));
                     return;
                 }
             }
 
-            bool flag7 = combobox7.Text != string.Empty;
-            if (flag7)
+            if (combobox7.Text != string.Empty)
             {
-                bool flag8 = (combobox1.Text == string.Empty || combobox0.Text == string.Empty);
-                if (flag8)
+                if (combobox1.Text == string.Empty || combobox0.Text == string.Empty)
                 {
                     MessageBox.Show(combobox7.Text + language.Trans("不能为空", ""));
                     return;
@@ -86,8 +78,7 @@ public sealed partial class RecordSearchForm : Form
             string text = FieldRepository.DataFolderProvider.GetDataFolder();
             // The folder path is used directly as a prefix in the FROM clause, so the database
             // file name must end up in it exactly once.
-            bool flag9 = !text.Contains("PicDB.mdb");
-            if (flag9)
+            if (!text.Contains("PicDB.mdb"))
             {
                 text += "PicDB.mdb";
             }
@@ -105,8 +96,7 @@ public sealed partial class RecordSearchForm : Form
             DataTable dataTable = k.Result.Tables?[0];
             // 其它缺陷 is translated in place before binding, so the grid shows the translated text
             // and the raw values are not kept.
-            bool flag10 = dataTable != null && dataTable.Rows?.Count > 0 && dataTable.Columns.Contains("其它缺陷");
-            if (flag10)
+            if (dataTable != null && dataTable.Rows?.Count > 0 && dataTable.Columns.Contains("其它缺陷"))
             {
                 int ordinal = dataTable.Columns["其它缺陷"].Ordinal;
                 foreach (DataRow row in dataTable.Rows)
@@ -122,8 +112,7 @@ public sealed partial class RecordSearchForm : Form
             bool flag11 = k.Result.Tables.Contains("MyErrTable");
             if (!flag11)
             {
-                bool flag12 = k.Result.Tables["Result"].Rows.Count < 1;
-                if (flag12)
+                if (k.Result.Tables["Result"].Rows.Count < 1)
                 {
                     LogHelper.Error("该SQL未查询到数据:" + sql);
                 }
@@ -139,44 +128,36 @@ public sealed partial class RecordSearchForm : Form
 
     public void ValidateFilters()
     {
-        bool flag = startPickde.Checked && timeFlag.Checked;
-        if (flag)
+        if (startPickde.Checked && timeFlag.Checked)
         {
-            bool flag2 = (combobox3.Text == string.Empty || combobox4.Text == string.Empty);
-            if (flag2)
+            if (combobox3.Text == string.Empty || combobox4.Text == string.Empty)
             {
                 MessageBox.Show(combobox3.Text + language.Trans("不能为空", ""));
                 return;
             }
         }
 
-        bool flag3 = cob_Column5.Text != string.Empty;
-        if (flag3)
+        if (cob_Column5.Text != string.Empty)
         {
-            bool flag4 = (combobox5.Text == string.Empty || combobox9.Text == string.Empty);
-            if (flag4)
+            if (combobox5.Text == string.Empty || combobox9.Text == string.Empty)
             {
                 MessageBox.Show(cob_Column5.Text + language.Trans("不能为空", ""));
                 return;
             }
         }
 
-        bool flag5 = combobox8.Text != string.Empty;
-        if (flag5)
+        if (combobox8.Text != string.Empty)
         {
-            bool flag6 = (combobox2.Text == string.Empty || combobox6.Text == string.Empty);
-            if (flag6)
+            if (combobox2.Text == string.Empty || combobox6.Text == string.Empty)
             {
                 MessageBox.Show(combobox8.Text + language.Trans("不能为空", ""));
                 return;
             }
         }
 
-        bool flag7 = combobox7.Text != string.Empty;
-        if (flag7)
+        if (combobox7.Text != string.Empty)
         {
-            bool flag8 = (combobox1.Text == string.Empty || combobox0.Text == string.Empty);
-            if (flag8)
+            if (combobox1.Text == string.Empty || combobox0.Text == string.Empty)
             {
                 MessageBox.Show(combobox7.Text + language.Trans("不能为空", ""));
             }
@@ -189,110 +170,90 @@ public sealed partial class RecordSearchForm : Form
         // condition. An empty result means no extra filter.
         string result = string.Empty;
 
-        bool flag = startPickde.Checked && timeFlag.Checked;
-        if (flag)
+        if (startPickde.Checked && timeFlag.Checked)
         {
-            bool flag2 = combobox3.Text == string.Empty || combobox4.Text == string.Empty;
-            if (flag2)
+            if (combobox3.Text == string.Empty || combobox4.Text == string.Empty)
             {
                 MessageBox.Show(language.Trans("不能为空", ""));
             }
             string text = this.BuildDateCondition(1, combobox3, combobox4, startPickde, time2Picker);
-            bool flag3 = !string.IsNullOrEmpty(text);
-            if (flag3)
+            if (!string.IsNullOrEmpty(text))
             {
                 result = result + " and " + text;
             }
         }
 
-        bool flag4 = cob_Column5.Text != string.Empty;
-        if (flag4)
+        if (cob_Column5.Text != string.Empty)
         {
             string text2 = this.BuildTextCondition(2, combobox5, combobox9, cob_Column5, cob_Column4);
-            bool flag5 = !string.IsNullOrEmpty(text2);
-            if (flag5)
+            if (!string.IsNullOrEmpty(text2))
             {
                 result = result + " and " + text2;
             }
         }
 
-        bool flag6 = combobox8.Text != string.Empty;
-        if (flag6)
+        if (combobox8.Text != string.Empty)
         {
             string text3 = this.BuildTextCondition(3, combobox2, combobox6, combobox8, cob_Column2);
-            bool flag7 = !string.IsNullOrEmpty(text3);
-            if (flag7)
+            if (!string.IsNullOrEmpty(text3))
             {
                 result = result + " and " + text3;
             }
         }
 
-        bool flag8 = combobox7.Text != string.Empty;
-        if (flag8)
+        if (combobox7.Text != string.Empty)
         {
             string text4 = this.BuildTextCondition(4, combobox1, combobox0, combobox7, cob_Column3);
-            bool flag9 = !string.IsNullOrEmpty(text4);
-            if (flag9)
+            if (!string.IsNullOrEmpty(text4))
             {
                 result = result + " and " + text4;
             }
         }
 
-        bool @checked = radioButton_5.Checked;
-        if (@checked)
+        if (radioButton_5.Checked)
         {
             // The result filters are applied one after another and combine with AND.
             // OnResultRadioCheckedChanged only keeps radioButton_5 apart from the others.
             result += " and 检测结果  == 'NG' and instr(检测缺陷,'异物')>0 ";
         }
-        bool checked2 = rb_fujian.Checked;
-        if (checked2)
+        if (rb_fujian.Checked)
         {
             result += " and 复核检测 != '' and (instr(检测缺陷, '推片') > 0 or instr(检测缺陷, '折叠') > 0) ";
         }
-        bool checked3 = rb_cx_ng.Checked;
-        if (checked3)
+        if (rb_cx_ng.Checked)
         {
             result += " and 复核检测 == '' and 检测结果 == 'NG' ";
         }
-        bool checked4 = rb_aoi_ng.Checked;
-        if (checked4)
+        if (rb_aoi_ng.Checked)
         {
             result += " and 检测结果 == 'OK'";
         }
-        bool checked5 = rb_cx_ok.Checked;
-        if (checked5)
+        if (rb_cx_ok.Checked)
         {
             result += " and 复核检测 == 'OK'";
         }
 
         // Access needs date literals enclosed in '#'. Other databases take quoted strings, which
         // is why the time filters appear twice.
-        bool flag10 = DataAccess2.GetDatabaseTypeName() == "Microsoft Access";
-        if (flag10)
+        if (DataAccess2.GetDatabaseTypeName() == "Microsoft Access")
         {
-            bool checked6 = sj_qiantian.Checked;
-            if (checked6)
+            if (sj_qiantian.Checked)
             {
                 result = result + " and 检测时间 >= #" + DateTime.Now.AddDays(-2.0).ToString("yyyy-MM-dd") + "# ";
             }
-            bool checked7 = sj_today.Checked;
-            if (checked7)
+            if (sj_today.Checked)
             {
                 result = result + " and 检测时间 >= #" + DateTime.Now.ToString("yyyy-MM-dd") + "# ";
             }
-            bool checked8 = sj_yesterday.Checked;
-            if (checked8)
+            if (sj_yesterday.Checked)
             {
                 result = result + " and 检测时间 >= #" + DateTime.Now.ToString("yyyy-MM-dd HH:00") + "# ";
             }
-            bool checked9 = rb_yesterday_day2.Checked;
-            if (checked9)
+            if (rb_yesterday_day2.Checked)
             {
                 result = result + " and 检测时间 >= #" + DateTime.Now.AddDays(-1.0).ToString("yyyy-MM-dd") + "# ";
             }
-            bool checked10 = rb_nowhour2.Checked;
-            if (checked10)
+            if (rb_nowhour2.Checked)
             {
                 // This night-shift window runs from 19:00 on the previous day up to, but not
                 // including, 07:00 today. Run on day D, it selects D-1 19:00 ≤ t < D 07:00.
@@ -309,28 +270,23 @@ public sealed partial class RecordSearchForm : Form
         }
         else
         {
-            bool checked11 = sj_qiantian.Checked;
-            if (checked11)
+            if (sj_qiantian.Checked)
             {
                 result = result + " and 检测时间 >= '" + DateTime.Now.AddDays(-2.0).ToString("yyyy-MM-dd") + "' ";
             }
-            bool checked12 = sj_today.Checked;
-            if (checked12)
+            if (sj_today.Checked)
             {
                 result = result + " and 检测时间 >= '" + DateTime.Now.ToString("yyyy-MM-dd") + "' ";
             }
-            bool checked13 = sj_yesterday.Checked;
-            if (checked13)
+            if (sj_yesterday.Checked)
             {
                 result = result + " and 检测时间 >= '" + DateTime.Now.ToString("yyyy-MM-dd HH:00") + "' ";
             }
-            bool checked14 = rb_yesterday_day2.Checked;
-            if (checked14)
+            if (rb_yesterday_day2.Checked)
             {
                 result = result + " and 检测时间 >= '" + DateTime.Now.AddDays(-1.0).ToString("yyyy-MM-dd") + "' ";
             }
-            bool checked16 = rb_nowhour2.Checked;
-            if (checked16)
+            if (rb_nowhour2.Checked)
             {
                 result = string.Concat(new string[]
                 {
@@ -343,8 +299,7 @@ public sealed partial class RecordSearchForm : Form
                 });
             }
         }
-        string text5 = result;
-        return text5;
+        return result;
     }
 
 
@@ -371,8 +326,7 @@ public sealed partial class RecordSearchForm : Form
 
         // For the 检测时间 column, only a quoted literal is returned, with no column or operator.
         // Non-SQL Server remote databases get a trailing '%'.
-        bool flag2 = key == "检测时间";
-        if (flag2)
+        if (key == "检测时间")
         {
             DatabaseType databaseType = DataAccess2.GetDatabaseType();
             DatabaseType databaseType2 = databaseType;
@@ -438,8 +392,7 @@ public sealed partial class RecordSearchForm : Form
         }
         else
         {
-            bool flag2 = combox2.Text == string.Empty;
-            if (flag2)
+            if (combox2.Text == string.Empty)
             {
                 MessageBox.Show(language.Trans("时间段", "") + kase.ToString() + language.Trans("查询条件不能为空", ""));
                 result = string.Empty;
@@ -447,8 +400,7 @@ public sealed partial class RecordSearchForm : Form
             else
             {
                 DateTime value = qidate.Value;
-                bool flag3 = value.ToString() == string.Empty;
-                if (flag3)
+                if (value.ToString() == string.Empty)
                 {
                     MessageBox.Show(language.Trans("时间段", "") + kase.ToString() + language.Trans("时间不能为空", ""));
                     result = string.Empty;
@@ -456,8 +408,7 @@ public sealed partial class RecordSearchForm : Form
                 else
                 {
                     value = zhidate.Value;
-                    bool flag4 = value.ToString() == string.Empty && combox2.SelectedIndex == 2;
-                    if (flag4)
+                    if (value.ToString() == string.Empty && combox2.SelectedIndex == 2)
                     {
                         MessageBox.Show(language.Trans("时间段", "") + kase.ToString() + language.Trans("时间不能为空", ""));
                         result = string.Empty;
@@ -522,8 +473,7 @@ public sealed partial class RecordSearchForm : Form
         // radioButton_5 sits in a different GroupBox from the rb_* buttons, so WinForms does not
         // make them mutually exclusive. This handler clears the other side by hand.
         RadioButton radioButton = (RadioButton)sender;
-        bool flag = radioButton == this.radioButton_5 && radioButton.Checked;
-        if (flag)
+        if (radioButton == this.radioButton_5 && radioButton.Checked)
         {
             this.rb_cx_ok.Checked = false;
             this.rb_cx_ng.Checked = false;
@@ -532,8 +482,7 @@ public sealed partial class RecordSearchForm : Form
         }
         else
         {
-            bool flag2 = this.rb_cx_ok.Checked || this.rb_cx_ng.Checked || this.rb_aoi_ng.Checked || this.rb_fujian.Checked;
-            if (flag2)
+            if (this.rb_cx_ok.Checked || this.rb_cx_ng.Checked || this.rb_aoi_ng.Checked || this.rb_fujian.Checked)
             {
                 this.radioButton_5.Checked = false;
             }
@@ -584,8 +533,7 @@ public sealed partial class RecordSearchForm : Form
             string text = this.language.Trans(columnName, "");
             // Column names ending in 日期 are offered only in the date-range field list. All other
             // columns go to the three text filter rows.
-            bool flag = columnName.EndsWith("日期", StringComparison.OrdinalIgnoreCase);
-            if (flag)
+            if (columnName.EndsWith("日期", StringComparison.OrdinalIgnoreCase))
             {
                 combobox3.Items.Add(text);
             }
@@ -648,20 +596,17 @@ public sealed partial class RecordSearchForm : Form
     private void PersistSelections(int kase)
     {
         Alvimex.Comm.IniFile iniFile = AppRuntime.GetConfig();
-        bool flag = kase == 1;
-        if (flag)
+        if (kase == 1)
         {
             // The ini keys are designer Names. "combobox7" is combobox3's Name and "combobox8" is
             // combobox5's Name. Renaming a control in the designer orphans its saved value.
-            bool flag2 = !string.IsNullOrEmpty(iniFile.Read("Option", "combobox7", string.Empty));
-            if (flag2)
+            if (!string.IsNullOrEmpty(iniFile.Read("Option", "combobox7", string.Empty)))
             {
                 string text = iniFile.Read("Option", "combobox7", string.Empty);
                 // The guard allows an index equal to Items.Count. That index throws inside the
                 // try, and the catch falls back to 0. A saved "-1" passes the guard and clears the
                 // selection.
-                bool flag3 = this.combobox3.Items.Count > 0 && this.combobox3.Items.Count >= Convert.ToInt32(text);
-                if (flag3)
+                if (this.combobox3.Items.Count > 0 && this.combobox3.Items.Count >= Convert.ToInt32(text))
                 {
                     try
                     {
@@ -673,12 +618,10 @@ public sealed partial class RecordSearchForm : Form
                     }
                 }
             }
-            bool flag4 = !string.IsNullOrEmpty(iniFile.Read("Option", "combobox8", string.Empty));
-            if (flag4)
+            if (!string.IsNullOrEmpty(iniFile.Read("Option", "combobox8", string.Empty)))
             {
                 string text2 = iniFile.Read("Option", "combobox8", string.Empty);
-                bool flag5 = this.combobox5.Items.Count > 0 && this.combobox5.Items.Count >= Convert.ToInt32(text2);
-                if (flag5)
+                if (this.combobox5.Items.Count > 0 && this.combobox5.Items.Count >= Convert.ToInt32(text2))
                 {
                     try
                     {
@@ -690,12 +633,10 @@ public sealed partial class RecordSearchForm : Form
                     }
                 }
             }
-            bool flag6 = !string.IsNullOrEmpty(iniFile.Read("Option", "combobox6", string.Empty));
-            if (flag6)
+            if (!string.IsNullOrEmpty(iniFile.Read("Option", "combobox6", string.Empty)))
             {
                 string text3 = iniFile.Read("Option", "combobox6", string.Empty);
-                bool flag7 = this.combobox2.Items.Count > 0 && this.combobox2.Items.Count >= Convert.ToInt32(text3);
-                if (flag7)
+                if (this.combobox2.Items.Count > 0 && this.combobox2.Items.Count >= Convert.ToInt32(text3))
                 {
                     try
                     {
@@ -707,12 +648,10 @@ public sealed partial class RecordSearchForm : Form
                     }
                 }
             }
-            bool flag8 = !string.IsNullOrEmpty(iniFile.Read("Option", "combobox0", string.Empty));
-            if (flag8)
+            if (!string.IsNullOrEmpty(iniFile.Read("Option", "combobox0", string.Empty)))
             {
                 string text4 = iniFile.Read("Option", "combobox0", string.Empty);
-                bool flag9 = this.combobox1.Items.Count > 0 && this.combobox1.Items.Count >= Convert.ToInt32(text4);
-                if (flag9)
+                if (this.combobox1.Items.Count > 0 && this.combobox1.Items.Count >= Convert.ToInt32(text4))
                 {
                     try
                     {
@@ -724,12 +663,10 @@ public sealed partial class RecordSearchForm : Form
                     }
                 }
             }
-            bool flag10 = !string.IsNullOrEmpty(iniFile.Read("Option", "combobox4", string.Empty));
-            if (flag10)
+            if (!string.IsNullOrEmpty(iniFile.Read("Option", "combobox4", string.Empty)))
             {
                 string text5 = iniFile.Read("Option", "combobox4", string.Empty);
-                bool flag11 = this.combobox4.Items.Count > 0 && this.combobox4.Items.Count >= Convert.ToInt32(text5);
-                if (flag11)
+                if (this.combobox4.Items.Count > 0 && this.combobox4.Items.Count >= Convert.ToInt32(text5))
                 {
                     try
                     {
@@ -741,12 +678,10 @@ public sealed partial class RecordSearchForm : Form
                     }
                 }
             }
-            bool flag12 = !string.IsNullOrEmpty(iniFile.Read("Option", "combobox9", string.Empty));
-            if (flag12)
+            if (!string.IsNullOrEmpty(iniFile.Read("Option", "combobox9", string.Empty)))
             {
                 string text6 = iniFile.Read("Option", "combobox9", string.Empty);
-                bool flag13 = this.combobox9.Items.Count > 0 && this.combobox9.Items.Count >= Convert.ToInt32(text6);
-                if (flag13)
+                if (this.combobox9.Items.Count > 0 && this.combobox9.Items.Count >= Convert.ToInt32(text6))
                 {
                     try
                     {
@@ -758,12 +693,10 @@ public sealed partial class RecordSearchForm : Form
                     }
                 }
             }
-            bool flag14 = !string.IsNullOrEmpty(iniFile.Read("Option", "combobox2", string.Empty));
-            if (flag14)
+            if (!string.IsNullOrEmpty(iniFile.Read("Option", "combobox2", string.Empty)))
             {
                 string text7 = iniFile.Read("Option", "combobox2", string.Empty);
-                bool flag15 = this.combobox6.Items.Count > 0 && this.combobox6.Items.Count >= Convert.ToInt32(text7);
-                if (flag15)
+                if (this.combobox6.Items.Count > 0 && this.combobox6.Items.Count >= Convert.ToInt32(text7))
                 {
                     try
                     {
@@ -775,12 +708,10 @@ public sealed partial class RecordSearchForm : Form
                     }
                 }
             }
-            bool flag16 = !string.IsNullOrEmpty(iniFile.Read("Option", "combobox0", string.Empty));
-            if (flag16)
+            if (!string.IsNullOrEmpty(iniFile.Read("Option", "combobox0", string.Empty)))
             {
                 string text8 = iniFile.Read("Option", "combobox0", string.Empty);
-                bool flag17 = this.combobox0.Items.Count > 0 && this.combobox0.Items.Count >= Convert.ToInt32(text8);
-                if (flag17)
+                if (this.combobox0.Items.Count > 0 && this.combobox0.Items.Count >= Convert.ToInt32(text8))
                 {
                     try
                     {
@@ -794,8 +725,7 @@ public sealed partial class RecordSearchForm : Form
             }
             return;
         }
-        bool flag18 = kase == 2;
-        if (flag18)
+        if (kase == 2)
         {
             // Saving is keyed by each control's Name, so the keys written here must match the ones
             // read in the restore branch above.
@@ -864,8 +794,7 @@ public sealed partial class RecordSearchForm : Form
         // they are.
         foreach (Control control in this.panel1.Controls)
         {
-            bool flag = control is ComboBox;
-            if (flag)
+            if (control is ComboBox)
             {
                 ComboBox comboBox = control as ComboBox;
                 comboBox.SelectedIndex = -1;
@@ -873,8 +802,7 @@ public sealed partial class RecordSearchForm : Form
             }
             else
             {
-                bool flag2 = control is DateTimePicker;
-                if (flag2)
+                if (control is DateTimePicker)
                 {
                     DateTimePicker dateTimePicker = control as DateTimePicker;
                     dateTimePicker.Value = DateTime.Now;
@@ -919,15 +847,13 @@ public sealed partial class RecordSearchForm : Form
 
     private void OnAddToSuspectClick(object sender, EventArgs e)
     {
-        bool flag = this.ResultGrid.SelectedRows.Count < 1;
-        if (flag)
+        if (this.ResultGrid.SelectedRows.Count < 1)
         {
             MessageBox.Show(language.Trans("产线数据未选中", ""));
         }
         else
         {
-            bool flag2 = MessageBox.Show(language.Trans("你确定加入疑似不良区?", ""), "确认操作", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
-            if (flag2)
+            if (MessageBox.Show(language.Trans("你确定加入疑似不良区?", ""), "确认操作", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
                 int num = 0;
                 // The current row's check cell is set first, so the focused row is always included
@@ -936,8 +862,7 @@ public sealed partial class RecordSearchForm : Form
                 for (int i = 0; i < this.ResultGrid.Rows.Count; i++)
                 {
                     // A row counts as ticked when its first cell formats as "1".
-                    bool flag3 = this.ResultGrid.Rows[i].Cells[0].FormattedValue.ToString() == "1";
-                    if (flag3)
+                    if (this.ResultGrid.Rows[i].Cells[0].FormattedValue.ToString() == "1")
                     {
                         // Cells[1] is stored as partCode, and its quotes are doubled. A null cell
                         // inserts an empty string.
@@ -946,8 +871,7 @@ public sealed partial class RecordSearchForm : Form
                         num++;
                     }
                 }
-                bool flag4 = num > 0;
-                if (flag4)
+                if (num > 0)
                 {
                     MessageBox.Show("加入到疑似不良区成功");
                     // The search runs again so that the grid reflects the change.
@@ -960,15 +884,13 @@ public sealed partial class RecordSearchForm : Form
 
     private void OnClearTraceHistoryClick(object sender, EventArgs e)
     {
-        bool flag = this.ResultGrid.SelectedRows.Count < 1;
-        if (flag)
+        if (this.ResultGrid.SelectedRows.Count < 1)
         {
             MessageBox.Show(language.Trans("产线数据未选中", ""));
         }
         else
         {
-            bool flag2 = MessageBox.Show(language.Trans("你确定将追溯历史标志给抹掉?", ""), "确认操作", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
-            if (flag2)
+            if (MessageBox.Show(language.Trans("你确定将追溯历史标志给抹掉?", ""), "确认操作", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
                 int num = 0;
                 this.ResultGrid.CurrentRow.Cells["Column1"].Value = "1";
@@ -978,23 +900,20 @@ public sealed partial class RecordSearchForm : Form
                     // Cells[1] must be non-null for every row, ticked or not, because ToString is
                     // called before the tick check.
                     string text = this.ResultGrid.Rows[num2].Cells[1].Value.ToString();
-                    bool flag3 = this.ResultGrid.Rows[num2].Cells[0].FormattedValue.ToString() == "1";
-                    if (flag3)
+                    if (this.ResultGrid.Rows[num2].Cells[0].FormattedValue.ToString() == "1")
                     {
                         // The query here only has to succeed. Deletion happens whenever no
                         // MyErrTable comes back, whether or not rows were found.
                         string sql = "select * from DCFlys.BarCodeResult where 检测时间>'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "' and 产品二维码 like '%" + text.Replace("'", "''") + "%'";
                         DataSet dataSet = DataAccess2.ExecuteQuery(sql);
-                        bool flag4 = !dataSet.Tables.Contains("MyErrTable");
-                        if (flag4)
+                        if (!dataSet.Tables.Contains("MyErrTable"))
                         {
                             num++;
                             // The picture folder is nested by code prefix. Code "ABCDEFGH12" gives
                             // PicturePath + "ABCD\ABCDEF\ABCDEFGH\". Codes shorter than 8
                             // characters throw in Substring.
                             string path = this.appOption.PicturePath + text.Substring(0, 4) + "\\" + text.Substring(0, 6) + "\\" + text.Substring(0, 8) + "\\";
-                            bool flag5 = !Directory.Exists(path);
-                            if (flag5)
+                            if (!Directory.Exists(path))
                             {
                                 Directory.CreateDirectory(path);
                             }
@@ -1009,8 +928,7 @@ public sealed partial class RecordSearchForm : Form
                     }
                     num2++;
                 }
-                bool flag6 = num > 0;
-                if (flag6)
+                if (num > 0)
                 {
                     MessageBox.Show(language.Trans("操作完成", ""));
                     this.OnSearchClick(null, null);
@@ -1037,27 +955,23 @@ public sealed partial class RecordSearchForm : Form
         // When the selected text is not in fieldNames, key is null and the filter becomes
         // "DictCode=''".
         DataRow[] array = dataSet.Tables[0].Select("DictCode='" + key + "'");
-        bool flag = array.Length == 0;
-        if (flag)
+        if (array.Length == 0)
         {
             // These comparisons use the designer Name, not the field name. combobox5 is named
             // "combobox8" and fills cob_Column5. combobox2 is named "combobox6" and fills
             // combobox8. combobox1 is named "combobox0" and fills combobox7.
-            bool flag2 = comboBox.Name == "combobox8";
-            if (flag2)
+            if (comboBox.Name == "combobox8")
             {
                 this.cob_Column5.DataSource = null;
                 this.cob_Column5.Text = string.Empty;
             }
-            bool flag3 = comboBox.Name == "combobox6";
-            if (flag3)
+            if (comboBox.Name == "combobox6")
             {
                 this.combobox8.DataSource = null;
                 this.combobox8.Text = string.Empty;
             }
 
-            bool flag5 = comboBox.Name == "combobox0";
-            if (flag5)
+            if (comboBox.Name == "combobox0")
             {
                 this.combobox7.DataSource = null;
                 this.combobox7.Text = string.Empty;
@@ -1065,13 +979,11 @@ public sealed partial class RecordSearchForm : Form
         }
         else
         {
-            bool flag4 = array.Length != 0;
-            if (flag4)
+            if (array.Length != 0)
             {
                 text2 = array[0]["DictName"].ToString();
             }
-            bool flag5 = text2 != string.Empty;
-            if (flag5)
+            if (text2 != string.Empty)
             {
                 text3 = text2.Substring(0, text2.IndexOf('#'));
                 text4 = text2.Substring(text2.IndexOf('#') + 1);
@@ -1130,32 +1042,28 @@ public sealed partial class RecordSearchForm : Form
                     });
                 }
                 DataSet dataSet2 = DataAccess2.ExecuteQuery(text);
-                bool flag6 = !dataSet2.Tables.Contains("MyErrTable") && dataSet2.Tables[0].Rows.Count > 0;
-                if (flag6)
+                if (!dataSet2.Tables.Contains("MyErrTable") && dataSet2.Tables[0].Rows.Count > 0)
                 {
                     string[] array2 = new string[dataSet2.Tables[0].Rows.Count];
                     for (int i = 0; i < dataSet2.Tables[0].Rows.Count; i++)
                     {
                         array2[i] = dataSet2.Tables[0].Rows[i][0].ToString();
                     }
-                    bool flag7 = comboBox.Name == "combobox8";
-                    if (flag7)
+                    if (comboBox.Name == "combobox8")
                     {
                         this.cob_Column5.DataSource = array2;
                         this.cob_Column5.MaxDropDownItems = 10;
                         this.cob_Column5.IntegralHeight = false;
                         this.cob_Column5.Text = string.Empty;
                     }
-                    bool flag8 = comboBox.Name == "combobox6";
-                    if (flag8)
+                    if (comboBox.Name == "combobox6")
                     {
                         this.combobox8.DataSource = array2;
                         this.combobox8.MaxDropDownItems = 10;
                         this.combobox8.IntegralHeight = false;
                         this.combobox8.Text = string.Empty;
                     }
-                    bool flag9 = comboBox.Name == "combobox0";
-                    if (flag9)
+                    if (comboBox.Name == "combobox0")
                     {
                         this.combobox7.DataSource = array2;
                         this.combobox7.MaxDropDownItems = 10;
@@ -1205,8 +1113,7 @@ public sealed partial class RecordSearchForm : Form
     {
         try
         {
-            bool flag = this.ResultGrid.Columns?.Count > 0;
-            if (flag)
+            if (this.ResultGrid.Columns?.Count > 0)
             {
                 foreach (DataGridViewColumn dataGridViewColumn in this.ResultGrid.Columns)
                 {

@@ -267,7 +267,6 @@ public sealed class SqlDialect : SqlDialect2
                 }
         }
 
-        string result = definition;
-        return result;
+        return definition;
     }
 }

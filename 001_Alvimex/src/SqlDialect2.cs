@@ -38,8 +38,7 @@ public abstract class SqlDialect2 : ISqlBuilder
     public virtual string BuildAliasSql(string name, string suffix)
     {
         name += suffix;
-        string result = (name.IndexOf('.') >= 0) ? name : this.QuoteIdentifier(name);
-        return result;
+        return (name.IndexOf('.') >= 0) ? name : this.QuoteIdentifier(name);
     }
     public virtual string QuoteIdentifier(string name)
     {
@@ -76,14 +75,12 @@ public abstract class SqlDialect2 : ISqlBuilder
         foreach (string typeName in typeNames)
         {
             type = Type.GetType(typeName);
-            bool flag = type != null;
-            if (flag)
+            if (type != null)
             {
                 break;
             }
         }
-        bool flag2 = type == null;
-        if (flag2)
+        if (type == null)
         {
             throw new ArgumentException(IntegrityChecker.auu(1244152965) + base.GetType().Name + IntegrityChecker.auu(1244153007));
         }

@@ -13,14 +13,12 @@ public static class StringMatchExtensions
     public static IEnumerable<Match> MatchAll(this string input, string pattern)
     {
         IEnumerable<Match> result = new Match[0];
-        var flag = !string.IsNullOrEmpty(input) && !string.IsNullOrEmpty(pattern);
-        if (flag)
+        if (!string.IsNullOrEmpty(input) && !string.IsNullOrEmpty(pattern))
         {
             // The matches are cast lazily, so an invalid pattern still throws here, but it throws
             // only when the pattern is non-empty.
             result = Regex.Matches(input, pattern).Cast<Match>();
         }
-        var result2 = result;
-        return result2;
+        return result;
     }
 }

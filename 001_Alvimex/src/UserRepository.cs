@@ -13,8 +13,7 @@ public sealed class UserRepository : DataDB<UserEntity>
     public UserEntity FindByCredentials(string userName, string password)
     {
         UserEntity userEntity = null;
-        bool flag = !string.IsNullOrWhiteSpace(userName) && !string.IsNullOrWhiteSpace(password);
-        if (flag)
+        if (!string.IsNullOrWhiteSpace(userName) && !string.IsNullOrWhiteSpace(password))
         {
             userEntity = base.Get((UserEntity m) => m.UserName == userName && m.Password == password);
         }

@@ -12,7 +12,6 @@ public sealed class WhiteListDB : DataDB<WhiteListEntity>
     /// </summary>
     public WhiteListEntity GetByKey(string qrCode)
     {
-        var result = this.Get(x => x.Field2 == qrCode);
-        return result;
+        return this.Get(x => x.Field2 == qrCode);
     }
 }

@@ -95,14 +95,12 @@ namespace Alvimex.Devices
 
         public override ActionResult Connect()
         {
-            ActionResult result = Login();
-            return result;
+            return Login();
         }
 
         public override ActionResult Disconnect()
         {
-            ActionResult result = Logout();
-            return result;
+            return Logout();
         }
 
         /// <summary>

@@ -112,8 +112,7 @@ using System.Windows.Forms;
 
         public override ActionResult Connect()
         {
-            var res = Login();
-            return res;
+            return Login();
         }
 
         public override ActionResult Disconnect()

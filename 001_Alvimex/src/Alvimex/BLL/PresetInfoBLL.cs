@@ -44,14 +44,12 @@ namespace Alvimex.BLL
         {
             // Returns 0 when the table is empty, because the scalar null maps to the int default.
             // The id is converted to int so "10" sorts above "9".
-            int result = dapperContext.ExecuteScalar<int>("select max(convert(int,id)) from " + tableName);
-            return result;
+            return dapperContext.ExecuteScalar<int>("select max(convert(int,id)) from " + tableName);
         }
 
         public List<PresetInfoEntity> GetList()
         {
-            List<PresetInfoEntity> result = dapperContext.Fetch<PresetInfoEntity>("select * from " + tableName);
-            return result;
+            return dapperContext.Fetch<PresetInfoEntity>("select * from " + tableName);
         }
 
         public int Save(PresetInfoEntity model, string keyName, object keyValue, bool autoIncrement = false)
@@ -95,8 +93,7 @@ namespace Alvimex.BLL
 
         public object Insert(PresetInfoEntity model, bool autoIncrement = false)
         {
-            object ret = dapperContext.Insert(tableName, "id", autoIncrement, model);
-            return ret;
+            return dapperContext.Insert(tableName, "id", autoIncrement, model);
         }
 
         public int Delete(int keyValue)
@@ -108,8 +105,7 @@ namespace Alvimex.BLL
             {
                 sql += string.Format(" where ID={0}", keyValue);
             }
-            int ret = dapperContext.Execute(sql);
-            return ret;
+            return dapperContext.Execute(sql);
         }
 
         public bool IsCashCustomer(string custName)
@@ -118,8 +114,7 @@ namespace Alvimex.BLL
             string sql = "select count(1) from tb_presetinfo"
                 + " where field2 = @0 and presetkind = " +
                 (int)PresetType.现金客户;
-            bool ret = dapperContext.ExecuteScalar<int>(sql, custName) > 0;
-            return ret;
+            return dapperContext.ExecuteScalar<int>(sql, custName) > 0;
         }
 
         public CustInfoEntity GetCustInfoByName(string custName)
@@ -158,8 +153,7 @@ namespace Alvimex.BLL
             // field12 = '1' marks a locked record, and the card id is matched against vehicleId1.
             string sql = "select count(1) from tb_presetcar"
                 + " where vehicleId1 = @0 and field12 = '1'";
-            bool ret = dapperContext.ExecuteScalar<int>(sql, cardId) > 0;
-            return ret;
+            return dapperContext.ExecuteScalar<int>(sql, cardId) > 0;
         }
         //sql使用参数化查询
         public PresetInfoEntity GetModelByGateId(string gateId,
@@ -191,8 +185,7 @@ namespace Alvimex.BLL
         public int ResetTareWeight(string carNumber, decimal tareWeight)
         {
             string sql = "update tb_carbase set tareweight=@0 where carnumber=@1";
-            int ret = dapperContext.Execute(sql, tareWeight, carNumber);
-            return ret;
+            return dapperContext.Execute(sql, tareWeight, carNumber);
         }
 
         public int ResetAxleWeight(string carNumber, string axle)
@@ -323,8 +316,7 @@ values(@0,@1,@2)", carNumber, carNumber, weight);
             // the car number are bound.
             var sql = $"update {tableName} set field13 = @0 where field1 = @1";
             int ret = dapperContext.Execute(sql, status, carNumber);
-            bool flag = ret > 0;
-            return flag;
+            return ret > 0;
         }
 
         public PresetInfo6Entity GetVehicleType(string vehicleType)

@@ -34,8 +34,7 @@ namespace Alvimex.Db
             // Every row is loaded and serialized at once. An empty table gives an empty JSON
             // array.
             List<T> list = GetList();
-            string res = JsonExt.SerializeObject(list);
-            return res;
+            return JsonExt.SerializeObject(list);
         }
     }
 }

@@ -304,8 +304,7 @@ namespace Alvimex.Db {
         }
 
         public List<TextPair> GetTables() {
-            var list = dapperContext.GetTables(dbSet.GetDbName());
-            return list;
+            return dapperContext.GetTables(dbSet.GetDbName());
         }
 
         /// <summary>
@@ -554,8 +553,7 @@ namespace Alvimex.Db {
         /// </summary>
         /// <returns></returns>
         public List<T> GetList() {
-            var list = dapperContext.Fetch<T>($"SELECT * FROM {TableOrView}");
-            return list;
+            return dapperContext.Fetch<T>($"SELECT * FROM {TableOrView}");
         }
 
         /// <summary>
@@ -565,8 +563,7 @@ namespace Alvimex.Db {
         /// <returns>指定对象</returns>
         public List<T> GetList(Expression<Func<T, bool>> whereExp) {
             var sql = new QueryBuilder<T>(sqlAdapter).From(TableOrView).Where(whereExp).Build();
-            var list = dapperContext.Fetch<T>(sql);
-            return list;
+            return dapperContext.Fetch<T>(sql);
         }
 
         /// <summary>
@@ -577,8 +574,7 @@ namespace Alvimex.Db {
         /// <returns>指定对象</returns>
         public List<T> GetList(Expression<Func<T, bool>> whereExp, Dictionary<OrderKey, LambdaExpression> orderExp) {
             var sql = new QueryBuilder<T>(sqlAdapter).From(TableOrView).Where(whereExp).OrderBy(orderExp).Build();
-            var list = dapperContext.Fetch<T>(sql);
-            return list;
+            return dapperContext.Fetch<T>(sql);
         }
 
         /// <summary>
@@ -588,8 +584,7 @@ namespace Alvimex.Db {
         /// <param name="args"></param>
         /// <returns></returns>
         public List<T> GetList(string sql, params object[] args) {
-            var list = dapperContext.Fetch<T>(sql, args);
-            return list;
+            return dapperContext.Fetch<T>(sql, args);
         }
 
         /// <summary>

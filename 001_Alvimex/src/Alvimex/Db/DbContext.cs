@@ -451,8 +451,7 @@ namespace Alvimex.Db
                 else
                 {
                     string strSql = _sqlAdapter.BuildInsertColumnsSql(dbName, dbPath);
-                    bool res = ExecuteSql(strSql);
-                    return res;
+                    return ExecuteSql(strSql);
                 }
             }
             catch (Exception ex)
@@ -597,8 +596,7 @@ namespace Alvimex.Db
                 {
                     // This branch creates dstTable from srcTable's column list only; no rows are
                     // copied.
-                    var res = CopyTableBySqlite(srcTable, dstTable);
-                    return res;
+                    return CopyTableBySqlite(srcTable, dstTable);
                 }
                 string strSql = _sqlAdapter.BuildJoinSql(srcTable, dstTable);
                 return ExecuteSql(strSql);
@@ -636,8 +634,7 @@ namespace Alvimex.Db
         public bool DropView(string viewName)
         {
             var sql = _sqlAdapter.BuildQuoteName(viewName);
-            var res = ExecuteSql(sql);
-            return res;
+            return ExecuteSql(sql);
         }
 
         #endregion 视图操作;
@@ -814,8 +811,7 @@ namespace Alvimex.Db
                 {
                     // On the SqlDialect branch the column is removed by rebuilding the table
                     // without it.
-                    var result = AlterColumnBySqlite(tableName, new ColumnMapping { Name = columnName, Description = columnName }, true);
-                    return result;
+                    return AlterColumnBySqlite(tableName, new ColumnMapping { Name = columnName, Description = columnName }, true);
                 }
                 string sql = _sqlAdapter.BuildDropColumnSql(tableName, columnName);
                 return ExecuteSql(sql);
@@ -840,8 +836,7 @@ namespace Alvimex.Db
                 bool tag = _sqlAdapter is SqlDialect;
                 if (tag)
                 {
-                    var result = AlterColumnBySqlite(tableName, column, false);
-                    return result;
+                    return AlterColumnBySqlite(tableName, column, false);
                 }
                 string sql = _sqlAdapter.BuildAlterColumnSql(tableName, column);
                 return ExecuteSql(sql);
@@ -1107,8 +1102,7 @@ namespace Alvimex.Db
 
         public int Execute(QueryBuilder2 sql)
         {
-            int ret = this.Execute(sql.GetSql(), sql.GetArguments());
-            return ret;
+            return this.Execute(sql.GetSql(), sql.GetArguments());
         }
 
         /// <summary>
@@ -1296,8 +1290,7 @@ namespace Alvimex.Db
             {
                 parameters.Add(kvp.Key, kvp.Value);
             }
-            var ret = ExecuteBySql(sql, parameters);
-            return ret;
+            return ExecuteBySql(sql, parameters);
         }
 
         /// <summary>
@@ -1315,8 +1308,7 @@ namespace Alvimex.Db
 
             var pd = EntityMap.GetForType(poco.GetType());
             // An unmapped type gets a null key name and no auto-increment.
-            int ret = ExecuteInsert(tableName, pd?.Table.PkName, pd != null && pd.Table.AutoIncrement, poco);
-            return ret;
+            return ExecuteInsert(tableName, pd?.Table.PkName, pd != null && pd.Table.AutoIncrement, poco);
         }
 
         /// <summary>
@@ -1346,8 +1338,7 @@ namespace Alvimex.Db
             // property it does not, unless the mapping says so.
             var autoIncrement = (data == null || data.Table.AutoIncrement || type.Name.Contains("AnonType") &&
                 !type.GetProperties().Any(p => p.Name.Equals(pkName, StringComparison.OrdinalIgnoreCase)));
-            int ret = ExecuteInsert(tableName, pkName, autoIncrement, poco);
-            return ret;
+            return ExecuteInsert(tableName, pkName, autoIncrement, poco);
         }
 
         /// <summary>
@@ -1368,8 +1359,7 @@ namespace Alvimex.Db
             if (poco == null)
                 throw new ArgumentNullException("POCO");
 
-            int ret = ExecuteInsert(tableName, pkName, autoIncrement, poco);
-            return ret;
+            return ExecuteInsert(tableName, pkName, autoIncrement, poco);
         }
 
         /// <summary>
@@ -1382,8 +1372,7 @@ namespace Alvimex.Db
                 throw new ArgumentNullException("POCO");
 
             var pd = EntityMap.GetForType(poco.GetType());
-            int ret = ExecuteInsert(pd.Table.TableName, pd.Table.PkName, pd.Table.AutoIncrement, poco);
-            return ret;
+            return ExecuteInsert(pd.Table.TableName, pd.Table.PkName, pd.Table.AutoIncrement, poco);
         }
 
         /// <summary>
@@ -1437,13 +1426,11 @@ namespace Alvimex.Db
                 string sql = this.InsertSql<T>(tableName);
                 if (dbTransaction != null)
                 {
-                    int res = dbTransaction.Connection.Execute(sql, entitys, dbTransaction);
-                    return res;
+                    return dbTransaction.Connection.Execute(sql, entitys, dbTransaction);
                 }
                 using (var conn = dbConnection)
                 {
-                    int ret = conn.Execute(sql, entitys);
-                    return ret;
+                    return conn.Execute(sql, entitys);
                 }
             }
             catch (Exception ex)
@@ -1489,8 +1476,7 @@ namespace Alvimex.Db
             {
                 parameters.Add(kvp.Key, kvp.Value);
             }
-            var ret = ExecuteBySql(sql, parameters);
-            return ret;
+            return ExecuteBySql(sql, parameters);
         }
 
         /// <summary>
@@ -1562,8 +1548,7 @@ namespace Alvimex.Db
                 }
                 else
                 {
-                    var ret = dbTransaction.Connection.Execute(sql, parameters, dbTransaction);
-                    return ret;
+                    return dbTransaction.Connection.Execute(sql, parameters, dbTransaction);
                 }
             }
             catch (Exception ex)
@@ -1583,8 +1568,7 @@ namespace Alvimex.Db
             if (string.IsNullOrEmpty(sql))
                 throw new ArgumentNullException("更新语句");
 
-            var ret = this.Execute(sql, args);
-            return ret;
+            return this.Execute(sql, args);
         }
 
         /// <summary>
@@ -1602,8 +1586,7 @@ namespace Alvimex.Db
                 temp = $"UPDATE {pd.Table.TableName} {sql.GetSql()}";
             }
 
-            int ret = this.Update<T>(temp, sql.GetArguments());
-            return ret;
+            return this.Update<T>(temp, sql.GetArguments());
         }
 
         /// <summary>
@@ -1623,8 +1606,7 @@ namespace Alvimex.Db
                 {
                     using (var conn = dbConnection)
                     {
-                        int res = conn.Execute(sql, parameters);
-                        return res;
+                        return conn.Execute(sql, parameters);
                     }
                 }
                 else
@@ -1652,13 +1634,11 @@ namespace Alvimex.Db
                 string sql = this.DeleteSql<T>(tableName);
                 if (dbTransaction != null)
                 {
-                    int res = dbTransaction.Connection.Execute(sql, entitys, dbTransaction);
-                    return res;
+                    return dbTransaction.Connection.Execute(sql, entitys, dbTransaction);
                 }
                 using (var conn = dbConnection)
                 {
-                    int ret = conn.Execute(sql, entitys);
-                    return ret;
+                    return conn.Execute(sql, entitys);
                 }
             }
             catch (Exception ex)
@@ -1674,8 +1654,7 @@ namespace Alvimex.Db
             var pd = this.GetPoco(typeof(T));
             // @0 binds to keyValue through GetParams.
             var sql = $"DELETE FROM {pd.Table.TableName} WHERE {pd.Table.PkName}=@0";
-            int ret = this.Execute(sql, keyValue);
-            return ret;
+            return this.Execute(sql, keyValue);
         }
 
         /// <summary>
@@ -1694,8 +1673,7 @@ namespace Alvimex.Db
             // The text gets "DELETE FROM <table>" in front once TrimLeadingKeyword has processed
             // it.
             var command = $"DELETE FROM {pd.Table.TableName} {sqlstr}";
-            int ret = this.Execute(command, args);
-            return ret;
+            return this.Execute(command, args);
         }
 
         /// <summary>
@@ -1705,20 +1683,17 @@ namespace Alvimex.Db
         /// <returns>被影响的行数</returns>
         public int Delete<T>(QueryBuilder2 sql) where T : class
         {
-            int ret = this.Delete<T>(sql.GetSql(), sql.GetArguments());
-            return ret;
+            return this.Delete<T>(sql.GetSql(), sql.GetArguments());
         }
 
         public T FirstOrDefault<T>(string sql, params object[] args)
         {
-            T result = Query<T>(sql, args).FirstOrDefault();
-            return result;
+            return Query<T>(sql, args).FirstOrDefault();
         }
 
         public T FirstOrDefault<T>(QueryBuilder2 sql)
         {
-            T result = Query<T>(sql).FirstOrDefault();
-            return result;
+            return Query<T>(sql).FirstOrDefault();
         }
 
         public IEnumerable<T> Query<T>(string sql, params object[] args)
@@ -1733,13 +1708,11 @@ namespace Alvimex.Db
                     if (args != null && args.Length > 0)
                     {
                         var parameters = GetParams(sql, args);
-                        var result = conn.Query<T>(sql, parameters);
-                        return result;
+                        return conn.Query<T>(sql, parameters);
                     }
                     else
                     {
-                        var result = conn.Query<T>(sql);
-                        return result;
+                        return conn.Query<T>(sql);
                     }
                 }
             }
@@ -1854,8 +1827,7 @@ namespace Alvimex.Db
 
         public IEnumerable<T> Query<T>(QueryBuilder2 sql)
         {
-            var result = Query<T>(sql.GetSql(), sql.GetArguments());
-            return result;
+            return Query<T>(sql.GetSql(), sql.GetArguments());
         }
 
         /// <summary>
@@ -1876,8 +1848,7 @@ namespace Alvimex.Db
         /// <returns>IEnumerable对象</returns>
         public List<T> Fetch<T>(QueryBuilder2 sql)
         {
-            var result = this.Fetch<T>(sql.GetSql(), sql.GetArguments());
-            return result;
+            return this.Fetch<T>(sql.GetSql(), sql.GetArguments());
         }
 
         /// <summary>
@@ -1889,8 +1860,7 @@ namespace Alvimex.Db
         /// <returns>IEnumerable对象</returns>
         public PagedResult<T> Page<T>(long page, long itemsPerPage, QueryBuilder2 sql) where T : new()
         {
-            var result = Page<T>(page, itemsPerPage, sql.GetSql(), sql.GetArguments());
-            return result;
+            return Page<T>(page, itemsPerPage, sql.GetSql(), sql.GetArguments());
         }
 
         /// <summary>
@@ -1908,8 +1878,7 @@ namespace Alvimex.Db
             BuildPageQueries<T>((page - 1) * itemsPerPage, itemsPerPage, sql, ref args, out var sqlCount, out var sqlPage);
             // The count and page queries get the same args array, after BuildPagingSql may have
             // replaced it.
-            PagedResult<T> result = Page<T>(page, itemsPerPage, sqlCount, args, sqlPage, args);
-            return result;
+            return Page<T>(page, itemsPerPage, sqlCount, args, sqlPage, args);
         }
 
         /// <summary>
@@ -1919,8 +1888,7 @@ namespace Alvimex.Db
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(QueryBuilder2 sql)
         {
-            var result = GetDataTable(sql.GetSql(), sql.GetArguments());
-            return result;
+            return GetDataTable(sql.GetSql(), sql.GetArguments());
         }
 
         /// <summary>
@@ -2167,8 +2135,7 @@ namespace Alvimex.Db
                 {
                     var n1 = _sqlAdapter.QuoteIdentifier(p.Name);
                     var n2 = uprefix + p.Name;
-                    var str = n1 + "=" + n2;
-                    return str;
+                    return n1 + "=" + n2;
                 }));
                 return $"UPDATE {tableName} SET {setsql} WHERE {_sqlAdapter.QuoteIdentifier(pkName)}={uprefix}{pkName}";
             });
@@ -2504,27 +2471,23 @@ namespace Alvimex.Db
         {
             var sql = updateExp.Build();
             // The built text runs with no arguments.
-            var num = Execute(sql);
-            return num;
+            return Execute(sql);
         }
         public int Delete<T>(DeleteBuilder<T> deleteExp) where T : class
         {
             var sql = deleteExp.Build();
-            var num = Execute(sql);
-            return num;
+            return Execute(sql);
         }
 
         public T Get<T>(QueryBuilder<T> queryExp) where T : class
         {
             var sql = queryExp.Build();
-            var num = Query<T>(sql).FirstOrDefault();
-            return num;
+            return Query<T>(sql).FirstOrDefault();
         }
         public IList<T> GetList<T>(QueryBuilder<T> queryExp) where T : class
         {
             var sql = queryExp.Build();
-            var num = Query<T>(sql).ToList();
-            return num;
+            return Query<T>(sql).ToList();
         }
     }
 }
