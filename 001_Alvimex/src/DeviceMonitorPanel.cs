@@ -133,7 +133,7 @@ public sealed partial class DeviceMonitorPanel : UserControl
                             Size = new Size(16, 16),
                             BackColor = Color.Transparent,
                             FlatStyle = FlatStyle.Flat,
-                            BackgroundImage = imageList1.Images[((object)item).ToString()],
+                            BackgroundImage = imageList1.Images[item.ToString()],
                             BackgroundImageLayout = ImageLayout.Zoom,
                             Enabled = false
                         };

@@ -226,42 +226,42 @@ public sealed partial class MainForm2 : Form
 
     private void menuEntranceGuard_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<EntranceGuardForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<EntranceGuardForm>(false);
     }
 
     private void menuGuardSettings_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<GuardSettingsForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<GuardSettingsForm>(false);
     }
 
     private void menuSettings_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<SettingsForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<SettingsForm>(false);
     }
 
     private void menuTipEditor_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<TipEditorForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<TipEditorForm>(false);
     }
 
     private void menuLog_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<LogForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<LogForm>(false);
     }
 
     private void menuDeviceManager_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<DeviceManagerForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<DeviceManagerForm>(false);
     }
 
     private void menuConnectionSettings_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<MqttSettingsForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<MqttSettingsForm>(false);
     }
 
     private void menuMainForm_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<MainForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<MainForm>(false);
     }
 
     private void menuDataBrowser_Click(object sender, EventArgs e)
@@ -301,22 +301,22 @@ public sealed partial class MainForm2 : Form
 
     private void menuSettings2_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<SettingsForm2>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<SettingsForm2>(false);
     }
 
     private void menuGateLog_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<GateLogForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<GateLogForm>(false);
     }
 
     private void menuDayLog_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<DayLogForm>(false, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<DayLogForm>(false);
     }
 
     private void menuFields_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<FieldsViewForm>(true, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<FieldsViewForm>(true);
     }
 
     private void menuReport_Click(object sender, EventArgs e)
@@ -936,7 +936,7 @@ public sealed partial class MainForm2 : Form
 
     private void menuDbSettings_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<DbSettingsForm>(true, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<DbSettingsForm>(true);
     }
 
     private void onDogCheckingTimerTick(object sender, EventArgs e)
@@ -1010,7 +1010,7 @@ public sealed partial class MainForm2 : Form
 
     private void menuAbout_Click(object sender, EventArgs e)
     {
-        FormHelper.ActivateOrCreateForm<AboutForm>(true, Array.Empty<object>());
+        FormHelper.ActivateOrCreateForm<AboutForm>(true);
     }
 
     private void toolStripMenuItemShowForm_Click(object sender, EventArgs e)

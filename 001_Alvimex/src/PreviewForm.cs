@@ -181,7 +181,7 @@ public sealed partial class PreviewForm : Forms.Form
             var column = preview.MaxItems();
             // Rows are rounded up so every camera gets a cell: 5 cameras in 3 columns give 5 / 3 =
             // 1, plus 1 for the remainder, so 2 rows.
-            var rows = (int)count / column;
+            var rows = count / column;
             var hasRemainder = count % column != 0;
             if (hasRemainder)
             {

@@ -12,7 +12,7 @@ public sealed class SqlDialect : SqlDialect2
 
     public SqlDialect()
     {
-        providerFactory = ((SqlDialect2)this).GetProviderFactory();
+        providerFactory = GetProviderFactory();
     }
 
     public SqlDialect(DbProviderFactory factory)

@@ -584,7 +584,7 @@ namespace Alvimex.Comm
                 {
                     // The Select is lazy, so GetValue runs in the Join below, outside this try. A
                     // property getter that throws will escape this method.
-                    list = obj.GetType().GetProperties().Select(x => string.Format("{0}={1}", x.Name, (object)x.GetValue(obj)));
+                    list = obj.GetType().GetProperties().Select(x => string.Format("{0}={1}", x.Name, x.GetValue(obj)));
                 }
             }
             catch (Exception ex)

@@ -113,7 +113,7 @@ namespace Alvimex.Devices
             try
             {
                 var plt = NETClient.RealPlay(m_LoginID, 0, hWnd, EM_RealPlayType.EM_A_RType_Realplay);
-                if (plt == (IntPtr)0)
+                if (plt == IntPtr.Zero)
                 {
                     res.Message = NETClient.GetLastError();
                 }
