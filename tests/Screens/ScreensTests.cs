@@ -260,5 +260,35 @@ namespace Alvimex.Tests.Screens
                 Environment.CurrentDirectory = cwd;
             }
         }
+
+        private sealed class SizeKeptForm : Form
+        {
+            public SizeKeptForm()
+            {
+                this.ConfigSizeByIni();
+            }
+        }
+
+        [Fact]
+        public void FormHelperGivesAFormTheSizeItHadWhenLastClosed()
+        {
+            try
+            {
+                using (var form = new SizeKeptForm())
+                {
+                    form.Show();
+                    form.Size = new Size(431, 297);
+                    form.Close();
+                }
+                using (var form = new SizeKeptForm())
+                {
+                    Assert.Equal(new Size(431, 297), form.Size);
+                }
+            }
+            finally
+            {
+                new IniFile(FilePath.AppSystemIni).Write(nameof(SizeKeptForm), null, null);
+            }
+        }
     }
 }

@@ -17,6 +17,12 @@ namespace Alvimex.Tests.Start
             Assert.Equal(new Size(16, 16), icon.ToBitmap().Size);
         }
 
+        [Fact]
+        public void LicenseCheckFailsWithNoKeyPluggedIn()
+        {
+            Assert.False(LicenseCheck.dum());
+        }
+
         /// <summary>
         /// The README's start, from another folder: the failing machine-key part is logged under the
         /// exe's folder and the start goes on to the main window, whose creation hidden text ends.
