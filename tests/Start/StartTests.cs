@@ -30,7 +30,7 @@ namespace Alvimex.Tests.Start
         [Fact]
         public void StartLogsAFailingPartUnderTheExeFolderAndGoesOnToTheMainWindow()
         {
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../001_Alvimex/bin/Debug/net48/Alvimex.exe"));
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../Alvimex/bin/Debug/net48/Alvimex.exe"));
             string logs = Path.Combine(Path.GetDirectoryName(exe), "Logs");
             if (Directory.Exists(logs))
             {
