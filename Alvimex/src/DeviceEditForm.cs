@@ -27,7 +27,7 @@ public sealed partial class DeviceEditForm : Form
     /// <summary>
     /// 当前选择的设备
     /// </summary>
-    public PassageSession CurrentDevice { get; set; }
+    public PassageSession CurrentSession { get; set; }
 
     /// <summary>
     /// 通道Id
@@ -108,7 +108,7 @@ public sealed partial class DeviceEditForm : Form
             }
             // This is cleared when no row is selected. SaveDevice then treats the save as a new
             // code.
-            this.CurrentDevice = model;
+            this.CurrentSession = model;
         }
         catch (Exception ex)
         {
@@ -217,30 +217,30 @@ public sealed partial class DeviceEditForm : Form
             return;
         }
 
-        var device = new PassageSession(direction);
-        device.SetDeviceCode(deviceCode);
+        var session = new PassageSession(direction);
+        session.SetDeviceCode(deviceCode);
         var matchedEntry = this.Manager.GetMonitors().FirstOrDefault(p => p.GetPassageId() == passageId);
         if (matchedEntry != null)
         {
             // The code is the same as the selected row's code, so that row's handlers are copied
             // onto the new session instead of being loaded again.
-            if (device.GetDeviceCode() == this.CurrentDevice?.GetDeviceCode())
+            if (session.GetDeviceCode() == this.CurrentSession?.GetDeviceCode())
             {
-                foreach (var item in this.CurrentDevice.Handlers)
+                foreach (var item in this.CurrentSession.Handlers)
                 {
-                    device.Handlers[item.Key] = item.Value;
+                    session.Handlers[item.Key] = item.Value;
                 }
             }
             else
             {
                 // Handlers for a new code are loaded off the UI thread. The save waits for this to
                 // finish.
-                await Task.Run(() => LoadSessionHandlers(matchedEntry, device));
+                await Task.Run(() => LoadSessionHandlers(matchedEntry, session));
             }
 
             // Closes the form with OK only after the record has been stored. On failure the form
             // stays open so the user can try again.
-            if (matchedEntry.SaveGuardRecord(device, true))
+            if (matchedEntry.SaveGuardRecord(session, true))
             {
                 DialogResult = DialogResult.OK;
                 this.Close();

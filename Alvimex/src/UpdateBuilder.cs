@@ -86,18 +86,15 @@ public sealed class UpdateBuilder<T> : SqlBuilder<T>, IUpdateFactory<T>
     /// </summary>
     public override QueryBuilder2 Build()
     {
-        bool count = this.filters.Count > 0;
-        if (count)
+        if (this.filters.Count > 0)
         {
             this.AppendDictionarySets(this.filters);
         }
-        bool expression = this.SetExpression != null;
-        if (expression)
+        if (this.SetExpression != null)
         {
             this.ApplyExpression(this.SetExpression);
         }
-        var whereExpression = this.WhereExpression;
-        this.WhereBuilder(whereExpression);
+        this.WhereBuilder(this.WhereExpression);
         this.SQL = IntegrityChecker.auu(1244138367) + this.TableOrView + IntegrityChecker.auu(1244167432) + this.SqlSet + IntegrityChecker.auu(1244167128) + this.SqlWhere;
         // Logs the final SQL together with its arguments at debug level.
         LogHelper.Debug(IntegrityChecker.auu(1244179675), this.SQL, string.Join(IntegrityChecker.auu(1244138414), this.Arguments.ToArray<object>()));
