@@ -9,7 +9,7 @@ public interface ISqlBuilder
     string BuildColumnTypeSql(int type, string tableName);
     object BuildValueSql(object value);
     string BuildAliasSql(string name, string alias);
-    string BuildSchemaQuery();
+    string GetParameterSymbol();
     /// <summary>
     /// Values is passed by ref so the builder can replace the parameter array with one that
     /// includes the paging arguments.

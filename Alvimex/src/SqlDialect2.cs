@@ -60,7 +60,7 @@ public abstract class SqlDialect2 : ISqlBuilder
         }).ToArray<object>();
         return result;
     }
-    public virtual string BuildSchemaQuery()
+    public virtual string GetParameterSymbol()
     {
         return IntegrityChecker.auu(1244152683);
     }

@@ -101,9 +101,9 @@ public sealed class SqlDialect3 : SqlDialect2
 
     public override string BuildDeleteSql(string tableName)
     {
-        // The parameter symbol comes from BuildSchemaQuery, so the placeholder prefix follows
+        // The parameter symbol comes from GetParameterSymbol, so the placeholder prefix follows
         // the dialect and is not written into this class.
-        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244154668), BuildSchemaQuery(), IntegrityChecker.auu(1244155137), tableName, IntegrityChecker.auu(1244147436) });
+        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244154668), GetParameterSymbol(), IntegrityChecker.auu(1244155137), tableName, IntegrityChecker.auu(1244147436) });
         return _sql;
     }
 
@@ -115,13 +115,13 @@ public sealed class SqlDialect3 : SqlDialect2
 
     public override string BuildCheckSql(string tableName)
     {
-        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244155266), tableName, IntegrityChecker.auu(1244155478), BuildSchemaQuery(), IntegrityChecker.auu(1244155507) });
+        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244155266), tableName, IntegrityChecker.auu(1244155478), GetParameterSymbol(), IntegrityChecker.auu(1244155507) });
         return _sql;
     }
 
     public override string BuildExistsSql(string tableName)
     {
-        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244155266), tableName, IntegrityChecker.auu(1244155478), BuildSchemaQuery(), IntegrityChecker.auu(1244155415) });
+        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244155266), tableName, IntegrityChecker.auu(1244155478), GetParameterSymbol(), IntegrityChecker.auu(1244155415) });
         return _sql;
     }
 
@@ -129,7 +129,7 @@ public sealed class SqlDialect3 : SqlDialect2
     {
         // This builds the same statement as BuildExistsSql, even though the method is named for a
         // parameter name.
-        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244155266), tableName, IntegrityChecker.auu(1244155478), BuildSchemaQuery(), IntegrityChecker.auu(1244155415) });
+        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244155266), tableName, IntegrityChecker.auu(1244155478), GetParameterSymbol(), IntegrityChecker.auu(1244155415) });
         return _sql;
     }
 
@@ -141,7 +141,7 @@ public sealed class SqlDialect3 : SqlDialect2
 
     public override string BuildDeleteWhereSql(string tableName, string field)
     {
-        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244155535), BuildSchemaQuery(), IntegrityChecker.auu(1244155655), tableName, IntegrityChecker.auu(1244155680), field, IntegrityChecker.auu(1244147436) });
+        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244155535), GetParameterSymbol(), IntegrityChecker.auu(1244155655), tableName, IntegrityChecker.auu(1244155680), field, IntegrityChecker.auu(1244147436) });
         return _sql;
     }
 
@@ -226,7 +226,7 @@ public sealed class SqlDialect3 : SqlDialect2
 
     public override string BuildExistsWhereSql(string tableName, string field)
     {
-        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244151947), BuildSchemaQuery(), IntegrityChecker.auu(1244152145), tableName, IntegrityChecker.auu(1244152184), field, IntegrityChecker.auu(1244152066) });
+        string _sql = string.Concat(new string[] { IntegrityChecker.auu(1244151947), GetParameterSymbol(), IntegrityChecker.auu(1244152145), tableName, IntegrityChecker.auu(1244152184), field, IntegrityChecker.auu(1244152066) });
         return _sql;
     }
 

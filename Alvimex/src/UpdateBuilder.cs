@@ -70,7 +70,7 @@ public sealed class UpdateBuilder<T> : SqlBuilder<T>, IUpdateFactory<T>
     protected void AppendDictionarySets(Dictionary<string, object> keyValues)
     {
         this.Init();
-        string prefix = this._sqlAdapter.BuildSchemaQuery();
+        string prefix = this._sqlAdapter.GetParameterSymbol();
         foreach (KeyValuePair<string, object> current in keyValues)
         {
             this._args.Add(current.Value);

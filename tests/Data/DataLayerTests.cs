@@ -18,7 +18,7 @@ namespace Alvimex.Tests.Data
         {
             public override DbProviderFactory GetProviderFactory() => null;
             public override string QuoteIdentifier(string name) => "[" + name + "]";
-            public override string BuildSchemaQuery() => "@";
+            public override string GetParameterSymbol() => "@";
             public override string BuildSelectSql(string tableName) => null;
             public override string BuildDeleteSql(string tableName) => null;
             public override string BuildCheckSql(string tableName) => null;

@@ -751,7 +751,7 @@ namespace Alvimex.Db {
         protected string WhereClause(FilterRule where, ref List<object> args) {
             // f_name=@ , f_name LIKE @ , etc .
             bool addArg = true;
-            string paramPrefix = sqlAdapter.BuildSchemaQuery();
+            string paramPrefix = sqlAdapter.GetParameterSymbol();
             // The parameter number is the current length of args, for example a prefix of "@" and
             // 2 arguments gives "@2". This only works if each condition adds its value right away.
             string paramName = string.Concat(paramPrefix, args.Count.ToString());

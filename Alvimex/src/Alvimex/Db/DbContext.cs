@@ -1276,7 +1276,7 @@ namespace Alvimex.Db
                 {
                     dict.Remove(pkName);
                 }
-                var prefix = _sqlAdapter.BuildSchemaQuery();
+                var prefix = _sqlAdapter.GetParameterSymbol();
                 tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                 var columns = string.Join(",", dict.Select(p => _sqlAdapter.QuoteIdentifier(p.Key)));
                 // Placeholders are the dialect prefix plus the key, matching the names given to
@@ -1456,7 +1456,7 @@ namespace Alvimex.Db
             // order.
             var sql_key = $"UpdateDict_{tableName}_{string.Join(",", fields.Keys)}_{string.Join(",", wheres.Keys)}";
             var sql = _cache.GetOrAdd(sql_key, () => {
-                var userPlaceHolder = _sqlAdapter.BuildSchemaQuery();
+                var userPlaceHolder = _sqlAdapter.GetParameterSymbol();
                 tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                 var sets = string.Join(",", fields.Select(p => _sqlAdapter.QuoteIdentifier(p.Key) + "=" + userPlaceHolder + p.Key));
                 var where = string.Join(" AND ", wheres.Select(p => _sqlAdapter.QuoteIdentifier(p.Key) + "=" + userPlaceHolder + p.Key));
@@ -2047,7 +2047,7 @@ namespace Alvimex.Db
             var sql = _cache.GetOrAdd(
                 cache_key, () =>
                 {
-                    var prefix = _sqlAdapter.BuildSchemaQuery();
+                    var prefix = _sqlAdapter.GetParameterSymbol();
                     tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                     // The key column is left out only when the table is auto-increment; otherwise
                     // every mapped column is inserted. For columns Id and Name with auto-increment
@@ -2075,7 +2075,7 @@ namespace Alvimex.Db
             var sql = _cache.GetOrAdd(
                 cache_key, () =>
                 {
-                    var prefix = _sqlAdapter.BuildSchemaQuery();
+                    var prefix = _sqlAdapter.GetParameterSymbol();
                     tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                     var properties = pd.Columns.Values.ToArray();
                     var fields = properties.Where(p => pd.Table.AutoIncrement && p.Name != pd.Table.PkName || !pd.Table.AutoIncrement).ToList();
@@ -2096,7 +2096,7 @@ namespace Alvimex.Db
         public string UpdateSql(object poco, string tableName, string pkName, ICollection<string> columns = null)
         {
             var pd = EntityMap.FromObject(poco, pkName);
-            var uprefix = _sqlAdapter.BuildSchemaQuery();
+            var uprefix = _sqlAdapter.GetParameterSymbol();
 
             if (string.IsNullOrEmpty(tableName))
             {
@@ -2159,7 +2159,7 @@ namespace Alvimex.Db
             var cache_key = $"DeleteSql_{tableName}_{fs}";
             var DicDeleteSql = _cache.GetOrAdd(cache_key, () =>
             {
-                var uprefix = _sqlAdapter.BuildSchemaQuery();
+                var uprefix = _sqlAdapter.GetParameterSymbol();
                 tableName = _sqlAdapter.BuildAliasSql(ti.TableName, _dbset.DbTableSuffix);
                 var where = _sqlAdapter.QuoteIdentifier(ti.PkName) + "=" + uprefix + ti.PkName;
 
@@ -2194,7 +2194,7 @@ namespace Alvimex.Db
             var cache_key = $"DeleteSql_{type.FullName}_{tableName}";
             var DicDeleteSql = _cache.GetOrAdd(cache_key, () =>
             {
-                var uprefix = _sqlAdapter.BuildSchemaQuery();
+                var uprefix = _sqlAdapter.GetParameterSymbol();
                 tableName = this._sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                 var pkName = pd.Table.PkName;
                 return $"DELETE FROM {tableName} WHERE {pkName}={uprefix}{pkName}";

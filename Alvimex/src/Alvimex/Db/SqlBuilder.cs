@@ -177,7 +177,7 @@ namespace Alvimex.Db
             }
             else
             {
-                string dbParam = _sqlAdapter.BuildSchemaQuery();
+                string dbParam = _sqlAdapter.GetParameterSymbol();
                 int index = _args.Count - m.Bindings.Count;
                 foreach (MemberAssignment o in m.Bindings)
                 {
@@ -267,7 +267,7 @@ namespace Alvimex.Db
             // Every constant, null included, becomes a parameter. So x.A == null gives "A = p"
             // with a null value, not IS NULL.
             _args.Add(c.Value);
-            string dbParam = _sqlAdapter.BuildSchemaQuery();
+            string dbParam = _sqlAdapter.GetParameterSymbol();
             // The placeholder number is the value's position in _args, e.g. the third constant
             // gets 2.
             _parts.Push($"{dbParam}{(_args.Count - 1)}");
@@ -532,7 +532,7 @@ namespace Alvimex.Db
                     Arguments[i] = string.Format("'{0}'", obj.ToString().Replace("'", "''"));
                 }
 
-                sql = sql.Replace(_sqlAdapter.BuildSchemaQuery() + i.ToString(), Arguments[i].ToString());
+                sql = sql.Replace(_sqlAdapter.GetParameterSymbol() + i.ToString(), Arguments[i].ToString());
             }
             return sql;
         }
