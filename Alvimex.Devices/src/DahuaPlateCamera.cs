@@ -647,7 +647,14 @@ namespace Alvimex.Devices
                 // BeginInvoke queues the listeners on the thread pool, so the SDK callback thread
                 // returns without waiting for them. Delegate BeginInvoke accepts only a single
                 // target, so each subscriber to PlateReceived is started on its own.
-                PlateReceived?.GetInvocationList().Cast<EventHandler<PlateInfo>>().ToList().ForEach(h => h.BeginInvoke(this, e, null, null));
+                var handler = PlateReceived;
+                if (handler != null)
+                {
+                    foreach (EventHandler<PlateInfo> h in handler.GetInvocationList())
+                    {
+                        h.BeginInvoke(this, e, null, null);
+                    }
+                }
             }
             catch (Exception ex)
             {

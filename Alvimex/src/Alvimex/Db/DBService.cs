@@ -699,15 +699,13 @@ namespace Alvimex.Db {
             // count and total mark the first and last rule that has a field, so the brackets open
             // at the first one and close at the last.
             int count = 1;
-            int total = wheres.Count;
-            bool closed = false;
+            int total = wheres.Count(p => !p.Field.IsBlank());
 
             foreach(var item in wheres) {
                 // Field is null, ignore it.
                 if(item.Field.IsBlank()) {
-                    // Rules without a field are left out of total; a closing bracket still
-                    // missing after the loop is added there.
-                    --total;
+                    // Rules without a field are left out of total, so the closing bracket still
+                    // comes after the last rule that is used.
                     continue;
                 }
                 if(count == 1) {
@@ -728,12 +726,8 @@ namespace Alvimex.Db {
                 }
                 if(total == count) {
                     wsql.Append(")");
-                    closed = true;
                 }
                 count++;
-            }
-            if(count > 1 && !closed) {
-                wsql.Append(")");
             }
             return wsql.ToString();
         }
