@@ -278,7 +278,8 @@ namespace Alvimex.Comm
             {
                 // Reads and rewrites the shared base resource file, not the user override file.
                 string resx = Path.Combine(LANG_DIR, "Language_" + _langCode + ".resx");
-                Dictionary<string, string> originDic = ResxToDic(resx);
+                Dictionary<string, string> originDic = ResxToDic(resx, false);
+                if (originDic == null) return;
                 foreach (var pair in newDic)
                 {
                     //key为空或者空白，value为null/""/所有白，忽略处理
@@ -329,7 +330,9 @@ namespace Alvimex.Comm
             if (newDic != null && newDic.Count() > 0)
             {
                 string custResx = CustLangFile;
-                Dictionary<string, string> custResxDic = ResxToDic(custResx);
+                Dictionary<string, string> custResxDic = ResxToDic(custResx, false);
+                // An unreadable file is left as it is rather than rewritten with part of it.
+                if (custResxDic == null) return;
                 bool removed = false;
                 foreach (var pair in newDic)
                 {
@@ -406,7 +409,7 @@ namespace Alvimex.Comm
             }
         }
 
-        private Dictionary<string, string> ResxToDic(string resx)
+        private Dictionary<string, string> ResxToDic(string resx, bool keepPartial = true)
         {
             Dictionary<string, string> dic = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             if (!File.Exists(resx))
@@ -432,8 +435,9 @@ namespace Alvimex.Comm
             catch (Exception e)
             {
                 // A read error shows a message box and returns whatever entries were read before
-                // it.
+                // it, or null when the caller will rewrite the file from the result.
                 MessageBox.Show(e.Message);
+                if (!keepPartial) return null;
             }
             return dic;
         }

@@ -67,6 +67,8 @@ namespace Alvimex.Devices
 
         private void TransPortHost_TransDataReceived(object sender, DataTransferEventArgs e)
         {
+            // Index 0 goes to every channel; any other index only to the transfer of that channel.
+            if (e.PortIndex != 0 && e.PortIndex != PortIndex) return;
             this.LastReceivedData = e.Data.ToArray();
             this.RaiseDataReceivedEvent(new DataReceivedEventArgs(e.Data));
         }

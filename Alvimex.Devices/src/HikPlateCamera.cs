@@ -17,8 +17,8 @@ namespace Alvimex.Devices
             // native code can still call it.
             m_falarmData_V31 = new CHCNetSDK.MSGCallBack_V31(MsgCallback_V31);
             // The callback is global to the SDK, not tied to one camera. Each new HikPlateCamera
-            // replaces it, so only the instance created last gets alarm messages. Every instance
-            // still tags results with its own IP, not the IP of the device that sent them.
+            // replaces it, so MsgCallback_V31 hands each message on to the armed camera whose IP
+            // sent it.
             CHCNetSDK.NET_DVR_SetDVRMessageCallBack_V31(m_falarmData_V31, IntPtr.Zero);//设置全局回调函数，需要在SDK初始化后、设备登录前调用
         }
 
@@ -223,6 +223,7 @@ namespace Alvimex.Devices
                 }
                 else
                 {
+                    lock (alarmCameras) alarmCameras[IP] = this;
                     success = true;
                 }
             }
@@ -231,10 +232,17 @@ namespace Alvimex.Devices
 
         private int m_lAlarmHandle = -1;
         private CHCNetSDK.MSGCallBack_V31 m_falarmData_V31 = null;
+        private static readonly Dictionary<string, HikPlateCamera> alarmCameras = new Dictionary<string, HikPlateCamera>();
 
         private bool MsgCallback_V31(int lCommand, ref  CHCNetSDK.NET_DVR_ALARMER pAlarmer, System.IntPtr pAlarmInfo, uint dwBufLen, System.IntPtr pUser)
         {
-            AlarmMessageHandle(lCommand, ref pAlarmer, pAlarmInfo, dwBufLen, pUser);
+            string senderIP = System.Text.Encoding.ASCII.GetString(pAlarmer.sDeviceIP).TrimEnd('\0');
+            HikPlateCamera camera;
+            lock (alarmCameras)
+            {
+                if (!alarmCameras.TryGetValue(senderIP, out camera)) camera = this;
+            }
+            camera.AlarmMessageHandle(lCommand, ref pAlarmer, pAlarmInfo, dwBufLen, pUser);
             // The return value goes back to the SDK. true means the data was accepted, even if a
             // handler failed or the command was not recognised.
             return true; //回调函数需要有返回，表示成功接收数据

@@ -22,18 +22,20 @@ namespace Alvimex.Devices
                 {
                     IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse(remoteHost), remotePort);
 
-                    UdpClient udpClient = new UdpClient(new IPEndPoint(IPAddress.Any, 0))
+                    using (UdpClient udpClient = new UdpClient(new IPEndPoint(IPAddress.Any, 0))
                     {
                         Client =
                         {
                             ReceiveTimeout = timeout,
                             SendTimeout = timeout
                         }
-                    };
-                    udpClient.Connect(endPoint);
-                    udpClient.Send(data, data.Length);
+                    })
+                    {
+                        udpClient.Connect(endPoint);
+                        udpClient.Send(data, data.Length);
 
-                    result = udpClient.Receive(ref endPoint);
+                        result = udpClient.Receive(ref endPoint);
+                    }
                 }
             }
             catch (Exception e)

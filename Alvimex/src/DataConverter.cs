@@ -60,7 +60,7 @@ public sealed class DataConverter
                         if (t == null || t == DBNull.Value) continue;
                         if (d.PropertyType == typeof(bool))
                         {
-                            if (t.Equals(1)) d.SetValue(tDinfo, true, null);
+                            if (ConversionExtensions.ToBool(t)) d.SetValue(tDinfo, true, null);
                         }
                         else d.SetValue(tDinfo, t, null);
                     }
@@ -95,7 +95,7 @@ public sealed class DataConverter
                         }
                         else if (d.PropertyType == typeof(bool))
                         {
-                            if (t.Equals(1)) d.SetValue(tDinfo, true, null);
+                            if (ConversionExtensions.ToBool(t)) d.SetValue(tDinfo, true, null);
                         }
                         else d.SetValue(tDinfo, t, null);
                     }

@@ -116,7 +116,7 @@ public sealed partial class DeviceEditForm : Form
         }
     }
 
-    private void btnOK_Click(object sender, EventArgs e)
+    private async void btnOK_Click(object sender, EventArgs e)
     {
         try
         {
@@ -124,7 +124,7 @@ public sealed partial class DeviceEditForm : Form
             // running.
             this.Enabled = false;
             TipMessages.ShowSuccess("正在保存");
-            SaveDevice();
+            await SaveDevice();
         }
         catch (Exception ex)
         {
@@ -193,7 +193,7 @@ public sealed partial class DeviceEditForm : Form
     /// <summary>
     /// 保存设备
     /// </summary>
-    private async void SaveDevice()
+    private async Task SaveDevice()
     {
         var direction = this.SelectedDirection;
         var deviceCode = this.cbDeviceCode.GetText().Trim();

@@ -2,10 +2,10 @@ using System;
 using System.Linq.Expressions;
 
 /// <summary>
-/// One factory builds a delete from a typed predicate, the other from raw SQL text.
+/// One sets the typed predicate of a delete, the other the table it deletes from.
 /// </summary>
 public interface IQueryFactory<T0>
 {
     DeleteBuilder<T0> CreateEntityQuery(Expression<Func<T0, bool>> predicate);
-    DeleteBuilder<T0> CreateEntityQueryFromSql(string predicate);
+    DeleteBuilder<T0> CreateEntityQueryFromSql(string tableName);
 }

@@ -160,9 +160,8 @@ public sealed class QueryBuilder2 {
 	}
 
 	public QueryBuilder2 AppendInList(object[] items) {
-		// Items are joined as text, not passed as parameters, so their ToString output enters the
-		// SQL directly; a null item throws.
-		QueryBuilder2 result = this.Append(new QueryBuilder2(IntegrityChecker.auu(1244152435) + string.Join(IntegrityChecker.auu(1244147553), items.Select((object item) => item.ToString()).ToArray()), new object[0]));
+		// Each item becomes a numbered parameter (@0, @1, ...) and is passed as an argument.
+		QueryBuilder2 result = this.Append(new QueryBuilder2(IntegrityChecker.auu(1244152435) + string.Join(IntegrityChecker.auu(1244147553), items.Select((object item, int index) => "@" + index).ToArray()), items));
 		return result;
 	}
 

@@ -131,9 +131,9 @@ public sealed class SqlDialect : SqlDialect2
                 builder.AppendLine(BuildColumnDefinition(column) + IntegrityChecker.auu(1244138414));
             }
 
-            bool hasSeveral = columns.Count > 1;
+            bool hasSeparator = columns.Count > 0;
 
-            if (hasSeveral)
+            if (hasSeparator)
             {
                 builder.Remove(builder.ToString().LastIndexOf(IntegrityChecker.auu(1244138414)), 1);
             }

@@ -58,12 +58,13 @@ public sealed class SqlDialectImpl : SqlDialect2
         {
             query.UserName = $"( {query.UserName} ) sp_paging_table";
         }
-        // The LIMIT operands are the positions the two paging values will take in parms, read
-        // before the array grows. With two existing parameters this gives "Limit 2,3".
-        string sql = $@"{query.Password}select * from {query.UserName} Limit {parms.Length},{parms.Length + 1} {query.Database}";
+        // The LIMIT operands are parameters at the positions the two paging values will take in
+        // parms, read before the array grows. With two existing parameters and the symbol @ this
+        // gives "Limit @2,@3".
+        string sql = $@"{query.Password}select * from {query.UserName} Limit {GetParameterSymbol()}{parms.Length},{GetParameterSymbol()}{parms.Length + 1} {query.Database}";
         // This must run after the SQL text is built, because the text reads parms.Length. Example:
-        // skip 20 and take 10 append 20 and 30.
-        parms = parms.Concat(new object[] { skip, (skip + take) }).ToArray();
+        // skip 20 and take 10 append 20 and 10, LIMIT's offset and row count.
+        parms = parms.Concat(new object[] { skip, take }).ToArray();
         return sql;
     }
 

@@ -78,6 +78,11 @@ internal static class TypeMatcher
 				{
 					score += argumentScore;
 				}
+				else if (!genericArguments[i].IsGenericParameter && !genericArguments2[i].IsGenericParameter)
+				{
+					// Only an open type parameter may stand for another argument.
+					return false;
+				}
 			}
 		}
 		else if (source != target)

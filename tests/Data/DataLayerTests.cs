@@ -102,6 +102,31 @@ namespace Alvimex.Tests.Data
             var delete = new DeleteBuilder<DeviceEntity>(new BracketDialect()).CreateEntityQueryFromSql("Device")
                 .CreateEntityQuery(x => x.DeviceId == "a" || x.Enable == true);
             Assert.EndsWith("(( DeviceId  = 'a') OR ( Enable  = True))", delete.ToSql());
+
+            // @1 must not be replaced inside @10.
+            delete = new DeleteBuilder<DeviceEntity>(new BracketDialect()).CreateEntityQueryFromSql("Device")
+                .CreateEntityQuery(x => x.Port == 100 || x.Port == 101 || x.Port == 102 || x.Port == 103 || x.Port == 104 || x.Port == 105
+                    || x.Port == 106 || x.Port == 107 || x.Port == 108 || x.Port == 109 || x.Port == 110);
+            Assert.EndsWith("( Port  = 109)) OR ( Port  = 110))", delete.ToSql());
+        }
+
+        [Fact]
+        public void DataConverterSetsBoolPropertiesFromTrueAndOneOfAnyType()
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("Enable", typeof(object));
+            foreach (object value in new object[] { true, 1L, 0L, false }) table.Rows.Add(value);
+            Assert.Equal(new[] { true, true, false, false }, DataConverter.DataTableToList<DeviceEntity>(table).Select(x => x.Enable));
+        }
+
+        [Fact]
+        public void TypeMatcherRejectsGenericsWithOtherArguments()
+        {
+            var match = typeof(DeviceEntity).Assembly.GetType("TypeMatcher").GetMethod("Match");
+            bool Matches(Type a, Type b) => (bool)match.Invoke(null, new object[] { a, b, 0 });
+            Assert.False(Matches(typeof(List<int>), typeof(List<string>)));
+            Assert.True(Matches(typeof(List<>), typeof(List<string>)));
+            Assert.True(Matches(typeof(Dictionary<int, string>), typeof(Dictionary<int, string>)));
         }
 
         [Fact]

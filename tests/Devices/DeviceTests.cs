@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
@@ -247,6 +248,9 @@ namespace Alvimex.Tests.Devices
                     Assert.Equal("TEXT_PLAY;SAPP,1234;8;[s5]欢迎光临;", Gbk.GetString(peer.Receive(ref from)));
                     peer.Send(new byte[] { 1 }, 1, from);
                     Assert.True(await Within3s(spoken));
+                    // The speaker's socket is closed once the reply is in: no UDP socket keeps its port.
+                    Assert.DoesNotContain(System.IO.File.ReadAllLines("/proc/net/udp").Skip(1),
+                        line => line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)[1].EndsWith(":" + from.Port.ToString("X4")));
                 }
                 finally
                 {
@@ -273,6 +277,30 @@ namespace Alvimex.Tests.Devices
             }
             finally
             {
+                camera.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TransferOnAPlateCameraTakesOnlyItsOwnChannel()
+        {
+            var camera = (KDCamera)DeviceFactory.Instance.CreatePlateCamera("科达");
+            Transceiver Transfer(int index) => TransceiverFactory.CreateTransceiver(
+                new TransceiverArgs { TransceiverType = TransceiverType.Transfer, PortDevice = camera, PortIndex = index });
+            Transceiver rs485 = Transfer(0), rs232 = Transfer(1), other = Transfer(2);
+            IntPtr data = Marshal.AllocHGlobal(2);
+            try
+            {
+                Marshal.Copy(new byte[] { 7, 8 }, 0, data, 2);
+                foreach (var transfer in new[] { rs485, rs232, other }) transfer.Connect();
+                camera.SDK_OnSerialPortRS232(IntPtr.Zero, "127.0.0.1", data, 2);
+                Assert.Equal(new byte[] { 7, 8 }, rs232.LastReceivedData);
+                Assert.Null(rs485.LastReceivedData);
+                Assert.Null(other.LastReceivedData);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(data);
                 camera.Dispose();
             }
         }

@@ -72,6 +72,21 @@ namespace Alvimex.Tests.Libraries
             Assert.Equal("确定", lang.TransWithPrefix("TestForm", "BtnOk"));
             Assert.Equal("默认", lang.TransWithPrefix("TestForm", "NoSuchKey", "默认"));
             Assert.Equal("NoSuchKey", lang.TransWithPrefix("TestForm", "NoSuchKey"));
+
+            // An override file that cannot be read whole is left as it is, not rewritten with part
+            // of it. The read error's message box is closed from another thread.
+            using (var writer = new System.Resources.ResXResourceWriter(lang.CustLangFile)) writer.AddResource("A", "1");
+            string text = File.ReadAllText(lang.CustLangFile).Replace("</root>", "<data name=\"B\" type=\"No.Such.Type, NoSuchAssembly\"><value>x</value></data></root>");
+            File.WriteAllText(lang.CustLangFile, text);
+            var closer = new System.Threading.Timer(_ =>
+            {
+                foreach (System.Windows.Forms.Form box in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OfType<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms)))
+                    if (box.Modal) box.BeginInvoke((Action)box.Close);
+            }, null, 300, 300);
+            lang.UpdateCustLang("D", "4");
+            closer.Dispose();
+            Assert.Equal(text, File.ReadAllText(lang.CustLangFile));
+            File.Delete(lang.CustLangFile);
         }
     }
 }

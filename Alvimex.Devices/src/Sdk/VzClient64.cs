@@ -834,7 +834,7 @@ namespace Sdk
         [DllImport(DLL_PATH, CharSet = CharSet.Ansi)]
         public static extern int VzLPRClient_GetCenterServerHostBak(
             int handle,
-            ref string pCenterServerHostBak
+            System.Text.StringBuilder pCenterServerHostBak
         );
 
         [DllImport(DLL_PATH, CharSet = CharSet.Ansi)]

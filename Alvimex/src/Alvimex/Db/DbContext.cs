@@ -892,7 +892,8 @@ namespace Alvimex.Db
                 // _bak is dropped. For table Item: Item becomes Item_bak, a new Item is created,
                 // INSERT … SELECT … FROM Item_bak runs, and Item_bak is dropped.
                 var fieldlist = GetFields(tableName);
-                fieldlist.RemoveAll(p => p.Name == column.Name);
+                // For Local, Name holds "field type" and Description the bare field name.
+                fieldlist.RemoveAll(p => p.Description == column.Name);
                 if (isDrop == false)
                 {
                     // The altered column goes first in the rebuilt table. Its Description is set
@@ -903,14 +904,13 @@ namespace Alvimex.Db
 
                 string sql1 = "ALTER TABLE " + tableName + " RENAME TO " + tableName + "_bak;";
                 var createsql = _sqlAdapter.BuildCreateTableSql(tableName, fieldlist);
-                var fs = string.Join(",", fieldlist.Select(p => p.Name));
+                var fs = string.Join(",", fieldlist.Select(p => p.Description));
                 string sql2 = "insert into " + tableName + " (" + fs + ") select " + fs + " from " + tableName + "_bak;";
                 var dropsql = _sqlAdapter.BuildIndexSql(tableName + "_bak");
-                ExecuteSql(sql1);
-                ExecuteSql(createsql);
-                ExecuteSql(sql2);
-                ExecuteSql(dropsql);
-                return true;
+                // A failed step stops the rebuild and keeps the _bak table with its rows.
+                if (!ExecuteSql(sql1) || !ExecuteSql(createsql) || !ExecuteSql(sql2))
+                    return false;
+                return ExecuteSql(dropsql);
             }
             catch (Exception ex)
             {

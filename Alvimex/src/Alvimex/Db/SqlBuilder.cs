@@ -494,10 +494,11 @@ namespace Alvimex.Db
         public virtual string ToSql()
         {
             // Build refills Arguments from _args. The loop below then overwrites each entry with
-            // its literal text and substitutes it into the returned string only.
+            // its literal text and substitutes it into the returned string only. It runs from the
+            // last index down, so @1 is not replaced inside @10.
             Build();
             string sql = SQL;
-            for (int i = 0; i < Arguments.Length; i++)
+            for (int i = Arguments.Length - 1; i >= 0; i--)
             {
                 object obj = Arguments[i];
                 if (obj == null)
