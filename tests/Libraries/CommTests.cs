@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Alvimex.Comm;
 using Xunit;
 
@@ -80,8 +82,8 @@ namespace Alvimex.Tests.Libraries
             File.WriteAllText(lang.CustLangFile, text);
             var closer = new System.Threading.Timer(_ =>
             {
-                foreach (System.Windows.Forms.Form box in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OfType<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms)))
-                    if (box.Modal) box.BeginInvoke((Action)box.Close);
+                foreach (Form box in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToArray())
+                    box.BeginInvoke((Action)box.Close);
             }, null, 300, 300);
             lang.UpdateCustLang("D", "4");
             closer.Dispose();
