@@ -481,9 +481,8 @@ namespace Alvimex.Comm
             if (LangCode == DEF_LANG)
             {
                 Type t = typeof(LangWords);
-                // These descriptions are collected into a local dictionary only and are not merged
-                // into DicLang.
-                Dictionary<string, string> dicLangWords = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                // The descriptions go straight into DicLang as the default-language text.
+                Dictionary<string, string> dicLangWords = DicLang;
                 var flds = t.GetFields();
                 foreach (var fld in flds)
                 {

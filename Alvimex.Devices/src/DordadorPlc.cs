@@ -64,9 +64,9 @@ namespace Alvimex.Devices
         }
 
         /// <summary>
-        /// Sends two bytes with bit DOIndex set in the second byte, e.g. index 3 gives 0x00 0x08.
-        /// state is not sent, and a negative index sends nothing. Indexes above 7 do not fit in one
-        /// byte.
+        /// Sends two bytes with bit DOIndex set in the second byte, e.g. index 3 gives 0x00 0x08;
+        /// a false state sends the bit cleared, 0x00 0x00. A negative index sends nothing. Indexes
+        /// above 7 do not fit in one byte.
         /// </summary>
         public override void SetDigitalOuput(int DOIndex, bool state)
         {
@@ -77,7 +77,7 @@ namespace Alvimex.Devices
                     byte[] data = new byte[2];
                     if (DOIndex >= 0)
                     {
-                        data[1] = (byte)Math.Pow(2, DOIndex);
+                        data[1] = state ? (byte)Math.Pow(2, DOIndex) : (byte)0;
                         this.Transceiver.SendData(data);
                     }
                 }

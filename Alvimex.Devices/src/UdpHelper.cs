@@ -56,9 +56,10 @@ namespace Alvimex.Devices
             if (remotePort > 0 && dgram != null)
             {
                 IPEndPoint iPEndPoint = new IPEndPoint(IPAddress.Broadcast, remotePort);
+                UdpClient client = null;
                 try
                 {
-                    UdpClient client = new UdpClient(new IPEndPoint(IPAddress.Any, 0))
+                    client = new UdpClient(new IPEndPoint(IPAddress.Any, 0))
                     {
                         Client =
                         {
@@ -96,6 +97,11 @@ namespace Alvimex.Devices
                 catch (Exception e)
                 {
                     LogHelper.Error( iPEndPoint.ToString() + e.Message);
+                }
+                finally
+                {
+                    // The loop ends through the receive timeout, so the socket is closed here.
+                    client?.Close();
                 }
 
             }

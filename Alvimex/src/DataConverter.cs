@@ -303,7 +303,9 @@ public sealed class DataConverter
             foreach (DataColumn dCol in query.Columns)
             {
                 row[dCol.ColumnName] = dr[dCol.ColumnName].ToString();
-                whereSql += string.Format("and {0}='{1}'", dCol.ColumnName, dr[dCol.ColumnName]);
+                // Names go in brackets and quotes in values are doubled, so "O'Neil" or a column
+                // named "Car No" still parses.
+                whereSql += string.Format("and [{0}]='{1}'", dCol.ColumnName, dr[dCol.ColumnName].ToString().Replace("'", "''"));
             }
 
             foreach (DataRow dr1 in keyDt.Rows)
@@ -311,7 +313,7 @@ public sealed class DataConverter
                 var tiaojian = whereSql;
                 foreach (DataColumn dcol in keyDt.Columns)
                 {
-                    tiaojian += string.Format("and {0}='{1}'", dcol.ColumnName, dr1[dcol.ColumnName]);
+                    tiaojian += string.Format("and [{0}]='{1}'", dcol.ColumnName, dr1[dcol.ColumnName].ToString().Replace("'", "''"));
                 }
                 var ok = dt.Select(tiaojian);
                 if (ok.Length > 0)

@@ -45,8 +45,8 @@ public sealed class SqlDialect3 : SqlDialect2
     {
         object _value;
         // Guid values are passed on as their string form; every other type goes through the base
-        // class conversion. A null paraValue throws here, before any branch is reached.
-        if (paraValue.GetType() == typeof(Guid))
+        // class conversion, which passes a null paraValue on as it is.
+        if (paraValue?.GetType() == typeof(Guid))
         {
             _value = paraValue.ToString();
         }
@@ -67,7 +67,7 @@ public sealed class SqlDialect3 : SqlDialect2
         // returned as it is, with no lookup.
         if (this.providerFactory == null)
         {
-            this.providerFactory = ResolveProviderFactory(new string[] { "System.Data.SQLite" });
+            this.providerFactory = ResolveProviderFactory(new string[] { "System.Data.SQLite.SQLiteFactory, System.Data.SQLite" });
         }
         return this.providerFactory;
     }
@@ -175,10 +175,11 @@ public sealed class SqlDialect3 : SqlDialect2
             string _pk = string.Empty;
             _sb.AppendLine(string.Concat(IntegrityChecker.auu(1244155445), tableName, IntegrityChecker.auu(1244147576)));
             // Only the last column marked IsPk becomes the key; if several columns are marked, the
-            // earlier ones are overwritten.
+            // earlier ones are overwritten. An auto-increment Int is already declared the key in
+            // its own line, so it adds no second key clause.
             foreach (IColumnDefinition ci in fields)
             {
-                if (ci.IsPk)
+                if (ci.IsPk && !(ci.AutoIncrement && ci.Type == ColumnType.Int))
                 {
                     _pk = ci.Name;
                 }

@@ -27,7 +27,7 @@ public sealed class SqlDialectImpl : SqlDialect2
         // constructor triggers this straight away.
         if (_factory == null)
         {
-            _factory = ResolveProviderFactory(new string[] { "System.Data.SQLite", "SQLiteFactory", "Sqlite", "Sqlite.dll" });
+            _factory = ResolveProviderFactory(new string[] { "System.Data.SQLite.SQLiteFactory, System.Data.SQLite", "SQLiteFactory", "Sqlite", "Sqlite.dll" });
         }
 
         return _factory;
@@ -154,8 +154,8 @@ public sealed class SqlDialectImpl : SqlDialect2
             foreach (IColumnDefinition column in cols)
             {
                 // If more than one column is marked as a primary key, the last one in the list
-                // wins.
-                if (column.IsPk)
+                // wins. An auto-increment Int or Bigint is already the key in its own line.
+                if (column.IsPk && !(column.AutoIncrement && (column.Type == ColumnType.Int || column.Type == ColumnType.Bigint)))
                 {
                     pkName = column.Name;
                 }

@@ -614,9 +614,9 @@ public sealed class StringHelpers
     ///<returns></returns>
     public static bool IsEmailAddress(String str)
     {
-        // Looser than regEmail: letters, digits and '_' before '@', then letters, digits, '_' or
-        // '.' with no required dot.
-        return Regex.IsMatch(str, @"^[a-zA-Z0-9_]+@[a-zA-Z0-9_\.]+$");
+        // Looser than regEmail: letters, digits, '_', '.' and '-' before '@', then the same with no
+        // required dot.
+        return Regex.IsMatch(str, @"^[a-zA-Z0-9_\.-]+@[a-zA-Z0-9_\.-]+$");
     }
 
     /// <summary>

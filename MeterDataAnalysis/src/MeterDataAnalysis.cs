@@ -73,7 +73,8 @@ namespace MeterDataAnalysis
  
             bool tempv = true;
             // This retries until the daily file can be opened. While another process holds the
-            // file, the loop keeps spinning with no delay.
+            // file, the loop keeps spinning with no delay; a file that can't be opened for another
+            // reason, such as denied access, ends the call without a log line.
             while (tempv)    //每天产生一个日志文件
             {
                 try
@@ -84,9 +85,13 @@ namespace MeterDataAnalysis
                         tempv = false;
                     }
                 }
-                catch
+                catch (System.IO.IOException)
                 {
 
+                }
+                catch
+                {
+                    return;
                 }
             }
 

@@ -74,6 +74,21 @@ namespace Alvimex.Tests.Data
         }
 
         [Fact]
+        public void NullInAPredicateOrValueKeepsTheSqlValid()
+        {
+            var query = new ProbeQuery();
+            query.From("Device").Where(x => x.DeviceName == null || x.DeviceId != null).Build();
+            Assert.Equal("SELECT * FROM Device WHERE (( DeviceName  IS NULL) OR ( DeviceId  IS NOT NULL)) ", query.Sql);
+
+            var update = new UpdateBuilder<DeviceEntity>(new BracketDialect()).WithTable("Device")
+                .CreateUpdate(x => new DeviceEntity { DeviceName = null })
+                .CreateUpdateWhere(x => x.Id == 3);
+            Assert.Equal("DeviceDeviceNameNULL( Id  = 3)", update.ToSql());
+
+            Assert.Null(new SqlDialect3(null).BuildValueSql(null));
+        }
+
+        [Fact]
         public void PageKeepsIndexAndSizeAndCountsPagesBySize()
         {
             var query = new ProbeQuery();
@@ -117,6 +132,27 @@ namespace Alvimex.Tests.Data
             table.Columns.Add("Enable", typeof(object));
             foreach (object value in new object[] { true, 1L, 0L, false }) table.Rows.Add(value);
             Assert.Equal(new[] { true, true, false, false }, DataConverter.DataTableToList<DeviceEntity>(table).Select(x => x.Enable));
+        }
+
+        [Fact]
+        public void SummarizeTableSumsPerKeyWhenNamesHaveSpacesAndValuesQuotes()
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("Car No");
+            table.Columns.Add("Kind");
+            table.Columns.Add("Weight", typeof(decimal));
+            table.Rows.Add("O'N", "A", 1.5m);
+            table.Rows.Add("O'N", "A", 2m);
+            table.Rows.Add("B", "A", 4m);
+            var sums = DataConverter.SummarizeTable(table, new List<string> { "Car No" }, "Kind", "Weight");
+            Assert.Equal(new[] { "O'N:3.5", "B:4" }, sums.Rows.Cast<System.Data.DataRow>().Select(r => r["Car No"] + ":" + Convert.ToDecimal(r["A"])));
+        }
+
+        [Fact]
+        public void EmailCheckAcceptsDotsAndHyphens()
+        {
+            Assert.True(StringHelpers.IsEmailAddress("first.last-name@mail-host.com"));
+            Assert.False(StringHelpers.IsEmailAddress("no at sign"));
         }
 
         [Fact]

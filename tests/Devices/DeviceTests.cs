@@ -219,6 +219,9 @@ namespace Alvimex.Tests.Devices
                     int count = peer.Available > 0 ? peer.Receive(rest) : 0;
                     Assert.True(count > 0 && count % 2 == 0);
                     Assert.All(rest.Take(count).Select((b, i) => (b, i)), x => Assert.Equal(x.i % 2 == 0 ? 0x00 : 0x08, x.b));
+                    // Switching the output off sends its bit cleared.
+                    plc.SetDigitalOuput(3, false);
+                    Assert.Equal(new byte[] { 0x00, 0x00 }, Read(peer, 2));
                     plc.Disconnect();
                 }
             }
@@ -257,6 +260,16 @@ namespace Alvimex.Tests.Devices
                     speaker.Dispose();
                 }
             }
+        }
+
+        [Fact]
+        public void UdpBroadcastClosesItsSocketWhenNoMoreRepliesCome()
+        {
+            var broadcast = typeof(NetSpeaker).Assembly.GetType("Alvimex.Devices.UdpHelper").GetMethod("Broadcast");
+            int UdpSockets() => System.IO.File.ReadAllLines("/proc/net/udp").Length;
+            int before = UdpSockets();
+            broadcast.Invoke(null, new object[] { 9, new byte[] { 1 }, 100 });
+            Assert.Equal(before, UdpSockets());
         }
 
         [Fact]

@@ -69,6 +69,8 @@ namespace Alvimex.Tests.Libraries
         public void MultiLanguageTranslatesWithPrefixAndFallsBackToTheDefault()
         {
             var lang = MultiLanguage.Instance;
+            // Enum words get their description as the default-language text.
+            Assert.Equal("已出场", lang.Trans(LangWords.Completed));
 
             lang.UpdateCustLang("TestForm_BtnOk", "确定");
             Assert.Equal("确定", lang.TransWithPrefix("TestForm", "BtnOk"));

@@ -32,5 +32,23 @@ namespace Alvimex.Tests.Libraries
             Assert.Equal(-12.34, new MeterDataAnalysis.MeterDataAnalysis().dataprocessing(Frame("-001234000"), param), 6);
             Assert.Equal(-1, new MeterDataAnalysis.MeterDataAnalysis().dataprocessing(Frame("-001234000"), D2008F));
         }
+
+        [Fact]
+        public void LogWriteReturnsWhenTodaysFileCannotBeOpened()
+        {
+            // A folder in the place of today's log file makes every open fail with access denied.
+            string path = System.AppDomain.CurrentDomain.BaseDirectory + "log\\" + System.DateTime.Now.ToString("yyyyMMdd") + ".txt";
+            if (System.IO.File.Exists(path)) System.IO.File.Delete(path);
+            System.IO.Directory.CreateDirectory(path);
+            try
+            {
+                var write = System.Threading.Tasks.Task.Run(() => new MeterDataAnalysis.MeterDataAnalysis().LogWrite("x"));
+                Assert.True(write.Wait(5000));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(path);
+            }
+        }
     }
 }

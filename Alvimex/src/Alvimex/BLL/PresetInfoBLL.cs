@@ -175,9 +175,8 @@ namespace Alvimex.BLL
                 " where field2 = @0 and field9 = @1", name, spec);
             if (model != null)
             {
-                // Returns field2, the same field the lookup matched on, so a hit gives back the
-                // name that was passed in.
-                ret = model.Field2;
+                // The lookup matches the name in field2; the code is field1.
+                ret = model.Field1;
             }
             return ret;
         }

@@ -92,8 +92,10 @@ namespace Alvimex.Db
         
         public void Dispose()
         {
+            // The open transaction's connection is closed; dbConnection would only make a new one.
+            var conn = dbTransaction?.Connection;
             dbTransaction?.Dispose();
-            dbConnection?.Dispose();
+            conn?.Dispose();
         }
         
         /// <summary>
@@ -137,7 +139,7 @@ namespace Alvimex.Db
 
         /// <summary>
         /// This is non-null only between BeginTrans and Commit or Rollback. Its Connection stays
-        /// open for that span.
+        /// open for that span and is closed by Commit, Rollback or Dispose.
         /// </summary>
         private IDbTransaction dbTransaction { get; set; }
 
@@ -170,8 +172,10 @@ namespace Alvimex.Db
         /// </summary>
         public void Commit()
         {
-            // A failed commit is logged, not rethrown. The transaction is cleared in every case,
-            // so a later Commit or Rollback does nothing.
+            // A failed commit is logged, not rethrown. The transaction is cleared and its
+            // connection closed in every case, so a later Commit or Rollback does nothing. The
+            // connection is taken first, as a committed transaction no longer holds it.
+            var conn = dbTransaction?.Connection;
             try
             {
                 if (dbTransaction != null)
@@ -186,6 +190,7 @@ namespace Alvimex.Db
             finally
             {
                 dbTransaction?.Dispose();
+                conn?.Dispose();
                 dbTransaction = null;
             }
         }
@@ -196,8 +201,10 @@ namespace Alvimex.Db
         public void Rollback()
         {
             // With no open transaction each step is a no-op, so Rollback after Commit is harmless.
+            var conn = dbTransaction?.Connection;
             dbTransaction?.Rollback();
             dbTransaction?.Dispose();
+            conn?.Dispose();
             dbTransaction = null;
         }
 
@@ -711,13 +718,14 @@ namespace Alvimex.Db
                     foreach (var table in tableList)
                     {
                         var oldNames = StringHelpers.SplitNonEmpty(table.TabName, ",");
+                        // Split once per entry: Name is overwritten below with one column.
+                        var newNames = StringHelpers.SplitNonEmpty(table.Name, ",");
                         foreach (var one in oldNames)
                         {
                             // The \r is stripped so CRLF text does not leave it inside the name.
                             string tableName = one.Replace("\r", string.Empty).Trim();
                             string sql;
                             int count;
-                            var newNames = StringHelpers.SplitNonEmpty(table.Name, ",");
                             foreach (var two in newNames)
                             {
                                 sql = string.Empty;
@@ -2071,14 +2079,14 @@ namespace Alvimex.Db
         {
             var type = poco.GetType();
             var pd = EntityMap.FromObject(poco, pkName);
-            var cache_key = $"InsertSql_{type.FullName}_{tableName}_{pkName}";
+            var cache_key = $"InsertSql_{type.FullName}_{tableName}_{pkName}_{autoIncrement}";
             var sql = _cache.GetOrAdd(
                 cache_key, () =>
                 {
                     var prefix = _sqlAdapter.GetParameterSymbol();
                     tableName = _sqlAdapter.BuildAliasSql(tableName, _dbset.DbTableSuffix);
                     var properties = pd.Columns.Values.ToArray();
-                    var fields = properties.Where(p => pd.Table.AutoIncrement && p.Name != pd.Table.PkName || !pd.Table.AutoIncrement).ToList();
+                    var fields = properties.Where(p => autoIncrement && p.Name != pd.Table.PkName || !autoIncrement).ToList();
                     var names = string.Join(",", fields.Select(p => _sqlAdapter.QuoteIdentifier(p.Name)));
                     var variables = string.Join(",", fields.Select(p => prefix + p.Name));
                     return $"INSERT INTO {tableName} ({names}) VALUES ({variables})";

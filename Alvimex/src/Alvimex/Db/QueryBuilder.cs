@@ -232,8 +232,11 @@ namespace Alvimex.Db
 
             if (pagination.GetPageIndex() == 0 && TopNum > 0)
             {
-                // The adapter wraps the whole statement to limit it to TopNum rows.
-                sql = _sqlAdapter.BuildColumnTypeSql(TopNum, sql);
+                // The paging builder limits the statement to its first TopNum rows, as a page
+                // that skips none; it appends the two paging values to the arguments.
+                var args = Arguments;
+                sql = _sqlAdapter.BuildPagingSql(0, TopNum, QueryBuilder2.ParseQuery(sql), ref args);
+                Arguments = args;
             }
 
             SQL = sql;

@@ -251,7 +251,12 @@ namespace Alvimex.Db
             string right = _parts.Count > 0 ? _parts.Pop() : null;
             string left = _parts.Count > 0 ? _parts.Pop() : null;
 
-            _parts.Push("(" + left + " " + opcode + " " + right + ")");
+            // A comparison with null is written IS NULL or IS NOT NULL, since "= NULL" matches no
+            // row; the null argument stays in the list, unreferenced.
+            if (b.Right is ConstantExpression constant && constant.Value == null && (opcode == "=" || opcode == "<>"))
+                _parts.Push("(" + left + (opcode == "=" ? " IS NULL)" : " IS NOT NULL)"));
+            else
+                _parts.Push("(" + left + " " + opcode + " " + right + ")");
 
             return b;
         }
@@ -264,8 +269,8 @@ namespace Alvimex.Db
         protected override Expression VisitConstant(ConstantExpression c)
         {
             if (c == null) return c;
-            // Every constant, null included, becomes a parameter. So x.A == null gives "A = p"
-            // with a null value, not IS NULL.
+            // Every constant, null included, becomes a parameter. VisitBinary turns x.A == null
+            // into IS NULL, leaving the null value unreferenced.
             _args.Add(c.Value);
             string dbParam = _sqlAdapter.GetParameterSymbol();
             // The placeholder number is the value's position in _args, e.g. the third constant
@@ -533,7 +538,8 @@ namespace Alvimex.Db
                     Arguments[i] = string.Format("'{0}'", obj.ToString().Replace("'", "''"));
                 }
 
-                sql = sql.Replace(_sqlAdapter.GetParameterSymbol() + i.ToString(), Arguments[i].ToString());
+                // DBNull is written as NULL, so its placeholder does not vanish from the text.
+                sql = sql.Replace(_sqlAdapter.GetParameterSymbol() + i.ToString(), obj == null ? "NULL" : Arguments[i].ToString());
             }
             return sql;
         }
